@@ -1,0 +1,324 @@
+using System;
+
+namespace Autodesk.RenreDex.Geometry
+{
+    public partial class Point3d : IDisposable
+    {
+        /// <summary>
+        /// Owned native point; every member reads or writes through this pointer, so it must stay
+        /// non-null for the object's lifetime.
+        /// </summary>
+        unsafe private AstGeomPoint3d* m_pNative;
+
+        public unsafe Point3d(AstGeomPoint3d* pt)
+        {
+            // Native storage is allocated here before construction; 24 bytes holds three doubles,
+            // x, y and z.
+            AstGeomPoint3d* pointer = (AstGeomPoint3d*) global::Module1.@new(24uL);
+            // Set only once construction has run, so the finally block frees the allocation if the
+            // constructing call throws.
+            bool flag = false;
+            AstGeomPoint3d* result;
+            try
+            {
+                // A failed allocation leaves m_pNative null rather than throwing, and later member
+                // calls then dereference null.
+                bool flag2 = pointer != null;
+                if (flag2)
+                {
+                    result = global::Module1.sw(pointer, pt);
+                    flag = true;
+                }
+                else
+                {
+                    result = (AstGeomPoint3d*)0;
+                    flag = true;
+                }
+            }
+            finally
+            {
+                // Runs only when sw threw; the raw block is released so it does not leak, and the
+                // exception still propagates.
+                bool flag3 = !flag;
+                if (flag3)
+                {
+                    global::Module1.delete((void*)pointer);
+                }
+            }
+            m_pNative = result;
+        }
+
+        /// <summary>
+        /// Copy constructor: allocates a separate native point built from the source's native data,
+        /// so later edits to one do not move the other.
+        /// </summary>
+        public unsafe Point3d(Point3d source)
+        {
+            AstGeomPoint3d* pointer = (AstGeomPoint3d*) global::Module1.@new(24uL);
+            bool flag = false;
+            AstGeomPoint3d* result;
+            try
+            {
+                bool flag2 = pointer != null;
+                if (flag2)
+                {
+                    // Throws NullReferenceException on a null source before the finally frees the
+                    // allocation.
+                    AstGeomPoint3d* pt = source.m_pNative;
+                    result = global::Module1.sw(pointer, pt);
+                    flag = true;
+                }
+                else
+                {
+                    result = (AstGeomPoint3d*)0;
+                    flag = true;
+                }
+            }
+            finally
+            {
+                bool flag3 = !flag;
+                if (flag3)
+                {
+                    global::Module1.delete((void*)pointer);
+                }
+            }
+            m_pNative = result;
+        }
+
+        public unsafe Point3d(double x, double y, double z)
+        {
+            AstGeomPoint3d* pointer = (AstGeomPoint3d*)global::Module1.@new(24uL);
+            bool flag = false;
+            AstGeomPoint3d* result;
+            try
+            {
+                bool flag2 = pointer != null;
+                if (flag2)
+                {
+                    result = global::Module1.sw(pointer, x, y, z);
+                    flag = true;
+                }
+                else
+                {
+                    result = (AstGeomPoint3d*)0;
+                    flag = true;
+                }
+            }
+            finally
+            {
+                bool flag3 = !flag;
+                if (flag3)
+                {
+                    global::Module1.delete((void*)pointer);
+                }
+            }
+            m_pNative = result;
+        }
+
+        /// <summary>
+        /// Default construction leaves the coordinate values to the native sw overload.
+        /// </summary>
+        public unsafe Point3d()
+        {
+            AstGeomPoint3d* pointer = (AstGeomPoint3d*) global::Module1.@new(24uL);
+            bool flag = false;
+            AstGeomPoint3d* result;
+            try
+            {
+                bool flag2 = pointer != null;
+                if (flag2)
+                {
+                    result = global::Module1.sw(pointer);
+                    flag = true;
+                }
+                else
+                {
+                    result = (AstGeomPoint3d*)0;
+                    flag = true;
+                }
+            }
+            finally
+            {
+                bool flag3 = !flag;
+                if (flag3)
+                {
+                    global::Module1.delete((void*)pointer);
+                }
+            }
+            m_pNative = result;
+        }
+
+        public unsafe double DotProduct(Vector3d vector3d)
+        {
+            double result = global::Module1.agd(m_pNative, vector3d.Native);
+            return result;
+        }
+
+        /// <summary>
+        /// Modifies this point in place and returns the same instance for chaining, not a copy; the
+        /// same holds for RotateBy, ScaleBy, Set and Add.
+        /// </summary>
+        public unsafe Point3d TransformBy(Matrix3d matrix3d)
+        {
+            global::Module1.agc(m_pNative, matrix3d.Native);
+            return this;
+        }
+
+        public unsafe Point3d RotateBy(double angle, Vector3d vRot, Point3d ptWrt)
+        {
+            AstGeomPoint3d* pt = ptWrt.m_pNative;
+            global::Module1.agb(m_pNative, angle, vRot.Native, pt);
+            return this;
+        }
+
+        public unsafe Point3d ScaleBy(double dScaleFactor, Point3d ptWrt)
+        {
+            global::Module1.aga(m_pNative, dScaleFactor, ptWrt.m_pNative);
+            return this;
+        }
+
+        public unsafe double DistanceTo(Point3d ptOther)
+        {
+            AstGeomPoint3d* pt = ptOther.m_pNative;
+            double result = global::Module1.afs(m_pNative, pt);
+            return result;
+        }
+
+        /// <summary>
+        /// Uses the shared Tol.globalTol, so changing that global changes the result of this
+        /// overload.
+        /// </summary>
+        public unsafe bool IsEqualTo(Point3d ptOther)
+        {
+            Tol tol = Tol.globalTol;
+            AstGeomPoint3d* pt = ptOther.m_pNative;
+            bool result = global::Module1.afp(m_pNative, pt, tol.Native);
+            return result;
+        }
+
+        public unsafe bool IsEqualTo(Point3d ptOther, Tol tol)
+        {
+            AstGeomPoint3d* pt = ptOther.m_pNative;
+            bool result = global::Module1.afp(m_pNative, pt, tol.Native);
+            return result;
+        }
+
+        public unsafe Point3d Set(double x, double y, double z)
+        {
+            global::Module1.afo(m_pNative, x, y, z);
+            return this;
+        }
+
+        public unsafe Point3d Add(Vector3d addVector)
+        {
+            global::Module1.afn(m_pNative, addVector.Native);
+            return this;
+        }
+
+        /// <summary>
+        /// Identity is checked first, so two null references compare equal; a single null compares
+        /// unequal and never reaches native code.
+        /// </summary>
+        public static unsafe bool operator ==(Point3d ptThis, Point3d ptOther)
+        {
+            object obj = ptThis;
+            object obj2 = ptOther;
+            bool flag = object.ReferenceEquals(obj, obj2);
+            bool result;
+            if (flag)
+            {
+                result = (true);
+            }
+            else
+            {
+                object obj3 = ptThis;
+                if (obj3 == null)
+                {
+                    result = (false);
+                }
+                else
+                {
+                    object obj4 = ptOther;
+                    if (obj4 == null)
+                    {
+                        result = (false);
+                    }
+                    else
+                    {
+                        // Unlike IsEqualTo, no tolerance is passed here; the native comparison
+                        // decides equality on its own.
+                        AstGeomPoint3d* pt = ptOther.m_pNative;
+                        result = (global::Module1.afw(ptThis.m_pNative, pt));
+                    }
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Mirrors operator == in its null handling; the value comparison goes to its own native
+        /// call rather than negating ==.
+        /// </summary>
+        public static unsafe bool operator !=(Point3d ptThis, Point3d ptOther)
+        {
+            object obj = ptThis;
+            object obj2 = ptOther;
+            bool flag = object.ReferenceEquals(obj, obj2);
+            bool result;
+            if (flag)
+            {
+                result = (false);
+            }
+            else
+            {
+                object obj3 = ptThis;
+                if (obj3 == null)
+                {
+                    result = (true);
+                }
+                else
+                {
+                    object obj4 = ptOther;
+                    if (obj4 == null)
+                    {
+                        result = (true);
+                    }
+                    else
+                    {
+                        AstGeomPoint3d* pt = ptOther.m_pNative;
+                        result = (global::Module1.afv(ptThis.m_pNative, pt));
+                    }
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Reads the first double of the native block, so it depends on x being stored at offset 0.
+        /// </summary>
+        public unsafe double x { get { return *(double*)m_pNative; } set { *(double*)m_pNative = value; } }
+        /// <summary>
+        /// The setter copies the value into the existing native object rather than replacing the
+        /// owned pointer.
+        /// </summary>
+        public unsafe AstGeomPoint3d* Native { get { return m_pNative; } set { Module1.xy(m_pNative, value); } }
+
+        /// <summary>
+        /// Native cleanup runs only on explicit Dispose; finalization passes false and releases
+        /// nothing.
+        /// </summary>
+        protected virtual void Dispose(bool A_0)
+        {
+            if (A_0)
+            {
+                aja();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace ASAPI
+{
+    /// <summary>
+    /// Opaque native-backed value; Size keeps all 16 bytes so native fields are not cut off.
+    /// </summary>
+    [MiscellaneousBits(64), NativeCppClass, DebugInfoInPDB, StructLayout(LayoutKind.Sequential, Size = 16)]
+    internal struct ScrewBoltPattern
+    {
+        private long nativeData;
+    }
+}

@@ -1,0 +1,9 @@
+namespace Autodesk.RenreDex.Application
+{
+  /// <summary>
+  /// Declares no members.
+  /// </summary>
+  public class CastorCommand
+  {
+  }
+}

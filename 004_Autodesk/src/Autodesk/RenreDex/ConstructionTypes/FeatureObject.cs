@@ -1,0 +1,181 @@
+using System;
+using System.Security;
+using System.Security.Permissions;
+using System.Runtime.CompilerServices;
+using Autodesk.RenreDex.CADAccess;
+using Autodesk.RenreDex.ConstructionTypes;
+
+namespace Autodesk.RenreDex.ConstructionTypes
+{
+    /// <summary>
+    /// This class provides feature objects in RenreDex.
+    /// </summary>
+    public class FeatureObject : ActiveConstructionElement
+    {
+        /// <summary>
+        /// Protected constructor used for internal purposes.
+        /// </summary>
+        /// <param name="pTrueObj">Unmanaged RenreDex object to which the new instance refers.</param>
+        protected unsafe FeatureObject(ASAPI.FilerObject* pTrueObj) : base(pTrueObj)
+        {
+        }
+
+        /// <summary>
+        /// Default constructor.
+        /// </summary>
+        protected FeatureObject()
+        {
+        }
+
+        /// <summary>
+        /// Gets the object type.
+        /// </summary>
+        public override eObjectType Type()
+        {
+            // A feature object is also an active construction element through the IsKindOf chain.
+            return eObjectType.kFeatureObject;
+        }
+
+        /// <summary>
+        /// Returns true if the object is of the given type.
+        /// </summary>
+        /// <param name="objType">The type to check.</param>
+        public override bool IsKindOf(eObjectType objType)
+        {
+            if (objType == eObjectType.kFeatureObject)
+            {
+                return true;
+            }
+            return base.IsKindOf(objType);
+        }
+
+        /// <summary>
+        /// Gets the owner of the feature object.
+        /// </summary>
+        public unsafe FilerObject GetOwner()
+        {
+            // The result is null when this wrapper holds no native object.
+            FilerObject res = null;
+            ASAPI.FilerObject* pFirerObj = this.m_pFilerObject;
+            if (pFirerObj != null)
+            {
+                ASAPI.FilerObject* pFilerObject = Module1.adfi_FeatureObject_getOwner((ASAPI.FeatureObject*)pFirerObj);
+                // The owner is built by the static FilerObject.GetFilerObject from the native
+                // owner pointer.
+                res = FilerObject.GetFilerObject(pFilerObject);
+            }
+            return res;
+        }
+
+        /// <summary>
+        /// Gets or sets the feature's index in the feature list.
+        /// </summary>
+        public unsafe int ObjectIndex
+        {
+            get
+            {
+                // -1 is returned when there is no native object.
+                int res = -1;
+                ASAPI.FilerObject* pFirerObj = this.m_pFilerObject;
+                if (pFirerObj != null)
+                {
+                    res = Module1.adfi_FeatureObject_objectIndex((ASAPI.FeatureObject*)pFirerObj);
+                }
+                return res;
+            }
+            set
+            {
+                ASAPI.FilerObject* pFirerObj = this.m_pFilerObject;
+                if (pFirerObj != null)
+                {
+                    // The index is passed through unchecked.
+                    Module1.adfi_FeatureObject_setObjectIndex((ASAPI.FeatureObject*)pFirerObj, value);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets whether the feature uses a shortening for VG weld gap.
+        /// </summary>
+        public unsafe bool UseGap
+        {
+            get
+            {
+                ASAPI.FilerObject* pFirerObj = this.m_pFilerObject;
+                // With no native object, false is returned.
+                bool res = false;
+                if (pFirerObj != null)
+                {
+                    res = Module1.adfi_FeatureObject_isGap((ASAPI.FeatureObject*)pFirerObj);
+                }
+                return res;
+            }
+            set
+            {
+                ASAPI.FilerObject* pFirerObj = this.m_pFilerObject;
+                if (pFirerObj != null)
+                {
+                    Module1.adfi_FeatureObject_setGap((ASAPI.FeatureObject*)pFirerObj, value);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gets the feature type.
+        /// </summary>
+        public unsafe eFeatureType FeatureType
+        {
+            get
+            {
+                // With no native object the result stays 0, which reads as kShortening and cannot
+                // be told apart from a real shortening.
+                int res = (int)0;
+                ASAPI.FilerObject* pFirerObj = this.m_pFilerObject;
+                if (pFirerObj != null)
+                {
+                    res = (int)Module1.adfi_FeatureObject_featureType((ASAPI.FeatureObject*)pFirerObj);
+                }
+                // The native value is cast without a range check, so a number outside 0..2 gives
+                // an eFeatureType with no named member.
+                return (eFeatureType)res;
+            }
+        }
+
+        /// <summary>
+        /// Returns <c>true</c> if the feature is generated by Fitter.
+        /// </summary>
+        public unsafe bool IsFromFitter
+        {
+            get
+            {
+                ASAPI.FilerObject* pFirerObj = this.m_pFilerObject;
+                // With no native object, false is returned.
+                bool res = false;
+                if (pFirerObj != null)
+                {
+                    res = Module1.adfi_FeatureObject_isFromFitter((ASAPI.FeatureObject*)pFirerObj);
+                }
+                return res;
+            }
+        }
+    
+        /// <summary>
+        /// Represents the feature types.
+        /// </summary>
+        public enum eFeatureType
+        {
+            /// <summary>
+            /// Shortening.
+            /// </summary>
+            kShortening,
+            /// <summary>
+            /// Notch.
+            /// </summary>
+            kNotch,
+            /// <summary>
+            /// Curved shortening.
+            /// </summary>
+            kContourProcessing
+        };
+	}
+}

@@ -1,0 +1,157 @@
+using System;
+
+namespace Autodesk.RenreDex.DocumentManagement
+{
+  public class Document : IDisposable
+  {
+    private unsafe ASAPI.Document* m_pDocument;
+
+    public unsafe Document()
+    {
+      this.m_pDocument = (ASAPI.Document*) 0L;
+    }
+
+    /// <summary>
+    /// Clearing the pointer after release makes a second call a no-op.
+    /// </summary>
+    private unsafe void ReleaseDocument()
+    {
+      ASAPI.Document* documentPtr = this.m_pDocument;
+      if (documentPtr == null)
+        return;
+      Module1.bba(documentPtr);
+      this.m_pDocument = (ASAPI.Document*) 0L;
+    }
+
+    /// <summary>
+    /// Each read builds a new wrapper; null only when no native document is set.
+    /// </summary>
+    public unsafe OpenDatabase CurrentDatabase
+    {
+      get
+      {
+        if (this.m_pDocument != null)
+        {
+          OpenDatabase openDatabase = new OpenDatabase();
+          ASAPI.OpenDatabase* ppDb = Module1.baz(this.m_pDocument);
+          openDatabase.setDatabase(ppDb);
+          return openDatabase;
+        }
+        return (OpenDatabase) null;
+      }
+    }
+
+    /// <summary>
+    /// Takes a raw address as a long and stores it unchecked; the value must be a valid native
+    /// document pointer or zero.
+    /// </summary>
+    public unsafe void setDocument(long doc)
+    {
+      this.m_pDocument = (ASAPI.Document*) doc;
+    }
+
+    public unsafe void setDocument(ASAPI.Document* n)
+    {
+      if ((IntPtr) this.m_pDocument != IntPtr.Zero)
+      {
+        if (!(this.m_pDocument != n))
+          return;
+        this.m_pDocument = n;
+      }
+      else
+        this.m_pDocument = n;
+    }
+
+    /// <summary>
+    /// Forwards the stored pointer even when it is null.
+    /// </summary>
+    public unsafe void setContextIsExport(bool isExport)
+    {
+      Module1.bas(this.m_pDocument, isExport);
+    }
+
+    public unsafe bool getContextIsExport()
+    {
+      return Module1.bat(this.m_pDocument);
+    }
+
+    /// <summary>
+    /// Two documents are equal when their databases report the same file name. If either side holds
+    /// no native document, its database is null and the file-name call throws.
+    /// </summary>
+    public virtual unsafe bool Equals(Document doc)
+    {
+      if ((object) null == (object) doc)
+        return false;
+      OpenDatabase openDatabase1;
+      OpenDatabase openDatabase2;
+      if ((IntPtr) doc.m_pDocument != IntPtr.Zero)
+      {
+        openDatabase2 = new OpenDatabase();
+        ASAPI.OpenDatabase* ppDb = Module1.baz(doc.m_pDocument);
+        openDatabase2.setDatabase(ppDb);
+        openDatabase1 = openDatabase2;
+      }
+      else
+        openDatabase1 = (OpenDatabase) null;
+      OpenDatabase openDatabase3;
+      if ((IntPtr) this.m_pDocument != IntPtr.Zero)
+      {
+        openDatabase2 = new OpenDatabase();
+        ASAPI.OpenDatabase* ppDb = Module1.baz(this.m_pDocument);
+        openDatabase2.setDatabase(ppDb);
+        openDatabase3 = openDatabase2;
+      }
+      else
+        openDatabase3 = (OpenDatabase) null;
+      return openDatabase3.getFileName().Equals(openDatabase1.getFileName());
+    }
+
+    /// <summary>
+    /// Same reference, including both null, is true; a null left side alone is false before Equals
+    /// is reached.
+    /// </summary>
+    public static bool operator ==(Document doc1, Document doc2)
+    {
+      if ((object) doc1 == (object) doc2)
+        return true;
+      if ((object) null == (object) doc1)
+        return false;
+      return doc1.Equals(doc2);
+    }
+
+    public static bool operator !=(Document doc1, Document doc2)
+    {
+      return !(doc1 == doc2);
+    }
+
+    /// <summary>
+    /// The middle call reads the id; the calls before and after it come in matching order around
+    /// the read and must keep that order.
+    /// </summary>
+    public unsafe long getBuildingManagerObjectIdAsOldId()
+    {
+      Module1.bay(this.m_pDocument);
+      Module1.bax(this.m_pDocument);
+      long num = Module1.baw(this.m_pDocument);
+      Module1.bav(this.m_pDocument);
+      Module1.bau(this.m_pDocument);
+      return num;
+    }
+
+    /// <summary>
+    /// Native release runs only on the disposing path.
+    /// </summary>
+    protected virtual void Dispose(bool n)
+    {
+      if (n)
+        this.ReleaseDocument();
+    }
+
+    public void Dispose()
+    {
+      this.Dispose(true);
+      GC.SuppressFinalize((object) this);
+    }
+  }
+}

@@ -1,0 +1,38 @@
+namespace Autodesk.RenreDex.DocumentManagement
+{
+  public class DocumentManager
+  {
+    /// <summary>
+    /// Passes a null document, which targets the current one; true when the native call returns
+    /// nonzero.
+    /// </summary>
+    public static unsafe bool lockCurrentDocument()
+    {
+      int num = 0 != Module1.bax((ASAPI.Document*) 0L) ? 1 : 0;
+      return (byte) num != 0;
+    }
+
+    public static unsafe bool unlockCurrentDocument()
+    {
+      int num = 0 != Module1.bav((ASAPI.Document*) 0L) ? 1 : 0;
+      return (byte) num != 0;
+    }
+
+    /// <summary>
+    /// Always returns a wrapper, even when the native side yields no document, so check
+    /// CurrentDatabase for null.
+    /// </summary>
+    public static unsafe Document getCurrentDocument()
+    {
+      Document document = new Document();
+      ASAPI.Document* documentPtr = Module1.bbc();
+      document.setDocument(documentPtr);
+      return document;
+    }
+
+    public static unsafe void markUndo()
+    {
+      Module1.bbb((ASAPI.Document*) 0L);
+    }
+  }
+}

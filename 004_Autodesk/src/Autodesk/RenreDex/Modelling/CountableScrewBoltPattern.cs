@@ -1,0 +1,161 @@
+namespace Autodesk.RenreDex.Modelling
+{
+  public class CountableScrewBoltPattern : ScrewBoltPattern
+  {
+    public override eObjectType Type()
+    {
+      return eObjectType.kCountableScrewBoltPattern;
+    }
+
+    public override bool IsKindOf(eObjectType objType)
+    {
+      if (objType == eObjectType.kCountableScrewBoltPattern)
+        return true;
+      return base.IsKindOf(objType);
+    }
+
+    /// <summary>
+    /// Protected constructors make this an abstract-like base: only subclasses can be created.
+    /// </summary>
+    protected unsafe CountableScrewBoltPattern(ASAPI.FilerObject* pTrueObj)
+      : base(pTrueObj)
+    {
+    }
+
+    protected CountableScrewBoltPattern()
+    {
+    }
+
+    /// <summary>
+    /// -1 when detached, so callers can tell it from a real count; setters are ignored in that
+    /// case.
+    /// </summary>
+    public unsafe int CountX
+    {
+      get
+      {
+        int num = -1;
+        ASAPI.FilerObject* gbFilerObject = this.m_pFilerObject;
+        if (gbFilerObject != null)
+          num = Module1.bad((ASAPI.CountableScrewBoltPattern*) gbFilerObject);
+        return num;
+      }
+      set
+      {
+        ASAPI.FilerObject* gbFilerObject = this.m_pFilerObject;
+        if (gbFilerObject == null)
+          return;
+        Module1.bac((ASAPI.CountableScrewBoltPattern*) gbFilerObject, value);
+      }
+    }
+
+    /// <summary>
+    /// Same -1 detached rule as CountX.
+    /// </summary>
+    public unsafe int CountY
+    {
+      get
+      {
+        int num = -1;
+        ASAPI.FilerObject* gbFilerObject = this.m_pFilerObject;
+        if (gbFilerObject != null)
+          num = Module1.bab((ASAPI.CountableScrewBoltPattern*) gbFilerObject);
+        return num;
+      }
+      set
+      {
+        ASAPI.FilerObject* gbFilerObject = this.m_pFilerObject;
+        if (gbFilerObject == null)
+          return;
+        Module1.baa((ASAPI.CountableScrewBoltPattern*) gbFilerObject, value);
+      }
+    }
+
+    /// <summary>
+    /// 0.0 when detached, which cannot be told apart from a true zero spacing.
+    /// </summary>
+    public unsafe double SpacingX
+    {
+      get
+      {
+        double num = 0.0;
+        ASAPI.FilerObject* gbFilerObject = this.m_pFilerObject;
+        if (gbFilerObject != null)
+          num = Module1.azz((ASAPI.CountableScrewBoltPattern*) gbFilerObject);
+        return num;
+      }
+      set
+      {
+        ASAPI.FilerObject* gbFilerObject = this.m_pFilerObject;
+        if (gbFilerObject == null)
+          return;
+        Module1.azy((ASAPI.CountableScrewBoltPattern*) gbFilerObject, value);
+      }
+    }
+
+    public unsafe double SpacingY
+    {
+      get
+      {
+        double num = 0.0;
+        ASAPI.FilerObject* gbFilerObject = this.m_pFilerObject;
+        if (gbFilerObject != null)
+          num = Module1.azx((ASAPI.CountableScrewBoltPattern*) gbFilerObject);
+        return num;
+      }
+      set
+      {
+        ASAPI.FilerObject* gbFilerObject = this.m_pFilerObject;
+        if (gbFilerObject == null)
+          return;
+        Module1.azw((ASAPI.CountableScrewBoltPattern*) gbFilerObject, value);
+      }
+    }
+
+    /// <summary>
+    /// Read-only: it is derived natively, not stored, so set the counts and spacing instead.
+    /// </summary>
+    public unsafe double Length
+    {
+      get
+      {
+        double num = 0.0;
+        ASAPI.FilerObject* gbFilerObject = this.m_pFilerObject;
+        if (gbFilerObject != null)
+          num = Module1.azv((ASAPI.CountableScrewBoltPattern*) gbFilerObject);
+        return num;
+      }
+    }
+
+    /// <summary>
+    /// Read-only and derived like Length; 0.0 when detached.
+    /// </summary>
+    public unsafe double Height
+    {
+      get
+      {
+        double num = 0.0;
+        ASAPI.FilerObject* gbFilerObject = this.m_pFilerObject;
+        if (gbFilerObject != null)
+          num = Module1.azu((ASAPI.CountableScrewBoltPattern*) gbFilerObject);
+        return num;
+      }
+    }
+
+    protected override void Dispose(bool n)
+    {
+      if (n)
+      {
+        try
+        {
+        }
+        finally
+        {
+          base.Dispose(true);
+        }
+      }
+      else
+        base.Dispose(false);
+    }
+  }
+}

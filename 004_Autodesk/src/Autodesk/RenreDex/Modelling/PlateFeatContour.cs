@@ -1,0 +1,259 @@
+using System;
+using Autodesk.RenreDex.CADAccess;
+using ASAPI_FilerObject = ASAPI.FilerObject;
+using ASAPI_PlateFeatContour = ASAPI.PlateFeatContour;
+using System.Runtime.InteropServices;
+using System.Runtime.ExceptionServices;
+
+namespace Autodesk.RenreDex.Modelling
+{
+	/// <summary>
+	/// Every getter returns 0 and every setter is ignored when no native object is attached.
+	/// </summary>
+	public class PlateFeatContour : PlateFeat
+	{
+		public override FilerObject.eObjectType Type()
+		{
+			return FilerObject.eObjectType.kPlateFeatContour;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool IsKindOf(FilerObject.eObjectType objType)
+		{
+			if (objType == FilerObject.eObjectType.kPlateFeatContour)
+			{
+				return true;
+			}
+			return base.IsKindOf(objType);
+		}
+
+		public unsafe PlateFeatContour(ASAPI_FilerObject* pTrueObj) : base(pTrueObj)
+		{
+		}
+
+		public PlateFeatContour() : base()
+		{
+		}
+
+		private void Cleanup()
+		{
+		}
+
+		/// <summary>
+		/// Stored natively; this wrapper applies no range check, so negative or zero values pass
+		/// straight through.
+		/// </summary>
+		public unsafe double Gap
+		{
+			get
+			{
+				double result;
+				ASAPI_PlateFeatContour* ptr = (ASAPI_PlateFeatContour*)((void*)m_pFilerObject);
+				if (ptr != null)
+				{
+					result = Module1.agm(ptr);
+				}
+				else
+				{
+					result = 0.0;
+				}
+				return result;
+			}
+			set
+			{
+				ASAPI_PlateFeatContour* ptr = (ASAPI_PlateFeatContour*)((void*)m_pFilerObject);
+				if (ptr != null)
+				{
+					Module1.agn(ptr, value);
+				}
+			}
+		}
+
+		public unsafe double Width
+		{
+			get
+			{
+				double result;
+				ASAPI_PlateFeatContour* ptr = (ASAPI_PlateFeatContour*)((void*)m_pFilerObject);
+				if (ptr != null)
+				{
+					result = Module1.agk(ptr);
+				}
+				else
+				{
+					result = 0.0;
+				}
+				return result;
+			}
+			set
+			{
+				ASAPI_PlateFeatContour* ptr = (ASAPI_PlateFeatContour*)((void*)m_pFilerObject);
+				if (ptr != null)
+				{
+					Module1.agl(ptr, value);
+				}
+			}
+		}
+
+		public unsafe double Length
+		{
+			get
+			{
+				double result;
+				ASAPI_PlateFeatContour* ptr = (ASAPI_PlateFeatContour*)((void*)m_pFilerObject);
+				if (ptr != null)
+				{
+					result = Module1.agi(ptr);
+				}
+				else
+				{
+					result = 0.0;
+				}
+				return result;
+			}
+			set
+			{
+				ASAPI_PlateFeatContour* ptr = (ASAPI_PlateFeatContour*)((void*)m_pFilerObject);
+				if (ptr != null)
+				{
+					Module1.agj(ptr, value);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Passed through unchanged, like the other dimensions.
+		/// </summary>
+		public unsafe double LengthIncrement
+		{
+			get
+			{
+				double result;
+				ASAPI_PlateFeatContour* ptr = (ASAPI_PlateFeatContour*)((void*)m_pFilerObject);
+				if (ptr != null)
+				{
+					result = Module1.agg(ptr);
+				}
+				else
+				{
+					result = 0.0;
+				}
+				return result;
+			}
+			set
+			{
+				ASAPI_PlateFeatContour* ptr = (ASAPI_PlateFeatContour*)((void*)m_pFilerObject);
+				if (ptr != null)
+				{
+					Module1.agh(ptr, value);
+				}
+			}
+		}
+
+		public unsafe double Radius
+		{
+			get
+			{
+				double result;
+				ASAPI_PlateFeatContour* ptr = (ASAPI_PlateFeatContour*)((void*)m_pFilerObject);
+				if (ptr != null)
+				{
+					result = Module1.age(ptr);
+				}
+				else
+				{
+					result = 0.0;
+				}
+				return result;
+			}
+			set
+			{
+				ASAPI_PlateFeatContour* ptr = (ASAPI_PlateFeatContour*)((void*)m_pFilerObject);
+				if (ptr != null)
+				{
+					Module1.agf(ptr, value);
+				}
+			}
+		}
+
+		public unsafe double RadIncrement
+		{
+			get
+			{
+				double result;
+				ASAPI_PlateFeatContour* ptr = (ASAPI_PlateFeatContour*)((void*)m_pFilerObject);
+				if (ptr != null)
+				{
+					result = Module1.agc(ptr);
+				}
+				else
+				{
+					result = 0.0;
+				}
+				return result;
+			}
+			set
+			{
+				ASAPI_PlateFeatContour* ptr = (ASAPI_PlateFeatContour*)((void*)m_pFilerObject);
+				if (ptr != null)
+				{
+					Module1.agd(ptr, value);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Write-only; the managed enum is cast to the native one, so both must keep matching
+		/// numeric values.
+		/// </summary>
+		public unsafe FilerObject.eContourTypes ContourType
+		{
+			set
+			{
+				ASAPI_PlateFeatContour* ptr = (ASAPI_PlateFeatContour*)((void*)m_pFilerObject);
+				if (ptr != null)
+				{
+					Module1.afx(ptr, (ASAPI_FilerObject.eContourTypes)value);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Returns 0 without a native object, so 0 does not distinguish a detached wrapper from a
+		/// native count of zero.
+		/// </summary>
+		public unsafe short GetNumberOfEcs()
+		{
+			short result;
+			ASAPI_PlateFeatContour* ptr = (ASAPI_PlateFeatContour*)((void*)m_pFilerObject);
+			if (ptr != null)
+			{
+				result = Module1.afw(ptr);
+			}
+			else
+			{
+				result = 0;
+			}
+			return result;
+		}
+
+		[HandleProcessCorruptedStateExceptions]
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		{
+			if (A_0)
+			{
+				try
+				{
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+			{
+				base.Dispose(false);
+			}
+		}
+	}
+}

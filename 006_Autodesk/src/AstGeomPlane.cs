@@ -1,0 +1,8 @@
+/// <summary>
+/// Opaque native plane; the size must stay 128 bytes.
+/// </summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 128)]
+[System.Runtime.CompilerServices.NativeCppClass]
+internal struct AstGeomPlane
+{
+}

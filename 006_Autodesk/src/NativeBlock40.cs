@@ -1,0 +1,9 @@
+/// <summary>
+/// Opaque 40-byte native block with fixed size and no fields.
+/// </summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 40)]
+[System.Runtime.CompilerServices.UnsafeValueType]
+[System.Runtime.CompilerServices.NativeCppClass]
+internal struct NativeBlock40
+{
+}
