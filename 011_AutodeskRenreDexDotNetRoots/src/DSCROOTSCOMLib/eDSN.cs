@@ -26,5 +26,10 @@ namespace DSCROOTSCOMLib {
 		kAstorGratings = 15,
 		kAstorDetailsCurrent = 16,
 		kDbLast = 17,
+		eConnDefault = kAstorRules,
+		eConnUser = kAstorCurrentAddIn,
+		eConnProject = kAstorCurrentProject,
+		Std = kAstorRules,
+		Entities = kAstorSettings,
 	}
 }

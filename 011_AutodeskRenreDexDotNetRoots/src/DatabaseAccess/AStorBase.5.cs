@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.Odbc;
 using System.Linq;
 using DSCROOTSCOMLib;
-using ASTORBASELib;
 using Autodesk.RenreDex.DotNetRoots.Units;
 using ADSK = Autodesk.RenreDex;
 using ADNR = Autodesk.RenreDex.DotNetRoots;

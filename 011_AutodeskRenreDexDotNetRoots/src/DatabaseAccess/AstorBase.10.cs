@@ -4,10 +4,7 @@ using System.Data;
 using System.Data.Odbc;
 using System.Linq;
 using Autodesk.RenreDex.DotNetRoots.DatabaseAccess;
-using Autodesk.RenreDex.DotNetRoots.MathResources;
-using Autodesk.RenreDex.DotNetRoots.RebarShapeManager;
 using Microsoft.Win32;
-using Autodesk.RenreDex.DotNetRoots.Utilities;
 
 
 namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
@@ -31,12 +28,6 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
       public double Fy;
       public double Fu;
       public double E;
-    }
-
-    //doubles single quotes so a value can be used inside a quoted literal
-    private static string EscapeQuotes(string value)
-    {
-      return value == null ? null : value.Replace("'", "''");
     }
 
     /***************************************************

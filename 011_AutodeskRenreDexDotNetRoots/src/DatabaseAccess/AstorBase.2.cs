@@ -757,13 +757,6 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                return null;
        }
 
-       // Doubles single quotes so a text value can be placed inside a quoted SQL literal
-       private static string EscapeSqlText(string value)
-       {
-           // Null stays null. Otherwise each ' becomes '', so "a'b" turns into "a''b".
-           return value == null ? null : value.Replace("'", "''");
-       }
-
       #endregion
     }
 }

@@ -972,14 +972,5 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
         {
             row["ID"] = id; ;
         }
-        /// <summary>
-        /// Doubles single quotes so a value can sit inside a quoted SQL string literal. For
-        /// example, O'Neil becomes O''Neil. A null value is returned as null, and concatenating
-        /// null then inserts an empty string.
-        /// </summary>
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -7,15 +7,6 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 {
     public sealed partial class AstorBase : DatabaseAccessBasis
     {
-        /// <summary>
-        /// Doubles each single quote so the value can sit inside a quoted SQL or DataTable filter
-        /// literal. For example 12'A becomes 12''A. A null input returns null.
-        /// </summary>
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         public void ExportBoltEditorBolts(string DatabaseName, string Name, string Grade, double Diameter)
         {
             DataTable tbBolts = GetBoltFromStandard(Name);
@@ -76,7 +67,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                 
                 // Writes into the main catalogue through the class's own connection string, not
                 // into the file being imported.
-                string toConnectionString = AstorBase.connectionString;
+                string toConnectionString = connectionString;
                 SaveTable(toConnectionString, tbNew);//"Standard"
                 SaveTable(toConnectionString, tbsetBolts);//"SetBolts"
                 SaveTable(toConnectionString, tbSetOfBolts);//"SetOfBolts"

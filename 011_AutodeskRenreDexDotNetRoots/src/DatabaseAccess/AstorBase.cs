@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Odbc;
-using Autodesk.RenreDex.DotNetRoots.Utilities;
 using DSCROOTSCOMLib;
-using DatabaseAccess;
 
 namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 {
@@ -639,12 +637,6 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
             }
         }
 
-        private static string EscapeSqlLiteral(string value)
-        {
-            // Doubles single quotes so the value stays inside one SQL string literal. For example,
-            // O'Neil becomes O''Neil. Null is returned as null.
-            return value == null ? value : value.Replace("'", "''");
-        }
         #endregion
 
         #region UnitsTable

@@ -1,5 +1,4 @@
 using System.Data;
-using Autodesk.RenreDex.DotNetRoots.Utilities;
 
 namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Markup;
 
-using DotNetRoots.Utils;
-using DotNetRoots.Utils.GV;
 
 namespace Autodesk.RenreDex.DotNetRoots.Units
 {

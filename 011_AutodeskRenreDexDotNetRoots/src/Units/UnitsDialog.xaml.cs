@@ -403,7 +403,7 @@ namespace Autodesk.RenreDex.DotNetRoots.Units
                 // Precision choices depend only on the representation key, not on the unit key.
                 precisionRows = astorBase.GetUnitsPrecision((int)currentUnit.ReprKey, out unitDistanceDecription, out astorname).Rows;
 
-                int systemPrecision = currentUnit.PrecisionKey;
+                int systemPrecision = (int)currentUnit.PrecisionKey;
                 foreach (DataRow astRow in precisionRows)
                 {
                     string unitName1 = (string)astRow[1];
