@@ -380,7 +380,7 @@ public struct AstGeomPoint3d
 [NativeCppClass]
 [CLSCompliant(false)]
 [StructLayout(LayoutKind.Sequential, Size = 144)]
-public struct AstGeomPolyline3d
+public partial struct AstGeomPolyline3d
 {
 	private long m_data;
 

@@ -3,7 +3,7 @@ namespace Autodesk.RenreDex.Geometry
     /// <summary>
     /// Helpers that copy the native points of managed arrays into native arrays.
     /// </summary>
-    public sealed class GeInteropServices
+    public sealed partial class GeInteropServices
     {
         /// <summary>
         /// astPoints must point to an initialized native array, and every element of points must be

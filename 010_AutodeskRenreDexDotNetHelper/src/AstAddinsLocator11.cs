@@ -143,7 +143,7 @@ namespace Autodesk.RenreDex.DotNetHelper
             // Folders are searched in registry order, and the first existing file is loaded.
             for (int nPath = 0, nSize = m_paths.Count; nPath < nSize; ++nPath)
             {
-                string strFullFileName = (string)m_paths[nPath] + "\\" + strAssemblyName + ".dll";
+                string strFullFileName = Path.Combine((string)m_paths[nPath], strAssemblyName + ".dll");
                 if (File.Exists(strFullFileName))
                     return Assembly.LoadFrom(strFullFileName);
             }

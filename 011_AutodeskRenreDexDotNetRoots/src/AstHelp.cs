@@ -31,7 +31,7 @@ namespace Autodesk.RenreDex.DotNetRoots
             }
 
             // Build the path to the Help/Hs Viewer file
-            String fullPathHelpFile = AstRegistry.RenreDexDataPath + "\\Shared\\Help\\" + _chmFilePath;
+            String fullPathHelpFile = System.IO.Path.Combine(AstRegistry.RenreDexDataPath ?? "", "Shared", "Help", _chmFilePath);
 
             // Display the Help page
             try

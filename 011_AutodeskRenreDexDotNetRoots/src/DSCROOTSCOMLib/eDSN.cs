@@ -6,7 +6,6 @@ namespace DSCROOTSCOMLib {
 	/// Identifiers for the kernel databases; kDbLast is a count sentinel, not a database, so new
 	/// entries go before it.
 	/// </summary>
-	[TypeIdentifier("5B00ADEA-23B2-489B-86CA-02639E99B59C", "DSCROOTSCOMLib.eDSN")]
 	public enum eDSN {
 		kAstorRules = 0,
 		kAstorDetails = 1,

@@ -122,7 +122,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 
       // The target is an Access file opened through the ODBC Access driver with blank credentials;
       // DatabaseName is appended as the file path.
-      var connectionStr = "DRIVER={Microsoft Access Driver (*.mdb)};UID=;PWD=;DBQ=" + DatabaseName;
+      var connectionStr = "DRIVER={Microsoft Access Driver (*.mdb)};UID=;PWD=;Database=" + DatabaseName;
 
       // Any failure while saving ends the export quietly; tables saved before the failure stay in
       // the file.
@@ -156,7 +156,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
     public void ImportStudEditorStuds(string DatabaseName)
     {
       //filepath
-      var connectionStr = "DRIVER={Microsoft Access Driver (*.mdb)};UID=;PWD=;DBQ=" + DatabaseName;
+      var connectionStr = "DRIVER={Microsoft Access Driver (*.mdb)};UID=;PWD=;Database=" + DatabaseName;
 
       // Any failure ends the import quietly; tables already saved into the reference database stay
       // saved.

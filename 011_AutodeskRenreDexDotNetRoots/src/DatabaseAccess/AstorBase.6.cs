@@ -112,7 +112,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 
             // DatabaseName is a file path placed in DBQ. SaveTable reads each target table first,
             // so the file must already contain tables with these names.
-            string connectString = "DRIVER={Microsoft Access Driver (*.mdb)};UID=;PWD=;DBQ=" + DatabaseName;
+            string connectString = "DRIVER={Microsoft Access Driver (*.mdb)};UID=;PWD=;Database=" + DatabaseName;
             try
             {
                 // Save Tables
@@ -140,7 +140,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
         {
             // Same driver string as the export, so a file written by ExportAnchorEditorAnchor can
             // be read back here.
-            string connectString = "DRIVER={Microsoft Access Driver (*.mdb)};UID=;PWD=;DBQ=" + DatabaseName;
+            string connectString = "DRIVER={Microsoft Access Driver (*.mdb)};UID=;PWD=;Database=" + DatabaseName;
             try
             {
                 // GetTables

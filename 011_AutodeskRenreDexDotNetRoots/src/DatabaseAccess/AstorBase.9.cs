@@ -24,7 +24,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 
             // The target is the Access file named by DatabaseName, reached through the Access ODBC
             // driver with an empty user and password.
-            string connectionString = @"DRIVER={Microsoft Access Driver (*.mdb)};UID=;PWD=;DBQ=" + DatabaseName;
+            string connectionString = @"DRIVER={Microsoft Access Driver (*.mdb)};UID=;PWD=;Database=" + DatabaseName;
             // The tables are written one after another. If one save throws, the later tables are
             // not written, the earlier ones stay in the file, and the caller gets no exception.
             try
@@ -48,7 +48,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 
         public void ImportBoltEditorBolts(string DatabaseName)
         {
-            string connectionString = @"DRIVER={Microsoft Access Driver (*.mdb)};UID=;PWD=;DBQ=" + DatabaseName;
+            string connectionString = @"DRIVER={Microsoft Access Driver (*.mdb)};UID=;PWD=;Database=" + DatabaseName;
 
             // Every source table is read before anything is written. If the file lacks one of
             // them, nothing reaches the main catalogue.
@@ -67,7 +67,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                 
                 // Writes into the main catalogue through the class's own connection string, not
                 // into the file being imported.
-                string toConnectionString = connectionString;
+                string toConnectionString = this.connectionString;
                 SaveTable(toConnectionString, tbNew);//"Standard"
                 SaveTable(toConnectionString, tbsetBolts);//"SetBolts"
                 SaveTable(toConnectionString, tbSetOfBolts);//"SetOfBolts"

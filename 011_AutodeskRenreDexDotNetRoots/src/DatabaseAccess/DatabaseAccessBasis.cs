@@ -104,7 +104,8 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
             {
                 conn.Open();
 
-                DataTable schema = conn.GetSchema("Tables");
+                DataTable schema = new DataTable();
+                new OdbcDataAdapter("SELECT NULL, NULL, name FROM sqlite_master WHERE type = 'table'", conn).Fill(schema);
 
                 foreach (DataRow row in schema.Rows)
                 {

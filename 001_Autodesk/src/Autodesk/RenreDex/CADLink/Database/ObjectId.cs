@@ -7,7 +7,7 @@ namespace Autodesk.RenreDex.CADLink.Database
   /// <summary>
   /// Owns its native identifier and frees it on Dispose.
   /// </summary>
-  public class ObjectId : IDisposable
+  public partial class ObjectId : IDisposable
   {
     private unsafe GcDbObjectId* m_pNative;
 

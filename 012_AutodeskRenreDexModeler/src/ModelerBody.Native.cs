@@ -1,0 +1,34 @@
+namespace Autodesk.RenreDex.Modeler
+{
+    public partial class ModelerBody
+    {
+        /// <summary>
+        /// An empty body.
+        /// </summary>
+        public unsafe ModelerBody()
+        {
+            m_pNative = AstModelerKernel.Create();
+        }
+
+        /// <summary>
+        /// The body vertex nearest to pt, or null when the body has none within dMaxDistance
+        /// (0 means any distance).
+        /// </summary>
+        public unsafe Autodesk.RenreDex.Geometry.Point3d ClosestVertexTo(Autodesk.RenreDex.Geometry.Point3d pt, double dMaxDistance)
+        {
+            Autodesk.RenreDex.Geometry.Point3d vertex = new Autodesk.RenreDex.Geometry.Point3d();
+            if (AstModelerKernel.ClosestVertex(m_pNative, (double*)pt.Native, dMaxDistance, (double*)vertex.Native) < 0)
+            {
+                vertex.Dispose();
+                return null;
+            }
+            return vertex;
+        }
+
+        private unsafe void ev()
+        {
+            AstModelerKernel.Destroy(m_pNative);
+            m_pNative = null;
+        }
+    }
+}

@@ -1,0 +1,118 @@
+using System.Data;
+using Autodesk.RenreDex.DotNetRoots.DatabaseAccess;
+using Autodesk.RenreDex.DotNetRoots.Units;
+using Xunit;
+
+// The tests write to the shared data files and registry: one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class DatabaseTests
+{
+    [Fact]
+    public void AstorBaseLooksUpMaterialsBoltsNutsAndHelp()
+    {
+        AstorBase db = AstorBase.Instance;
+        db.readMaterialEfforts("S355", out string name, out double fy, out double fu, out double e);
+        Assert.Equal(("S355", 355.0, 490.0, 210000.0), (name, fy, fu, e));
+
+        Assert.Equal(24, db.getBoltHeadWidth("ISO 4014", "8.8", 16));
+        // The part with the lowest position (the nut, not the washer) gives the width.
+        Assert.Equal(26.75, db.getNutHeadWidth("ISO 4014", "8.8", 16));
+        Assert.Equal(20, db.getNextAvailableBoltDiameter("ISO 4014", "Mid", "8.8", 16, out bool found));
+        Assert.True(found);
+        Assert.Equal(0, db.getBoltHeadWidth("ISO 4014", "8.8", 99));
+
+        Assert.True(db.getHelpData("UnitsDialog", out long id, out string file));
+        Assert.Equal((4711L, "RenreDex.chm"), (id, file));
+        Assert.True(db.getHelpData("NoSuchKey", out id, out file));
+        Assert.Equal((0L, "RenreDex.chm"), (id, file));
+    }
+
+    [Fact]
+    public void AstorProfilesFindsSectionTableAndArea()
+    {
+        AstorProfiles db = AstorProfiles.Instance;
+        Assert.Equal("Sections_HEA", db.getSectionTableName("HEA"));
+        Assert.Equal(5383, db.getSectionalArea("HEA", "HEA200"));
+        Assert.Equal(0, db.getSectionalArea("NoSuchClass", "HEA200"));
+    }
+
+    [Fact]
+    public void SetsTableSavesAndReadsBack()
+    {
+        AstorBase db = AstorBase.Instance;
+        DataTable sets = db.GetSetsTable();
+        DataRow row = sets.NewRow();
+        db.CreateSetsRow(row, "Test'Set", "Tester");
+        sets.Rows.Add(row);
+        db.SaveSetsTable(sets);
+        try
+        {
+            DataRow saved = db.GetSetsTable().Rows.Find(db.CreateFindParameters4Sets("Test'Set"));
+            Assert.Equal("Tester", saved["OwnerText"]);
+        }
+        finally
+        {
+            sets = db.GetSetsTable();
+            sets.Rows.Find(db.CreateFindParameters4Sets("Test'Set"))?.Delete();
+            db.SaveSetsTable(sets);
+        }
+        Assert.Null(db.GetSetsTable().Rows.Find(db.CreateFindParameters4Sets("Test'Set")));
+    }
+
+    [Fact]
+    public void SettingsAndPromptsAreRead()
+    {
+        Assert.Equal(1000000, AstorSettings.Instance.GetDefaultInt("ODBC_NewKeyValueStart"));
+        Assert.Equal("USER", AstorSettings.Instance.GetDefaultString("ODBC_OwnerKey"));
+        Assert.Equal("", AstorSettings.Instance.GetDefaultString("NoSuchKey"));
+
+        // The feet-inch display takes its zero and separator rules from the settings.
+        var units = new UnitsSet();
+        units.SetUnit(Unit.eUnitType.kDistance, 1, 1, 12);
+        Unit feet = units.GetUnit(Unit.eUnitType.kDistance);
+        feet.UseCosmeticDefaults = true;
+        Assert.Equal("3'-3 3/8\"", feet.GetDisplayString(1000, 0));
+        Assert.Equal("3 7/8\"", feet.GetDisplayString(100, 0));
+
+        Assert.Equal("Distance", AstCrtlDb.Instance.readUPS_PRP(32300));
+        Assert.Equal("Angle", AstCrtlDb.Instance.readUPS_PRP(32500));
+        Assert.Equal("", AstCrtlDb.Instance.readGUI_PRP(32300));
+    }
+}
+
+public class ImportTests
+{
+    static void Execute(string connectionString, params string[] statements)
+    {
+        using (var conn = new System.Data.Odbc.OdbcConnection(connectionString))
+        {
+            conn.Open();
+            foreach (string sql in statements)
+                new System.Data.Odbc.OdbcCommand(sql, conn).ExecuteNonQuery();
+        }
+    }
+
+    [Fact]
+    public void BoltImportCopiesRowsOfAnotherFileIntoTheCatalogue()
+    {
+        string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "roots-test-import.mdb");
+        System.IO.File.Delete(file);
+        Execute("Driver=SQLite3;Database=" + file,
+            "CREATE TABLE [Standard] ([Key] VARCHAR(64) PRIMARY KEY, [RunName] VARCHAR(64), [OwnerText] VARCHAR(64), [AutoLengthCalc] BIT)",
+            "CREATE TABLE [SetBolts] ([Standard] VARCHAR(64), [Material] VARCHAR(64), [Diameter] DOUBLE, [ScrewHeadOuterDiameter] DOUBLE, [HeadHeight] DOUBLE, PRIMARY KEY ([Standard], [Material], [Diameter]))",
+            "INSERT INTO [Standard] VALUES ('RootsTest', 'RootsTest', 'Tester', 0)",
+            "INSERT INTO [SetBolts] VALUES ('RootsTest', '4.6', 12, 19, 8)");
+        AstorBase db = AstorBase.Instance;
+        try
+        {
+            db.ImportBoltEditorBolts(file);
+            Assert.Equal(19, db.getBoltHeadWidth("RootsTest", "4.6", 12));
+        }
+        finally
+        {
+            Execute(db.ConnectionString, "DELETE FROM [SetBolts] WHERE [Standard] = 'RootsTest'", "DELETE FROM [Standard] WHERE [Key] = 'RootsTest'");
+            System.IO.File.Delete(file);
+        }
+    }
+}

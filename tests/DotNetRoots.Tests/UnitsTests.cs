@@ -1,0 +1,36 @@
+using Autodesk.RenreDex.DotNetRoots.Units;
+using Xunit;
+
+public class UnitsTests
+{
+    [Fact]
+    public void SetUnitShowsAndParsesLengthsAnglesAndWeights()
+    {
+        var units = new UnitsSet();
+        units.SetUnit(Unit.eUnitType.kDistance, 3, 3, 3);          // mm, decimal, 0.00
+        units.SetUnit(Unit.eUnitType.kDistanceGUI, 1, 1, 12);      // feet, architectural, 1/8
+        units.SetUnit(Unit.eUnitType.kAngle, 2008, 2008, 92);      // degrees minutes seconds
+        units.SetUnit(Unit.eUnitType.kWeight, 1005, 1010, 121);    // pounds and ounces, 0.0
+
+        Unit mm = units.GetUnit(Unit.eUnitType.kDistance);
+        Assert.Equal("1234.57", mm.GetDisplayString(1234.5678, false, false, true, true, ' '));
+        Assert.Equal(12.5, mm.GetDoubleValue("12.5"));
+        Assert.Equal("mm", mm.Symbol);
+
+        Unit feet = units.GetUnit(Unit.eUnitType.kDistanceGUI);
+        Assert.Equal("3'-3 3/8\"", feet.GetDisplayString(1000, false, false, true, false, '-'));
+        Assert.Equal(39.375 * 25.4, feet.GetDoubleValue("3'-3 3/8\""), 6);
+
+        Unit angle = units.GetUnit(Unit.eUnitType.kAngle);
+        Assert.Equal("45°30'45\"", angle.GetDisplayString(45.5125, false, false, true, true, ' '));
+        Assert.Equal(45.5125, angle.GetDoubleValue("45°30'45\""), 9);
+
+        Unit weight = units.GetUnit(Unit.eUnitType.kWeight);
+        Assert.Equal("2 lb 3.3 oz", weight.GetDisplayString(1000, false, false, true, true, ' '));
+        Assert.Equal(35.3 * Unit.dFactorOunce2gram, weight.GetDoubleValue("2 lb 3.3 oz"), 6);
+
+        Assert.True(mm.IsValid("12.5"));
+        Assert.False(mm.IsValid("12,5x"));
+        Assert.False(weight.IsValid("2 lb x oz"));
+    }
+}
