@@ -8,7 +8,7 @@ namespace ASAPI
     /// Size, not the field, sets the 16-byte footprint; keep it equal to the native object's size.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 16), DebugInfoInPDB, NativeCppClass, MiscellaneousBits(64)]
-    internal struct PlateFeat
+    public struct PlateFeat
     {
         private long nativeData;
     }

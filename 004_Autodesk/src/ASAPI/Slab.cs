@@ -8,7 +8,7 @@ namespace ASAPI
     /// Size pins this opaque struct at 16 bytes to match its native counterpart.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 16), DebugInfoInPDB, MiscellaneousBits(64), NativeCppClass]
-    internal struct Slab
+    public struct Slab
     {
         private long nativeData;
     }

@@ -8,7 +8,7 @@ namespace ASAPI
     /// Size fixes the footprint at 16 bytes; the long fills just the first half.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 16), DebugInfoInPDB, NativeCppClass, MiscellaneousBits(64)]
-    internal struct StraightBeam
+    public struct StraightBeam
     {
         private long nativeData;
     }

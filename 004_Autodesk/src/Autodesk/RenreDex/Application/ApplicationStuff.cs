@@ -1,6 +1,5 @@
 using Autodesk.RenreDex.CADAccess;
 using Autodesk.RenreDex.DocumentManagement;
-using ASAPI;
 
 namespace Autodesk.RenreDex.Application
 {

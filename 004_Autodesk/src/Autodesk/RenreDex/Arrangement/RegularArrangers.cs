@@ -1,6 +1,5 @@
 using Autodesk.RenreDex.Arrangement;
 using Autodesk.RenreDex.CADLink;
-using ASAPI;
 
 namespace Autodesk.RenreDex.Arrangement
 {

@@ -1,5 +1,4 @@
 using Autodesk.RenreDex.CADLink;
-using ASAPI;
 using Autodesk.RenreDex.CADAccess;
 using Autodesk.RenreDex.ConstructionTypes;
 using System;

@@ -47,12 +47,12 @@ namespace Autodesk.RenreDex.BuildingStructure
 				}
 				finally
 				{
-					base.Dispose(n: true);
+					base.Dispose(disposing: true);
 				}
 			}
 			else
 			{
-				base.Dispose(n: false);
+				base.Dispose(disposing: false);
 			}
 		}
 

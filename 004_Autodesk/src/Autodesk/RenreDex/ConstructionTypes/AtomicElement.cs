@@ -105,7 +105,7 @@ namespace Autodesk.RenreDex.ConstructionTypes
         // Every member of this wrapper checks the native pointer first and, when it is null, falls
         // back to a neutral value instead of throwing.
         if (m_pFilerObject != null)
-          res = ASAPI.AtomicElement_delAllFeatures((ASAPI.AtomicElement*)m_pFilerObject);
+          res = ASAPI.Module1.AtomicElement_delAllFeatures((ASAPI.AtomicElement*)m_pFilerObject);
       }
       return res;
     }
@@ -133,7 +133,7 @@ namespace Autodesk.RenreDex.ConstructionTypes
       {
         if (m_pFilerObject != null)
         {
-          return ASAPI.AtomicElement_numFeatures((ASAPI.AtomicElement*) m_pFilerObject);
+          return ASAPI.Module1.AtomicElement_numFeatures((ASAPI.AtomicElement*) m_pFilerObject);
         }
       }
       // A wrapper with no native object reports zero features.
@@ -150,7 +150,7 @@ namespace Autodesk.RenreDex.ConstructionTypes
         unsafe
         {
           if (m_pFilerObject != null)
-            return ASAPI.AtomicElement_getUnwind((ASAPI.AtomicElement*) m_pFilerObject);
+            return ASAPI.Module1.AtomicElement_getUnwind((ASAPI.AtomicElement*) m_pFilerObject);
         }
         // Without a native object the flag reads false, and writes to it are silently dropped.
         return false;
@@ -160,7 +160,7 @@ namespace Autodesk.RenreDex.ConstructionTypes
         unsafe
         {
           if (m_pFilerObject != null)
-            ASAPI.AtomicElement_setUnwind((ASAPI.AtomicElement*) m_pFilerObject, value);
+            ASAPI.Module1.AtomicElement_setUnwind((ASAPI.AtomicElement*) m_pFilerObject, value);
         }
       }
     }
@@ -175,7 +175,7 @@ namespace Autodesk.RenreDex.ConstructionTypes
         unsafe
         {
           if (m_pFilerObject != null)
-            return ASAPI.AtomicElement_getUnwindStartFactor((ASAPI.AtomicElement*) m_pFilerObject);
+            return ASAPI.Module1.AtomicElement_getUnwindStartFactor((ASAPI.AtomicElement*) m_pFilerObject);
         }
         // The documented range is 0 to 1, but the value is passed through to the native object
         // unchecked.
@@ -186,7 +186,7 @@ namespace Autodesk.RenreDex.ConstructionTypes
         unsafe
         {
           if (m_pFilerObject != null)
-            ASAPI.AtomicElement_setUnwindStartFactor((ASAPI.AtomicElement*) m_pFilerObject, value);
+            ASAPI.Module1.AtomicElement_setUnwindStartFactor((ASAPI.AtomicElement*) m_pFilerObject, value);
         }
       }
     }
@@ -201,7 +201,7 @@ namespace Autodesk.RenreDex.ConstructionTypes
         unsafe
         {
           if (m_pFilerObject != null)
-            return ASAPI.AtomicElement_getSpecificGravity((ASAPI.AtomicElement*) m_pFilerObject);
+            return ASAPI.Module1.AtomicElement_getSpecificGravity((ASAPI.AtomicElement*) m_pFilerObject);
         }
         // A value of 0.0 means either that no native object exists or that it reports zero; the
         // caller cannot tell these apart.
@@ -222,7 +222,7 @@ namespace Autodesk.RenreDex.ConstructionTypes
         unsafe
         {
           if (m_pFilerObject != null)
-            nNumber = ASAPI.AtomicElement_getNumberOfHoles((ASAPI.AtomicElement*) m_pFilerObject);
+            nNumber = ASAPI.Module1.AtomicElement_getNumberOfHoles((ASAPI.AtomicElement*) m_pFilerObject);
         }
         return nNumber;
       }
@@ -242,7 +242,7 @@ namespace Autodesk.RenreDex.ConstructionTypes
         {
           if (m_pFilerObject != null)
           {
-            nQuantity = ASAPI.AtomicElement_getExplicitQuantity((ASAPI.AtomicElement*) m_pFilerObject);
+            nQuantity = ASAPI.Module1.AtomicElement_getExplicitQuantity((ASAPI.AtomicElement*) m_pFilerObject);
           }
         }
         return nQuantity;
@@ -308,7 +308,7 @@ namespace Autodesk.RenreDex.ConstructionTypes
         unsafe
         {
           if (m_pFilerObject != null)
-            return ASAPI.AtomicElement_getIsMainPart((ASAPI.AtomicElement*) m_pFilerObject);
+            return ASAPI.Module1.AtomicElement_getIsMainPart((ASAPI.AtomicElement*) m_pFilerObject);
         }
         return false;
       }
@@ -317,7 +317,7 @@ namespace Autodesk.RenreDex.ConstructionTypes
         unsafe
         {
           if (m_pFilerObject != null)
-            ASAPI.AtomicElement_setIsMainPart((ASAPI.AtomicElement*) m_pFilerObject, value);
+            ASAPI.Module1.AtomicElement_setIsMainPart((ASAPI.AtomicElement*) m_pFilerObject, value);
         }
       }
     }
@@ -332,7 +332,7 @@ namespace Autodesk.RenreDex.ConstructionTypes
         unsafe
         {
           if (m_pFilerObject != null)
-            return ASAPI.AtomicElement_getIsAttachedPart((ASAPI.AtomicElement*) m_pFilerObject);
+            return ASAPI.Module1.AtomicElement_getIsAttachedPart((ASAPI.AtomicElement*) m_pFilerObject);
         }
         return false;
       }
@@ -351,7 +351,7 @@ namespace Autodesk.RenreDex.ConstructionTypes
         unsafe
         {
           if (m_pFilerObject != null)
-            nValue = ASAPI.AtomicElement_getSinglePartUsedForNumbering(
+            nValue = ASAPI.Module1.AtomicElement_getSinglePartUsedForNumbering(
               (ASAPI.AtomicElement*)m_pFilerObject);
         }
         return nValue;
@@ -361,7 +361,7 @@ namespace Autodesk.RenreDex.ConstructionTypes
         unsafe
         {
           if (m_pFilerObject != null)
-            ASAPI.AtomicElement_setSinglePartUsedForNumbering(
+            ASAPI.Module1.AtomicElement_setSinglePartUsedForNumbering(
               (ASAPI.AtomicElement*)m_pFilerObject, value);
         }
       }
@@ -378,7 +378,7 @@ namespace Autodesk.RenreDex.ConstructionTypes
         unsafe
         {
           if (m_pFilerObject != null)
-            nValue = ASAPI.AtomicElement_getMainPartUsedForNumbering(
+            nValue = ASAPI.Module1.AtomicElement_getMainPartUsedForNumbering(
               (ASAPI.AtomicElement*) m_pFilerObject);
         }
         return nValue;
@@ -388,7 +388,7 @@ namespace Autodesk.RenreDex.ConstructionTypes
         unsafe
         {
           if (m_pFilerObject != null)
-            ASAPI.AtomicElement_setMainPartUsedForNumbering((ASAPI.AtomicElement*)m_pFilerObject, value);
+            ASAPI.Module1.AtomicElement_setMainPartUsedForNumbering((ASAPI.AtomicElement*)m_pFilerObject, value);
         }
       }
     }
@@ -404,7 +404,7 @@ namespace Autodesk.RenreDex.ConstructionTypes
         unsafe
         {
           if (m_pFilerObject != null)
-            nValue = ASAPI.AtomicElement_getSinglePartUsedForBOM(
+            nValue = ASAPI.Module1.AtomicElement_getSinglePartUsedForBOM(
               (ASAPI.AtomicElement*) m_pFilerObject);
         }
         return nValue;
@@ -414,7 +414,7 @@ namespace Autodesk.RenreDex.ConstructionTypes
         unsafe
         {
           if (m_pFilerObject != null)
-            ASAPI.AtomicElement_setSinglePartUsedForBOM(
+            ASAPI.Module1.AtomicElement_setSinglePartUsedForBOM(
               (ASAPI.AtomicElement*) m_pFilerObject, value);
         }
       }
@@ -431,7 +431,7 @@ namespace Autodesk.RenreDex.ConstructionTypes
         unsafe
         {
           if (m_pFilerObject != null)
-            nValue = ASAPI.AtomicElement_getMainPartUsedForBOM((ASAPI.AtomicElement*)m_pFilerObject);
+            nValue = ASAPI.Module1.AtomicElement_getMainPartUsedForBOM((ASAPI.AtomicElement*)m_pFilerObject);
         }
         return nValue;
       }
@@ -440,7 +440,7 @@ namespace Autodesk.RenreDex.ConstructionTypes
         unsafe
         {
           if (m_pFilerObject != null)
-            ASAPI.AtomicElement_setMainPartUsedForBOM((ASAPI.AtomicElement*) m_pFilerObject, value);
+            ASAPI.Module1.AtomicElement_setMainPartUsedForBOM((ASAPI.AtomicElement*) m_pFilerObject, value);
         }
       }
     }
@@ -456,7 +456,7 @@ namespace Autodesk.RenreDex.ConstructionTypes
         unsafe
         {
           if (m_pFilerObject != null)
-            nValue = ASAPI.AtomicElement_getSinglePartUsedForCollisionCheck(
+            nValue = ASAPI.Module1.AtomicElement_getSinglePartUsedForCollisionCheck(
               (ASAPI.AtomicElement*) m_pFilerObject);
         }
         return nValue;
@@ -466,7 +466,7 @@ namespace Autodesk.RenreDex.ConstructionTypes
         unsafe
         {
           if (m_pFilerObject != null)
-            ASAPI.AtomicElement_setSinglePartUsedForCollisionCheck(
+            ASAPI.Module1.AtomicElement_setSinglePartUsedForCollisionCheck(
               (ASAPI.AtomicElement*) m_pFilerObject, value);
         }
       }
@@ -483,7 +483,7 @@ namespace Autodesk.RenreDex.ConstructionTypes
         unsafe
         {
           if (m_pFilerObject != null)
-            nValue = ASAPI.AtomicElement_getMainPartUsedForCollisionCheck(
+            nValue = ASAPI.Module1.AtomicElement_getMainPartUsedForCollisionCheck(
               (ASAPI.AtomicElement*) m_pFilerObject);
         }
 
@@ -494,7 +494,7 @@ namespace Autodesk.RenreDex.ConstructionTypes
         unsafe
         {
           if (m_pFilerObject != null)
-            ASAPI.AtomicElement_setMainPartUsedForCollisionCheck(
+            ASAPI.Module1.AtomicElement_setMainPartUsedForCollisionCheck(
               (ASAPI.AtomicElement*)m_pFilerObject, value);
         }
       }

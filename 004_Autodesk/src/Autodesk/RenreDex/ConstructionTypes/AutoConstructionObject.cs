@@ -1,7 +1,6 @@
 using Autodesk.RenreDex.CADAccess;
 using Autodesk.RenreDex.Geometry;
 using Autodesk.RenreDex.CADLink;
-using ASAPI;
 using System;
 
 namespace Autodesk.RenreDex.ConstructionTypes

@@ -114,7 +114,7 @@ namespace Autodesk.RenreDex.ConstructionTypes
         double dRes = 0.0;
         // Without a native object the weight reads 0.0, whatever method was asked for.
         if (m_pFilerObject != null)
-          dRes = ASAPI.MainAlias_getStandardWeight((ASAPI.MainAlias*)m_pFilerObject, calcMethod, 0);
+          dRes = ASAPI.Module1.MainAlias_getStandardWeight((ASAPI.MainAlias*)m_pFilerObject, calcMethod, 0);
         return dRes;
       }
     }
@@ -133,7 +133,7 @@ namespace Autodesk.RenreDex.ConstructionTypes
       {
         double dRes = 0.0;
         if (m_pFilerObject != null)
-          dRes = ASAPI.MainAlias_getStandardWeight((ASAPI.MainAlias*)m_pFilerObject, 1, 0);
+          dRes = ASAPI.Module1.MainAlias_getStandardWeight((ASAPI.MainAlias*)m_pFilerObject, 1, 0);
         return dRes;
       }
     }

@@ -48,14 +48,14 @@ namespace Autodesk.RenreDex.ConstructionTypes
 				}
 				finally
 				{
-					base.Dispose(n: true);
+					base.Dispose(disposing: true);
 				}
 			}
 			else
 			{
 				// The finalizer path skips ReleaseResources and only lets the base release its
 				// state.
-				base.Dispose(n: false);
+				base.Dispose(disposing: false);
 			}
 		}
 

@@ -68,7 +68,7 @@ namespace Autodesk.RenreDex.Contours
         public unsafe Hole GetCopy()
         {
             ASAPI.Hole* pCopy = NativeMethods.Hole_GetCopy(this.m_pNative);
-            return this.GetHole(pCopy);
+            return GetHole(pCopy);
         }
 
         /// <summary>

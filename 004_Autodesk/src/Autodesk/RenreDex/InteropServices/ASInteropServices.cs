@@ -21,10 +21,10 @@ namespace Autodesk.RenreDex.InteropServices
     {      
       // Waits on the native string before reading it, so the pointer read next refers to ready
       // content.
-      ASAPI.AstString_wait(strToConvert);
+      ASAPI.Module1.AstString_wait(strToConvert);
       // Reads the buffer as a UTF-16 string up to the first null character; a null pointer gives
       // null.
-      return Marshal.PtrToStringUni(new IntPtr(ASAPI.AstString_get(strToConvert)));   
+      return Marshal.PtrToStringUni(new IntPtr(ASAPI.Module1.AstString_get(strToConvert)));   
     }
   }
 }

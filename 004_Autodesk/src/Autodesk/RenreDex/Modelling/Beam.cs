@@ -112,7 +112,7 @@ namespace Autodesk.RenreDex.Modelling
         // The code is sent to the native side without being checked, and 0.0 is returned when
         // there is no native object.
         if (m_pFilerObject != null)
-          dRes = ASAPI.Beam_getWeight((ASAPI.Beam*)m_pFilerObject,
+          dRes = ASAPI.Module1.Beam_getWeight((ASAPI.Beam*)m_pFilerObject,
             code);
         return dRes;
       }
@@ -130,7 +130,7 @@ namespace Autodesk.RenreDex.Modelling
       {
         double dRes = 0.0;
         if (m_pFilerObject != null)
-          dRes = ASAPI.Beam_getWeightPerMeter((ASAPI.Beam*)m_pFilerObject);
+          dRes = ASAPI.Module1.Beam_getWeightPerMeter((ASAPI.Beam*)m_pFilerObject);
         return dRes;
       }
     }
@@ -150,7 +150,7 @@ namespace Autodesk.RenreDex.Modelling
         // Returns 0, the success code, when there is no native object, so a caller cannot detect
         // that nothing was rotated.
         if (m_pFilerObject != null)
-          nRes = ASAPI.Beam_setXRotation((ASAPI.Beam*) m_pFilerObject,
+          nRes = ASAPI.Module1.Beam_setXRotation((ASAPI.Beam*) m_pFilerObject,
                                          angle);
         return nRes;
       }
@@ -175,7 +175,7 @@ namespace Autodesk.RenreDex.Modelling
         // The managed enum value is cast straight to the native eTag, so the numeric values of the
         // two must match.
         if (m_pFilerObject != null)
-          ASAPI.Beam_setUpDownTag((ASAPI.Beam*)m_pFilerObject,
+          ASAPI.Module1.Beam_setUpDownTag((ASAPI.Beam*)m_pFilerObject,
                                   (AstGeomPoint3d*)pPnt.Native, (ASAPI.Beam.eTag)tag);
       }
     }
@@ -192,7 +192,7 @@ namespace Autodesk.RenreDex.Modelling
         unsafe
         {
           if (m_pFilerObject != null)
-            return ASAPI.Beam_getSysLength((ASAPI.Beam*)m_pFilerObject);
+            return ASAPI.Module1.Beam_getSysLength((ASAPI.Beam*)m_pFilerObject);
         }
         return 0;
       }
@@ -210,7 +210,7 @@ namespace Autodesk.RenreDex.Modelling
         unsafe
         {
           if (m_pFilerObject != null)
-            refAxis = (int) ASAPI.Beam_getRefAxis((ASAPI.Beam*) m_pFilerObject);
+            refAxis = (int) ASAPI.Module1.Beam_getRefAxis((ASAPI.Beam*) m_pFilerObject);
         }
         return (eRefAxis) refAxis;
       }
@@ -221,7 +221,7 @@ namespace Autodesk.RenreDex.Modelling
           // The value is cast to the native enumeration without range checking; the values 101,
           // 104 and 107 must exist on the native side too.
           if (m_pFilerObject != null)
-            ASAPI.Beam_setRefAxis((ASAPI.Beam*) m_pFilerObject,
+            ASAPI.Module1.Beam_setRefAxis((ASAPI.Beam*) m_pFilerObject,
                                            (ASAPI.Beam.eRefAxis) value);
         }
       }
@@ -237,7 +237,7 @@ namespace Autodesk.RenreDex.Modelling
         unsafe
         {
           if (m_pFilerObject != null)
-            return ASAPI.Beam_getAngle((ASAPI.Beam*) m_pFilerObject);
+            return ASAPI.Module1.Beam_getAngle((ASAPI.Beam*) m_pFilerObject);
         }
         return 0.0;
       }
@@ -246,7 +246,7 @@ namespace Autodesk.RenreDex.Modelling
         unsafe
         {
           if (m_pFilerObject != null)
-            ASAPI.Beam_setAngle((ASAPI.Beam*)m_pFilerObject,
+            ASAPI.Module1.Beam_setAngle((ASAPI.Beam*)m_pFilerObject,
                                      value);
         }
       }
@@ -262,7 +262,7 @@ namespace Autodesk.RenreDex.Modelling
         unsafe
         {
           if (m_pFilerObject != null)
-            return ASAPI.Beam_getShrinkValue((ASAPI.Beam*) m_pFilerObject);
+            return ASAPI.Module1.Beam_getShrinkValue((ASAPI.Beam*) m_pFilerObject);
         }
         // This property is read-only; the native object decides how much to shorten the ends.
         return 0.0;
@@ -303,7 +303,7 @@ namespace Autodesk.RenreDex.Modelling
       unsafe
       {
         if (m_pFilerObject != null)
-          ASAPI.Beam_setLengthOffset((ASAPI.Beam*) m_pFilerObject,
+          ASAPI.Module1.Beam_setLengthOffset((ASAPI.Beam*) m_pFilerObject,
                                      dStart, dEnd);
       }
     }
@@ -318,7 +318,7 @@ namespace Autodesk.RenreDex.Modelling
         unsafe
         {
           if (m_pFilerObject != null)
-            return ASAPI.Beam_getCrossSectionMirrored((ASAPI.Beam*) m_pFilerObject);
+            return ASAPI.Module1.Beam_getCrossSectionMirrored((ASAPI.Beam*) m_pFilerObject);
         }
         return false;
       }
@@ -327,7 +327,7 @@ namespace Autodesk.RenreDex.Modelling
         unsafe
         {
           if (m_pFilerObject != null)
-            ASAPI.Beam_setCrossSectionMirrored((ASAPI.Beam*) m_pFilerObject,
+            ASAPI.Module1.Beam_setCrossSectionMirrored((ASAPI.Beam*) m_pFilerObject,
                                                value);
         }
       }
@@ -349,7 +349,7 @@ namespace Autodesk.RenreDex.Modelling
         bool bRes = false;
         // Returns false when there is no native object, the same as a failed move.
         if (m_pFilerObject != null)
-          bRes = ASAPI.Beam_setSysStartOrEnd((ASAPI.Beam*) m_pFilerObject,
+          bRes = ASAPI.Module1.Beam_setSysStartOrEnd((ASAPI.Beam*) m_pFilerObject,
                                             (AstGeomPoint3d*) ptStart.Native);
         return bRes;
       }
@@ -368,7 +368,7 @@ namespace Autodesk.RenreDex.Modelling
       {
         bool bRes = false;
         if (m_pFilerObject != null)
-          bRes = ASAPI.Beam_setSysStartOrEnd((ASAPI.Beam*) m_pFilerObject,
+          bRes = ASAPI.Module1.Beam_setSysStartOrEnd((ASAPI.Beam*) m_pFilerObject,
                                             (AstGeomPoint3d*) ptEnd.Native);
         return bRes;
       }
@@ -390,7 +390,7 @@ namespace Autodesk.RenreDex.Modelling
           // A sign rule applies: 0 means the segmentation is not updated, a positive value means
           // it is updated and merged, and a negative value means it is updated but not merged.
           if (m_pFilerObject != null)
-            return ASAPI.Beam_getSegmentDeviation((ASAPI.Beam*) m_pFilerObject);
+            return ASAPI.Module1.Beam_getSegmentDeviation((ASAPI.Beam*) m_pFilerObject);
         }
         return 0.0;
       }
@@ -399,7 +399,7 @@ namespace Autodesk.RenreDex.Modelling
         unsafe
         {
           if (m_pFilerObject != null)
-            ASAPI.Beam_setSegmentDeviation((ASAPI.Beam*) m_pFilerObject,
+            ASAPI.Module1.Beam_setSegmentDeviation((ASAPI.Beam*) m_pFilerObject,
                                            value);
         }
       }

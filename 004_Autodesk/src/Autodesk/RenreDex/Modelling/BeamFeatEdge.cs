@@ -104,7 +104,7 @@ namespace Autodesk.RenreDex.Modelling
         {
           // Without a native object the offsets read 0.0, and writes to them are ignored.
           if (m_pFilerObject != null)
-            return ASAPI.BeamFeatEdge_getStartOffset((ASAPI.BeamFeatEdge*) m_pFilerObject);
+            return ASAPI.Module1.BeamFeatEdge_getStartOffset((ASAPI.BeamFeatEdge*) m_pFilerObject);
         }
         return 0.0;
       }
@@ -113,7 +113,7 @@ namespace Autodesk.RenreDex.Modelling
         unsafe
         {
           if (m_pFilerObject != null)
-            ASAPI.BeamFeatEdge_setStartOffset((ASAPI.BeamFeatEdge*) m_pFilerObject, value);
+            ASAPI.Module1.BeamFeatEdge_setStartOffset((ASAPI.BeamFeatEdge*) m_pFilerObject, value);
         }
       }
     }
@@ -128,7 +128,7 @@ namespace Autodesk.RenreDex.Modelling
         unsafe
         {
           if (m_pFilerObject != null)
-            return ASAPI.BeamFeatEdge_getEndOffset((ASAPI.BeamFeatEdge*) m_pFilerObject);
+            return ASAPI.Module1.BeamFeatEdge_getEndOffset((ASAPI.BeamFeatEdge*) m_pFilerObject);
         }
         return 0.0;
       }
@@ -137,7 +137,7 @@ namespace Autodesk.RenreDex.Modelling
         unsafe
         {
           if (m_pFilerObject != null)
-            ASAPI.BeamFeatEdge_setEndOffset((ASAPI.BeamFeatEdge*) m_pFilerObject, value);
+            ASAPI.Module1.BeamFeatEdge_setEndOffset((ASAPI.BeamFeatEdge*) m_pFilerObject, value);
         }
       }
     }
@@ -153,7 +153,7 @@ namespace Autodesk.RenreDex.Modelling
         {
           // The native call reads the secondary edge length of the feature.
           if (m_pFilerObject != null)
-            return ASAPI.BeamFeatEdge_getSecondaryEdgeLength((ASAPI.BeamFeatEdge*) m_pFilerObject);
+            return ASAPI.Module1.BeamFeatEdge_getSecondaryEdgeLength((ASAPI.BeamFeatEdge*) m_pFilerObject);
         }
         return 0.0;
       }
@@ -162,7 +162,7 @@ namespace Autodesk.RenreDex.Modelling
         unsafe
         {
           if (m_pFilerObject != null)
-            ASAPI.BeamFeatEdge_setSecondaryEdgeLength(
+            ASAPI.Module1.BeamFeatEdge_setSecondaryEdgeLength(
               (ASAPI.BeamFeatEdge*) m_pFilerObject, value);
         }
       }
@@ -178,7 +178,7 @@ namespace Autodesk.RenreDex.Modelling
         unsafe
         {
           if (m_pFilerObject != null)
-            return ASAPI.BeamFeatEdge_getRadius(
+            return ASAPI.Module1.BeamFeatEdge_getRadius(
               (ASAPI.BeamFeatEdge*) m_pFilerObject);
         }
         return 0.0;
@@ -188,7 +188,7 @@ namespace Autodesk.RenreDex.Modelling
         unsafe
         {
           if (m_pFilerObject != null)
-            ASAPI.BeamFeatEdge_setRadius(
+            ASAPI.Module1.BeamFeatEdge_setRadius(
               (ASAPI.BeamFeatEdge*) m_pFilerObject, value);
         }
       }
@@ -207,7 +207,7 @@ namespace Autodesk.RenreDex.Modelling
           // The managed enum is cast straight to the native eFilletTypes, so the numeric values of
           // the two must stay aligned.
           if (m_pFilerObject != null)
-            ASAPI.BeamFeatEdge_setFilletType(
+            ASAPI.Module1.BeamFeatEdge_setFilletType(
               (ASAPI.BeamFeatEdge*) m_pFilerObject, (ASAPI.FilerObject.eFilletTypes) value);
         }
       }
@@ -223,7 +223,7 @@ namespace Autodesk.RenreDex.Modelling
         unsafe
         {
           if (m_pFilerObject != null)
-            return ASAPI.BeamFeatEdge_getIncrement(
+            return ASAPI.Module1.BeamFeatEdge_getIncrement(
               (ASAPI.BeamFeatEdge*) m_pFilerObject);
         }
         // Without a native object the step size in the u-position reads 0.0.
@@ -234,7 +234,7 @@ namespace Autodesk.RenreDex.Modelling
         unsafe
         {
           if (m_pFilerObject != null)
-            ASAPI.BeamFeatEdge_setIncrement(
+            ASAPI.Module1.BeamFeatEdge_setIncrement(
               (ASAPI.BeamFeatEdge*) m_pFilerObject, value);
         }
       }
@@ -253,7 +253,7 @@ namespace Autodesk.RenreDex.Modelling
         unsafe
         {
           if (m_pFilerObject != null)
-            status = (int) ASAPI.BeamFeatEdge_eStatus((ASAPI.BeamFeatEdge*) m_pFilerObject);
+            status = (int) ASAPI.Module1.BeamFeatEdge_eStatus((ASAPI.BeamFeatEdge*) m_pFilerObject);
         }
         return (eBeamFeatEdgeStatus) status;
       }
@@ -270,7 +270,7 @@ namespace Autodesk.RenreDex.Modelling
         {
           // Setting a null point, or setting with no native object, is ignored without any error.
           if (m_pFilerObject != null && value != null)
-            ASAPI.BeamFeatEdge_setPosition(
+            ASAPI.Module1.BeamFeatEdge_setPosition(
               (ASAPI.BeamFeatEdge*) m_pFilerObject, (AstGeomPoint3d*) value.Native);
         }
       }

@@ -862,7 +862,7 @@ namespace Autodesk.RenreDex.ConstructionHelper {
 namespace Autodesk.RenreDex.Arrangement {
     
     
-    public class Arranger : System.IDisposable {
+    public partial class Arranger : System.IDisposable {
         
         /// <summary>
         /// These values are cast to and from native integers, so changing a number breaks that

@@ -2,7 +2,6 @@ using System;
 using Autodesk.RenreDex.Modelling;
 using Autodesk.RenreDex.CADAccess;
 using Autodesk.RenreDex.CADLink;
-using ASAPI;
 using Autodesk.RenreDex.Geometry;
 
 namespace Autodesk.RenreDex.Modelling

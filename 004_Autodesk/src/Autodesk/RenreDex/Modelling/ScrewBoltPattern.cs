@@ -2,7 +2,6 @@ using System;
 using Autodesk.RenreDex.Modelling;
 using Autodesk.RenreDex.CADAccess;
 using Autodesk.RenreDex.CADLink;
-using ASAPI;
 
 namespace Autodesk.RenreDex.Modelling
 {

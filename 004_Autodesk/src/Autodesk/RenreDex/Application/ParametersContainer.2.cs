@@ -1,0 +1,15 @@
+namespace Autodesk.RenreDex.Application
+{
+  public partial class ParametersContainer
+  {
+    /// <summary>
+    /// Releases the native container.
+    /// </summary>
+    private unsafe void bvh()
+    {
+      if (this.m_pParams != null)
+        Module1.adui_release(this.m_pParams);
+      this.m_pParams = null;
+    }
+  }
+}
