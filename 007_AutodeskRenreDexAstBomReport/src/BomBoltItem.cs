@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
-using Autodesk.RenreDex.DotNetRoots.HelpDebug;
 using Autodesk.RenreDex.DotNetRoots.DatabaseAccess;
 using Autodesk.RenreDex.DotNetRoots.Bom_if;
 using DSCROOTSCOMLib;

@@ -1306,7 +1306,7 @@ namespace Autodesk.RenreDex.AstBomReport
 				{
 					// The bolt's connected-mainparts setting is turned off before its connected
 					// elements are compared.
-					item2.setConnectedMainparts(bConnectedMainparts: false);
+					item2.setConnectedMainparts(includeMpOfWhichBelongs: false);
 					bool flag = false;
 					foreach (PhysicalBoltedConnection item3 in list)
 					{

@@ -1,12 +1,5 @@
 using System.Linq;
 using System.Xml;
-using Ast;
-using Ast.BC.Drawing;
-using AstYard.BC.SteelConnections;
-using Ast.BC.Misc;
-using AstYard.BC.MarkConfig;
-using AstDocumentData;
-using XmlFormatUtilities;
 
 namespace Autodesk.RenreDex.AstBomReport
 {

@@ -223,7 +223,7 @@ namespace Autodesk.RenreDex.AstBomReport
                 int nRet = 0;
                 System.Object valueR = null;
                 // A mapping with no expression is skipped and adds no attribute.
-                string str1 = TemplateMapping.FindMappingValue(mappingList[i]);
+                string str1 = TemplateMapping.FindMappingValue(mappingList[i], 0);
                 if (str1 != null)
                 {
                     DSCROOTSCOMLib.StringWrap sw = new DSCROOTSCOMLib.StringWrapClass();

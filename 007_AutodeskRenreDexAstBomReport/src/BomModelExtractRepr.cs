@@ -398,7 +398,7 @@ namespace Autodesk.RenreDex.AstBomReport
                         if (IsItemPresent(eSteelObjects.kBeam) || IsItemPresent(eSteelObjects.kCompoundBeam) ||
                             IsItemPresent(eSteelObjects.kBeamWithSawCuts) || IsItemPresent(eSteelObjects.kBeamWithHoles))
                         {
-                            BomBeamItem beamItem = new BomBeamItem(givenNode, lCurXPartQuantity);
+                            BomBeamItem beamItem = new BomBeamItem(givenNode, lCurXPartQuantity, null);
                             bool addThisBeamToList = true;
                             if (!IsItemPresent(eSteelObjects.kBeam))
                                 addThisBeamToList = (IsItemPresent(eSteelObjects.kBeamWithSawCuts) && beamItem.HasValidSawCut) || (IsItemPresent(eSteelObjects.kBeamWithHoles) && beamItem.hasHoles());
@@ -412,7 +412,7 @@ namespace Autodesk.RenreDex.AstBomReport
                     case "BentBeam":
                         if (IsItemPresent(eSteelObjects.kBentBeam))
                         {
-                            BomBentBeamItem beamItem = new BomBentBeamItem(givenNode, lCurXPartQuantity);
+                            BomBentBeamItem beamItem = new BomBentBeamItem(givenNode, lCurXPartQuantity, null);
                             beamItem.Quantity = lCurPartQuantity;
                             if (beamItem.usedForList())
                                 BomBentBeams.Add(beamItem);
@@ -426,7 +426,7 @@ namespace Autodesk.RenreDex.AstBomReport
                         // visible.
                         if (IsItemPresent(eSteelObjects.kBeam) || IsItemPresent(eSteelObjects.kPlate) || IsItemPresent(eSteelObjects.kCompoundBeam))
                         {
-                            BomCompoundBeamItem compundBeamItem = new BomCompoundBeamItem(givenNode, lCurXPartQuantity);
+                            BomCompoundBeamItem compundBeamItem = new BomCompoundBeamItem(givenNode, lCurXPartQuantity, null);
                             compundBeamItem.Quantity = lCurPartQuantity;
                             if (compundBeamItem.usedForList())
                                 BomCompoundBeams.Add(compundBeamItem);
@@ -436,7 +436,7 @@ namespace Autodesk.RenreDex.AstBomReport
                     case "Plate":
                         if (IsItemPresent(eSteelObjects.kPlate))
                         {
-                            BomPlateItem plateItem = new BomPlateItem(givenNode, lCurXPartQuantity);
+                            BomPlateItem plateItem = new BomPlateItem(givenNode, lCurXPartQuantity, null);
                             plateItem.Quantity = lCurPartQuantity;
                             if (plateItem.usedForList())
                                 BomPlates.Add(plateItem);
@@ -446,7 +446,7 @@ namespace Autodesk.RenreDex.AstBomReport
                     case "Grating":
                         if (IsItemPresent(eSteelObjects.kGrating))
                         {
-                            BomGratingItem gratingItem = new BomGratingItem(givenNode, lCurXPartQuantity);
+                            BomGratingItem gratingItem = new BomGratingItem(givenNode, lCurXPartQuantity, null);
                             gratingItem.Quantity = lCurPartQuantity;
                             if (gratingItem.usedForList())
                                 BomGratings.Add(gratingItem);
@@ -456,7 +456,7 @@ namespace Autodesk.RenreDex.AstBomReport
                     case "SpecialPart":
                         if (IsItemPresent(eSteelObjects.kArticle))
                         {
-                            BomArticleItem articleItem = new BomArticleItem(givenNode, lCurXPartQuantity);
+                            BomArticleItem articleItem = new BomArticleItem(givenNode, lCurXPartQuantity, null);
                             articleItem.Quantity = lCurPartQuantity;
                             if (articleItem.usedForList())
                                 BomArticles.Add(articleItem);
@@ -466,7 +466,7 @@ namespace Autodesk.RenreDex.AstBomReport
                     case "ConcreteBeam":
                         if (IsItemPresent(eSteelObjects.kConcreteBeam))
                         {
-                            BomConcreteBeamItem itemBeam = new BomConcreteBeamItem(givenNode, lCurXPartQuantity);
+                            BomConcreteBeamItem itemBeam = new BomConcreteBeamItem(givenNode, lCurXPartQuantity, null);
                             itemBeam.Quantity = lCurPartQuantity;
                             if (itemBeam.usedForList())
                                 BomConcreteBeams.Add(itemBeam);
@@ -476,7 +476,7 @@ namespace Autodesk.RenreDex.AstBomReport
                     case "ConcreteBeamBent":
                         if (IsItemPresent(eSteelObjects.kConcreteBeamBent))
                         {
-                            BomConcreteBeamBentItem itemBeam = new BomConcreteBeamBentItem(givenNode, lCurXPartQuantity);
+                            BomConcreteBeamBentItem itemBeam = new BomConcreteBeamBentItem(givenNode, lCurXPartQuantity, null);
                             itemBeam.Quantity = lCurPartQuantity;
                             if (itemBeam.usedForList())
                                 BomConcreteBeamsBent.Add(itemBeam);
@@ -486,7 +486,7 @@ namespace Autodesk.RenreDex.AstBomReport
                     case "TimberBeam":
                         if (IsItemPresent(eSteelObjects.kTimberBeam))
                         {
-                            BomTimberBeamItem itemBeam = new BomTimberBeamItem(givenNode, lCurXPartQuantity);
+                            BomTimberBeamItem itemBeam = new BomTimberBeamItem(givenNode, lCurXPartQuantity, null);
                             itemBeam.Quantity = lCurPartQuantity;
                             if (itemBeam.usedForList())
                                 BomTimberBeams.Add(itemBeam);
@@ -496,7 +496,7 @@ namespace Autodesk.RenreDex.AstBomReport
                     case "Wall":
                         if (IsItemPresent(eSteelObjects.kWall))
                         {
-                            BomWallItem itemBeam = new BomWallItem(givenNode, lCurXPartQuantity);
+                            BomWallItem itemBeam = new BomWallItem(givenNode, lCurXPartQuantity, null);
                             itemBeam.Quantity = lCurPartQuantity;
                             if (itemBeam.usedForList())
                                 BomWalls.Add(itemBeam);
@@ -506,7 +506,7 @@ namespace Autodesk.RenreDex.AstBomReport
                     case "Slab":
                         if (IsItemPresent(eSteelObjects.kSlab))
                         {
-                            BomSlabItem itemBeam = new BomSlabItem(givenNode, lCurXPartQuantity);
+                            BomSlabItem itemBeam = new BomSlabItem(givenNode, lCurXPartQuantity, null);
                             itemBeam.Quantity = lCurPartQuantity;
                             if (itemBeam.usedForList())
                                 BomSlabs.Add(itemBeam);
@@ -516,7 +516,7 @@ namespace Autodesk.RenreDex.AstBomReport
                     case "FootingIsolated":
                         if (IsItemPresent(eSteelObjects.kFootingIsolated))
                         {
-                            BomFootingIsolatedItem itemBeam = new BomFootingIsolatedItem(givenNode, lCurXPartQuantity);
+                            BomFootingIsolatedItem itemBeam = new BomFootingIsolatedItem(givenNode, lCurXPartQuantity, null);
                             itemBeam.Quantity = lCurPartQuantity;
                             if (itemBeam.usedForList())
                                 BomFootingsIsolated.Add(itemBeam);
@@ -825,7 +825,7 @@ namespace Autodesk.RenreDex.AstBomReport
                         if (IsItemPresent(eSteelObjects.kBeam) || IsItemPresent(eSteelObjects.kCompoundBeam) ||
                             IsItemPresent(eSteelObjects.kBeamWithSawCuts) || IsItemPresent(eSteelObjects.kBeamWithHoles))
                         {
-                            BomBeamItem beamItem = new BomBeamItem(singlePartNode, 1);
+                            BomBeamItem beamItem = new BomBeamItem(singlePartNode, 1, null);
                             // Items are linked to the artificial main part through the assembly
                             // name, which is used as both main part id and number.
                             beamItem.MainPartId = assemblyName;
@@ -843,7 +843,7 @@ namespace Autodesk.RenreDex.AstBomReport
                     case "BentBeam":
                         if (IsItemPresent(eSteelObjects.kBentBeam))
                         {
-                            BomBentBeamItem beamItem = new BomBentBeamItem(singlePartNode, 1);
+                            BomBentBeamItem beamItem = new BomBentBeamItem(singlePartNode, 1, null);
                             beamItem.MainPartId = assemblyName;
                             beamItem.MainPartNum = assemblyName;
                             beamItem.strXslAssemblyName = assemblyName;
@@ -856,7 +856,7 @@ namespace Autodesk.RenreDex.AstBomReport
                     case "CompoundBeam":
                         if (IsItemPresent(eSteelObjects.kBeam) || IsItemPresent(eSteelObjects.kPlate) || IsItemPresent(eSteelObjects.kCompoundBeam))
                         {
-                            BomCompoundBeamItem compundBeamItem = new BomCompoundBeamItem(singlePartNode, 1);
+                            BomCompoundBeamItem compundBeamItem = new BomCompoundBeamItem(singlePartNode, 1, null);
                             compundBeamItem.MainPartId = assemblyName;
                             compundBeamItem.MainPartNum = assemblyName;
                             compundBeamItem.strXslAssemblyName = assemblyName;
@@ -868,7 +868,7 @@ namespace Autodesk.RenreDex.AstBomReport
                     case "Plate":
                         if (IsItemPresent(eSteelObjects.kPlate))
                         {
-                            BomPlateItem plateItem = new BomPlateItem(singlePartNode, 1);
+                            BomPlateItem plateItem = new BomPlateItem(singlePartNode, 1, null);
                             plateItem.MainPartId = assemblyName;
                             plateItem.MainPartNum = assemblyName;
                             plateItem.strXslAssemblyName = assemblyName;
@@ -880,7 +880,7 @@ namespace Autodesk.RenreDex.AstBomReport
                     case "Grating":
                         if (IsItemPresent(eSteelObjects.kGrating))
                         {
-                            BomGratingItem gratingItem = new BomGratingItem(singlePartNode, 1);
+                            BomGratingItem gratingItem = new BomGratingItem(singlePartNode, 1, null);
                             gratingItem.MainPartId = assemblyName;
                             gratingItem.MainPartNum = assemblyName;
                             gratingItem.strXslAssemblyName = assemblyName;
@@ -892,7 +892,7 @@ namespace Autodesk.RenreDex.AstBomReport
                     case "SpecialPart":
                         if (IsItemPresent(eSteelObjects.kArticle))
                         {
-                            BomArticleItem articleItem = new BomArticleItem(singlePartNode, 1);
+                            BomArticleItem articleItem = new BomArticleItem(singlePartNode, 1, null);
                             articleItem.MainPartId = assemblyName;
                             articleItem.MainPartNum = assemblyName;
                             articleItem.strXslAssemblyName = assemblyName;
@@ -904,7 +904,7 @@ namespace Autodesk.RenreDex.AstBomReport
                     case "ConcreteBeam":
                         if (IsItemPresent(eSteelObjects.kConcreteBeam))
                         {
-                            BomConcreteBeamItem itemBeam = new BomConcreteBeamItem(singlePartNode, 1);
+                            BomConcreteBeamItem itemBeam = new BomConcreteBeamItem(singlePartNode, 1, null);
                             itemBeam.MainPartId = assemblyName;
                             itemBeam.MainPartNum = assemblyName;
                             itemBeam.strXslAssemblyName = assemblyName;
@@ -916,7 +916,7 @@ namespace Autodesk.RenreDex.AstBomReport
                     case "ConcreteBeamBent":
                         if (IsItemPresent(eSteelObjects.kConcreteBeamBent))
                         {
-                            BomConcreteBeamBentItem itemBeam = new BomConcreteBeamBentItem(singlePartNode, 1);
+                            BomConcreteBeamBentItem itemBeam = new BomConcreteBeamBentItem(singlePartNode, 1, null);
                             itemBeam.MainPartId = assemblyName;
                             itemBeam.MainPartNum = assemblyName;
                             itemBeam.strXslAssemblyName = assemblyName;
@@ -928,7 +928,7 @@ namespace Autodesk.RenreDex.AstBomReport
                     case "TimberBeam":
                         if (IsItemPresent(eSteelObjects.kTimberBeam))
                         {
-                            BomTimberBeamItem itemBeam = new BomTimberBeamItem(singlePartNode, 1);
+                            BomTimberBeamItem itemBeam = new BomTimberBeamItem(singlePartNode, 1, null);
                             itemBeam.MainPartId = assemblyName;
                             itemBeam.MainPartNum = assemblyName;
                             itemBeam.strXslAssemblyName = assemblyName;
@@ -940,7 +940,7 @@ namespace Autodesk.RenreDex.AstBomReport
                     case "Wall":
                         if (IsItemPresent(eSteelObjects.kWall))
                         {
-                            BomWallItem itemBeam = new BomWallItem(singlePartNode, 1);
+                            BomWallItem itemBeam = new BomWallItem(singlePartNode, 1, null);
                             itemBeam.MainPartId = assemblyName;
                             itemBeam.MainPartNum = assemblyName;
                             itemBeam.strXslAssemblyName = assemblyName;
@@ -952,7 +952,7 @@ namespace Autodesk.RenreDex.AstBomReport
                     case "Slab":
                         if (IsItemPresent(eSteelObjects.kSlab))
                         {
-                            BomSlabItem itemBeam = new BomSlabItem(singlePartNode, 1);
+                            BomSlabItem itemBeam = new BomSlabItem(singlePartNode, 1, null);
                             itemBeam.MainPartId = assemblyName;
                             itemBeam.MainPartNum = assemblyName;
                             itemBeam.strXslAssemblyName = assemblyName;
@@ -964,7 +964,7 @@ namespace Autodesk.RenreDex.AstBomReport
                     case "FootingIsolated":
                         if (IsItemPresent(eSteelObjects.kFootingIsolated))
                         {
-                            BomFootingIsolatedItem itemBeam = new BomFootingIsolatedItem(singlePartNode, 1);
+                            BomFootingIsolatedItem itemBeam = new BomFootingIsolatedItem(singlePartNode, 1, null);
                             itemBeam.MainPartId = assemblyName;
                             itemBeam.MainPartNum = assemblyName;
                             itemBeam.strXslAssemblyName = assemblyName;

@@ -204,8 +204,8 @@ namespace Autodesk.RenreDex.AstBomReport
                 // appear as defaults in the setUnits calls below and must be kept in step with
                 // them.
                 this.astUnitsManager.SetUnit(Unit.eUnitType.kWeight, 1002, 1009, 113);
-                this.astUnitsManager.SetUnit(Unit.eUnitType.kPerDistanceUnit, 4001, 3, 2);
-                this.astUnitsManager.SetUnit(Unit.eUnitType.kPerDistanceAreaUnit, 4100, 3, 2);
+                this.astUnitsManager.SetUnit(Unit.eUnitType.kWeightPerDistance, 4001, 3, 2);
+                this.astUnitsManager.SetUnit(Unit.eUnitType.kAreaPerDistance, 4100, 3, 2);
                 this.astUnitsManager.SetUnit(Unit.eUnitType.kAngle, 2006, 2006, 82);
                 this.astUnitsManager.SetUnit(Unit.eUnitType.kArea, 3005, 3003, 204);
                 this.astUnitsManager.SetUnit(Unit.eUnitType.kDistanceM, 5, 3, 3);
@@ -217,16 +217,16 @@ namespace Autodesk.RenreDex.AstBomReport
             // kNbindex, still have a value. The setUnits calls then overwrite the ones the report
             // can define.
             this.astUnitsManager.SetUnit(Unit.eUnitType.kDistance, 3, 3, 3);
-            this.astUnitsManager.SetUnit(Unit.eUnitType.kNbindex, 3, 3, 3);
+            this.astUnitsManager.SetUnit(Unit.eUnitType.kDistanceGUI, 3, 3, 3);
             this.astUnitsManager.SetUnit(Unit.eUnitType.kWeight, 1002, 1009, 111);
-            this.astUnitsManager.SetUnit(Unit.eUnitType.kPerDistanceUnit, 4001, 3, 2);
-            this.astUnitsManager.SetUnit(Unit.eUnitType.kPerDistanceAreaUnit, 4100, 3, 2);
+            this.astUnitsManager.SetUnit(Unit.eUnitType.kWeightPerDistance, 4001, 3, 2);
+            this.astUnitsManager.SetUnit(Unit.eUnitType.kAreaPerDistance, 4100, 3, 2);
             this.astUnitsManager.SetUnit(Unit.eUnitType.kAngle, 2006, 2006, 82);
             this.astUnitsManager.SetUnit(Unit.eUnitType.kArea, 3005, 3003, 204);
             setUnits(ReportTypeNode, ref this.astUnitsManager, Unit.eUnitType.kDistance, UnitLengthXPath, 3, 3, 3);
             setUnits(ReportTypeNode, ref this.astUnitsManager, Unit.eUnitType.kWeight, UnitWeightXPath, 1002, 1009, 111);
-            setUnits(ReportTypeNode, ref this.astUnitsManager, Unit.eUnitType.kPerDistanceUnit, UnitWeightPerDistanceXPath, 4001, 3, 2);
-            setUnits(ReportTypeNode, ref this.astUnitsManager, Unit.eUnitType.kPerDistanceAreaUnit, UnitAreaPerDistanceXPath, 4100, 3, 2);
+            setUnits(ReportTypeNode, ref this.astUnitsManager, Unit.eUnitType.kWeightPerDistance, UnitWeightPerDistanceXPath, 4001, 3, 2);
+            setUnits(ReportTypeNode, ref this.astUnitsManager, Unit.eUnitType.kAreaPerDistance, UnitAreaPerDistanceXPath, 4100, 3, 2);
             setUnits(ReportTypeNode, ref this.astUnitsManager, Unit.eUnitType.kAngle, UnitAngleXPath, 2006, 2006, 82);
             setUnits(ReportTypeNode, ref this.astUnitsManager, Unit.eUnitType.kArea, UnitAreaXPath, 3005, 3003, 204);
             // kDistanceM is read from the same UnitLength node as kDistance, so both units end up

@@ -82,8 +82,7 @@ namespace Autodesk.RenreDex.BomViewer
         // define the global variable kernel dll path name
         modelFullPathName = templateFullName;
         // For example, "C:\M" and "a.x" give "C:\M\a.x".
-        modelFullPathName += "\\";
-        modelFullPathName += templateFile;
+        modelFullPathName = Path.Combine(modelFullPathName, templateFile);
 
         if (0 == String.Compare("/wmf", sAction, StringComparison.OrdinalIgnoreCase))
         {
@@ -406,7 +405,7 @@ namespace Autodesk.RenreDex.BomViewer
           int iRes = curPath.IndexOf(curAstPath, StringComparison.OrdinalIgnoreCase);
           if (-1 == iRes)
           {
-            curPath += ";" + curAstPath;
+            curPath += Path.PathSeparator + curAstPath;
             bChanged = true;
           }
         }

@@ -1,0 +1,11 @@
+-- Report fields (tokens) and the object names of report groups.
+CREATE TABLE [TemplateField] ([Key] INTEGER PRIMARY KEY, [RunName] VARCHAR(64), [DataField] VARCHAR(64), [DStV] INTEGER, [Kernel] VARCHAR(64));
+INSERT INTO [TemplateField] VALUES (1, 'Name', 'IName', 1, '%IName'), (2, 'Position number', 'IPNum', 1, '%IPNum'), (3, 'Quantity', 'IQuantity', 1, '%IQuantity'), (4, 'Material', 'IMaterial', 1, '%IMaterial'), (5, 'Length', 'ILength', 1, '%ILength'), (6, 'Weight', 'IWeight', 1, '%IWeight'), (7, 'NC file', 'INc', 1, '%INc'), (8, 'Order', 'IOrder', 1, '%IOrder'), (9, 'Total weight', 'IGlobalWeight', 0, '%IGlobalWeight');
+CREATE TABLE [TemplateField_BomSpecific] ([Key] INTEGER PRIMARY KEY, [RunName] VARCHAR(64), [DataField] VARCHAR(64));
+INSERT INTO [TemplateField_BomSpecific] VALUES (100, 'Summary', 'ISummary');
+CREATE TABLE [TemplateFieldHeader] ([Key] INTEGER PRIMARY KEY, [RunName] VARCHAR(64), [DataField] VARCHAR(64), [DStV] INTEGER, [Kernel] VARCHAR(64));
+INSERT INTO [TemplateFieldHeader] VALUES (1, 'Project name', 'Name', 1, '%Name'), (2, 'Project number', 'Number', 1, '%Number'), (3, 'Client', 'Client', 1, '%Client'), (4, 'Drawing number', 'DrawingNo', 1, '%DrawingNo'), (5, 'Total weight', 'Weight', 1, '%Weight');
+CREATE TABLE [TemplateFieldPicture] ([Key] INTEGER PRIMARY KEY, [RunName] VARCHAR(64), [DataField] VARCHAR(64));
+INSERT INTO [TemplateFieldPicture] VALUES (1, 'Web saw cut', 'IWebSawCutBitmapFilename'), (2, 'Flange saw cut', 'IFlangeSawCutBitmapFilename');
+CREATE TABLE [TemplateReportObjects] ([Key] INTEGER PRIMARY KEY, [RunName] VARCHAR(64));
+INSERT INTO [TemplateReportObjects] VALUES (1, 'Beams'), (2, 'Bent beams'), (3, 'Plates'), (4, 'Bolts'), (5, 'Site bolts'), (6, 'Bolt'), (7, 'Connectors'), (8, 'Special parts'), (9, 'Exploded bolts'), (10, 'Anchors'), (11, 'Walls'), (12, 'Slabs'), (13, 'Isolated footings'), (14, 'Site anchors'), (15, 'Concrete beams'), (16, 'Compound beams'), (17, 'Nuts'), (18, 'Washers'), (19, 'Anchor'), (20, 'Exploded anchors'), (21, 'Mapping bolts'), (22, 'Gratings'), (23, 'Beams with saw cuts'), (24, 'Beams with holes'), (25, 'Main parts'), (26, 'Concrete bent beams'), (27, 'Timber beams'), (28, 'Folded elements'), (100, 'Bill of materials');
