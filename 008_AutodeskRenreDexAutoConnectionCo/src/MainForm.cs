@@ -8,10 +8,9 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using AstSTEELAUTOMATIONLib;
-using DotNetRoots.DatabaseAccess;
-using DotNetRoots.AstDraw;
+using Autodesk.RenreDex.DotNetRoots.DatabaseAccess;
 using DSCROOTSCOMLib;
-using DotNetRoots;
+using Autodesk.RenreDex.DotNetRoots;
 
 namespace Autodesk.RenreDex.AutoConnectionConfig
 {
@@ -669,7 +668,7 @@ namespace Autodesk.RenreDex.AutoConnectionConfig
       eTreeLevel lvl = (eTreeLevel)selectedNode.Level;
       switch (lvl)
       {
-        case eTreeLevel.kProfile:
+        case eTreeLevel.kGeneral:
           {
             dsAdvance.AutoConnectionProfilesDataTable profileDataTable = dsAdvanceArray[arrIndex].AutoConnectionProfiles;
             if (profileDataTable != null)
@@ -700,7 +699,7 @@ namespace Autodesk.RenreDex.AutoConnectionConfig
             }
             break;
           }
-        case eTreeLevel.kCategory:
+        case eTreeLevel.kProfile:
           {
             dsAdvance.AutoConnectionCategoriesDataTable categoryDataTable = dsAdvanceArray[arrIndex].AutoConnectionCategories;
             if (categoryDataTable != null)
@@ -1515,7 +1514,7 @@ namespace Autodesk.RenreDex.AutoConnectionConfig
         string szRenreDexDataPath = AstRegistry.RenreDexDataPath;
         if (string.IsNullOrEmpty(szRenreDexDataPath))
           return false;
-        string szSrcModelPath = szRenreDexDataPath + "\\Kernel\\Data\\model.mdb";
+        string szSrcModelPath = Path.Combine(szRenreDexDataPath, "Kernel", "Data", "model.mdb");
         try { File.Copy(szSrcModelPath, _filePath); }
         catch (System.Exception) { return false; }
       }
@@ -1558,6 +1557,18 @@ namespace Autodesk.RenreDex.AutoConnectionConfig
       return true;
     }
 
+    private void fillDataSetArray()
+    {
+      // The drawing's project database is registered when it exists; the model.mdb template
+      // behind an unregistered project DSN is neither read nor written.
+      string szProjectDbPath = DbTools.getProjectDatabasePath(DwgFullPathName);
+      if (File.Exists(szProjectDbPath)) DbTools.registProject(szProjectDbPath);
+      m_bAstorRulesDatabaseCriticalError = !fillData(ref dsAdvanceArray[0], DataSources.getDBConnectionString(eDSN.eConnDefault));
+      m_bAstorAddinDatabaseCriticalError = !fillData(ref dsAdvanceArray[1], DataSources.getDBConnectionString(eDSN.eConnUser));
+      if (isValidProjectDSN())
+        m_bAstorProjectDatabaseCriticalError = !fillData(ref dsAdvanceArray[2], DataSources.getDBConnectionString(eDSN.eConnProject));
+    }
+
     public bool createProjectDatabase()
     {
       string szProjectDbPath = DbTools.getProjectDatabasePath(DwgFullPathName);
@@ -1568,7 +1579,7 @@ namespace Autodesk.RenreDex.AutoConnectionConfig
         string szRenreDexDataPath = AstRegistry.RenreDexDataPath;
         if (string.IsNullOrEmpty(szRenreDexDataPath))
           return false;
-        string szSrcModelPath = szRenreDexDataPath + "\\Kernel\\Data\\model.mdb";
+        string szSrcModelPath = Path.Combine(szRenreDexDataPath, "Kernel", "Data", "model.mdb");
         try { File.Copy(szSrcModelPath, szProjectDbPath); }
         catch (System.Exception) { return false; }
       }

@@ -3,12 +3,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Odbc;
-using Autodesk.RenreDex.DotNetRoots.OpenApplication;
-using Autodesk.RenreDex.DotNetRoots.VectorGraphic;
 using Autodesk.RenreDex.DotNetRoots.Units;
-using Autodesk.RenreDex.DotNetRoots.DotNetCommand;
-using Autodesk.RenreDex.DotNetRoots.DeveloperPanel;
-using Autodesk.RenreDex.DotNetRoots.StatusBar;
 using Autodesk.RenreDex.DotNetRoots.DatabaseAccess;
 using ACCES = Autodesk.RenreDex.DotNetRoots.DatabaseAccess;
 using Autodesk.RenreDex.DotNetRoots;
@@ -236,7 +231,7 @@ namespace Autodesk.RenreDex.AutoConnectionConfig
                 // throws to the caller instead of returning false.
                 con.Open();
 
-                DataTable _tables = con.GetSchema("Tables");
+                DataTable _tables = new DataTable(); new OdbcDataAdapter("SELECT '' AS TABLE_CAT, '' AS TABLE_SCHEM, name AS TABLE_NAME FROM sqlite_master WHERE type = 'table'", con).Fill(_tables);
                 foreach (string _name in m_tablesName)
                 {
                     bool _found = false;
@@ -297,7 +292,7 @@ namespace Autodesk.RenreDex.AutoConnectionConfig
             {
                 OdbcConnection con = new OdbcConnection(_dsn);
                 con.Open();
-                _tables = con.GetSchema("Tables");
+                _tables = new DataTable(); new OdbcDataAdapter("SELECT '' AS TABLE_CAT, '' AS TABLE_SCHEM, name AS TABLE_NAME FROM sqlite_master WHERE type = 'table'", con).Fill(_tables);
                 con.Close();
             }
             catch (System.SystemException)

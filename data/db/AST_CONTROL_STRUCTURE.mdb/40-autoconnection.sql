@@ -1,0 +1,26 @@
+-- GUI prompts of the connection-configuration dialog (008 LocalizationKeys 29001-29025).
+INSERT INTO [ErrorMessages] VALUES ('GUI', 'PRP', 29001, 'Connection configurations');
+INSERT INTO [ErrorMessages] VALUES ('GUI', 'PRP', 29002, 'Use');
+INSERT INTO [ErrorMessages] VALUES ('GUI', 'PRP', 29003, 'OK');
+INSERT INTO [ErrorMessages] VALUES ('GUI', 'PRP', 29004, 'Cancel');
+INSERT INTO [ErrorMessages] VALUES ('GUI', 'PRP', 29005, 'Apply');
+INSERT INTO [ErrorMessages] VALUES ('GUI', 'PRP', 29006, 'Rename');
+INSERT INTO [ErrorMessages] VALUES ('GUI', 'PRP', 29007, 'Copy');
+INSERT INTO [ErrorMessages] VALUES ('GUI', 'PRP', 29008, 'Delete');
+INSERT INTO [ErrorMessages] VALUES ('GUI', 'PRP', 29009, 'Import');
+INSERT INTO [ErrorMessages] VALUES ('GUI', 'PRP', 29010, 'Export');
+INSERT INTO [ErrorMessages] VALUES ('GUI', 'PRP', 29011, 'Help');
+INSERT INTO [ErrorMessages] VALUES ('GUI', 'PRP', 29012, 'View by database');
+INSERT INTO [ErrorMessages] VALUES ('GUI', 'PRP', 29013, 'View by object');
+INSERT INTO [ErrorMessages] VALUES ('GUI', 'PRP', 29014, 'Default');
+INSERT INTO [ErrorMessages] VALUES ('GUI', 'PRP', 29015, 'User');
+INSERT INTO [ErrorMessages] VALUES ('GUI', 'PRP', 29016, 'Project');
+INSERT INTO [ErrorMessages] VALUES ('GUI', 'PRP', 29017, 'Name');
+INSERT INTO [ErrorMessages] VALUES ('GUI', 'PRP', 29018, 'Category key');
+INSERT INTO [ErrorMessages] VALUES ('GUI', 'PRP', 29019, 'Profile key');
+INSERT INTO [ErrorMessages] VALUES ('GUI', 'PRP', 29020, 'Rename category');
+INSERT INTO [ErrorMessages] VALUES ('GUI', 'PRP', 29021, 'New profile');
+INSERT INTO [ErrorMessages] VALUES ('GUI', 'PRP', 29022, 'New category');
+INSERT INTO [ErrorMessages] VALUES ('GUI', 'PRP', 29023, 'Copy profile');
+INSERT INTO [ErrorMessages] VALUES ('GUI', 'PRP', 29024, 'Copy category');
+INSERT INTO [ErrorMessages] VALUES ('GUI', 'PRP', 29025, 'Configuration exports (*.mdb)|*.mdb');
