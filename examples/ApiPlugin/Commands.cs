@@ -14,11 +14,10 @@ namespace ApiPlugin
 {
     public class App : IExtensionApplication
     {
-        public static int Initialized, Terminated;
+        public static int Terminated;
 
         public void Initialize()
         {
-            Initialized++;
             EventsHandler.ObjectChanged += (id, doc) => Console.WriteLine("  (object " + id.AsOldId() + " changed)");
         }
 

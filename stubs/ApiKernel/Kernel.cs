@@ -6,7 +6,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using Autodesk.RenreDex.Geometry;
 using Autodesk.RenreDex.DocumentManagement;
 using T = Autodesk.RenreDex.CADAccess.FilerObject.eObjectType;
 
@@ -172,11 +171,6 @@ namespace ApiKernel
         {
             double* d = (double*)q;
             return q == null ? null : new[] { d[0], d[1], d[2] };
-        }
-
-        internal static Point3d ToPoint(double[] d)
-        {
-            return d == null ? null : new Point3d(d[0], d[1], d[2]);
         }
 
         internal static double Distance(double[] a, double[] b)
@@ -397,16 +391,6 @@ namespace ApiKernel
             if (K.BuildingManager != null && K.BuildingManager.Values.TryGetValue("Linked", out v))
                 ((List<NativeObject>)v).ForEach(o => ids.Add(o.Id));
             return ids;
-        }
-
-        public static void Save()
-        {
-            K.Saved = true;
-        }
-
-        public static void UpdateNumbering()
-        {
-            K.NumberingUpToDate = true;
         }
 
         public static void Select(params long[] ids)

@@ -186,45 +186,42 @@ namespace DSCROOTSCOMLib
     }
 
     /// <summary>
-    /// The shipped report database (kAstorProject).
+    /// A report database read by key or name: the shipped one (AdvanceProjectAccess, kAstorProject) or the
+    /// user's (UserProjectAccess, kAstorCurrentAddIn).
     /// </summary>
-    public class AdvanceProjectAccess
+    public abstract class ReportDbAccess
     {
+        private readonly eDSN dsn;
+
+        protected ReportDbAccess(eDSN dsn)
+        {
+            this.dsn = dsn;
+        }
+
         public void getTemplateByKey(ref int key, Template template)
         {
-            ReportDb.LoadTemplate(eDSN.kAstorProject, key, template);
+            ReportDb.LoadTemplate(dsn, key, template);
         }
 
         public void getReportTypeByKey(ref int key, ReportType type)
         {
-            ReportDb.LoadReportType(eDSN.kAstorProject, "[Key] = ?", key, type);
+            ReportDb.LoadReportType(dsn, "[Key] = ?", key, type);
         }
 
         public void getReportTypeByName(ref string name, ReportType type)
         {
-            ReportDb.LoadReportType(eDSN.kAstorProject, "[RunName] = ?", name, type);
+            ReportDb.LoadReportType(dsn, "[RunName] = ?", name, type);
         }
     }
 
-    /// <summary>
-    /// The user report database (kAstorCurrentAddIn).
-    /// </summary>
-    public class UserProjectAccess
+    public class AdvanceProjectAccess : ReportDbAccess
     {
-        public void getTemplateByKey(ref int key, Template template)
-        {
-            ReportDb.LoadTemplate(eDSN.kAstorCurrentAddIn, key, template);
-        }
+        public AdvanceProjectAccess() : base(eDSN.kAstorProject) { }
+    }
 
-        public void getReportTypeByKey(ref int key, ReportType type)
-        {
-            ReportDb.LoadReportType(eDSN.kAstorCurrentAddIn, "[Key] = ?", key, type);
-        }
-
-        public void getReportTypeByName(ref string name, ReportType type)
-        {
-            ReportDb.LoadReportType(eDSN.kAstorCurrentAddIn, "[RunName] = ?", name, type);
-        }
+    public class UserProjectAccess : ReportDbAccess
+    {
+        public UserProjectAccess() : base(eDSN.kAstorCurrentAddIn) { }
     }
 
     /// <summary>

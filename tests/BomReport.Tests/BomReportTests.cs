@@ -65,7 +65,7 @@ namespace BomReport.Tests
         {
             XmlDocument data = writeReportData(1);
 
-            Assert.Equal("Test hall", data.SelectSingleNode("/report/header/Name").InnerText);
+            Assert.Equal("Sample hall", data.SelectSingleNode("/report/header/Name").InnerText);
             Assert.Equal("Parts list", data.SelectSingleNode("/report/header/TemplateName").InnerText);
             XmlNodeList beams = data.SelectNodes("/report/Beams/item");
             Assert.Equal(new[] { "B1", "C1" }, new[] { beams[0]["IPNum"].InnerText, beams[1]["IPNum"].InnerText });
@@ -113,8 +113,8 @@ namespace BomReport.Tests
             BomModelExtractRepr.writeDstv(ref units, ref dstvTemplate, out dstv);
 
             string[] lines = dstv.Split('\n');
-            Assert.Equal("0;T-17", lines[0]);
-            Assert.Equal("1;Test hall", lines[1]);
+            Assert.Equal("0;P-001", lines[0]);
+            Assert.Equal("1;Sample hall", lines[1]);
             Assert.StartsWith("9;17;3;", lines[6]);
             Assert.Contains("H;B1;2;HEA200;S235;6000.0", lines);
             Assert.Contains("W;P1;PL 10;S235;300.0", lines);
