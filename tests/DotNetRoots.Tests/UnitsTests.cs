@@ -32,5 +32,7 @@ public class UnitsTests
         Assert.True(mm.IsValid("12.5"));
         Assert.False(mm.IsValid("12,5x"));
         Assert.False(weight.IsValid("2 lb x oz"));
+        Assert.True(angle.IsValid("45°30'45\""));
+        Assert.False(angle.IsValid("30'45°"));
     }
 }

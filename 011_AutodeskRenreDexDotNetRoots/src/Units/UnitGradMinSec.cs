@@ -212,11 +212,11 @@ namespace Autodesk.RenreDex.DotNetRoots.Units
 			if (idegree > -1)
 			{
 				//Degree has to be the first
-				if (idegree < iminute || idegree < isecond)
+				if ((iminute > -1 && idegree > iminute) || (isecond > -1 && idegree > isecond))
 					return false;
 			}
 
-			if (iminute > -1 && iminute < isecond)
+			if (iminute > -1 && isecond > -1 && iminute > isecond)
 			{
 				return false;
 			}
