@@ -14,7 +14,7 @@ namespace Autodesk.RenreDex.AstBomReport
     /// Entry of the BOM viewer: makes a report from a template and a model extract and hands it to
     /// the report engine (WMF pages, external BOM file, Excel, HTML or text).
     /// </summary>
-    public class AsAccess
+    public partial class AsAccess
     {
         // report format (as the viewer passes it)
         const int DRAW_TO_WMF = 1;
@@ -140,26 +140,13 @@ namespace Autodesk.RenreDex.AstBomReport
                 case EXPORT_TO_TXT:
                     report.ExportText(targetFile);
                     break;
+                case SHOW_THE_BOM:
+                    showReport(report, modelFolder);
+                    return;
                 default:
                     return;
             }
             SavedFilePath = targetFile;
-        }
-
-        /// <summary>
-        /// Opens the designer on the template (a later issue); nothing is saved yet.
-        /// </summary>
-        public int DesignBomAs(int templateKey, eReportLocation templateLocation, int extractKey, string modelFolder, string modelFile, ref int outputFormat)
-        {
-            SavedFilePath = "";
-            return 0;
-        }
-
-        /// <summary>
-        /// Shows a saved report document (a later issue); never in silent runs.
-        /// </summary>
-        public void PreviewRdf(string fileName)
-        {
         }
 
         /// <summary>
