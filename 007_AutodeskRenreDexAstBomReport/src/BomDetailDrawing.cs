@@ -80,11 +80,5 @@ namespace Autodesk.RenreDex.AstBomReport
             for (int i = 0; i < strLexSort.Length; i++)
                 strLexSort[i] = current.getSortValue(sorting.Sort[i]);
         }
-
-        private static string attr(XmlNode node, string name, string defaultValue = "")
-        {
-            XmlAttribute a = BomUtils.FindAttributeByName(node.Attributes, name);
-            return a == null ? defaultValue : a.Value;
-        }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
+using static Autodesk.RenreDex.AstBomReport.BomItem;
 
 namespace Autodesk.RenreDex.AstBomReport
 {
@@ -87,12 +88,6 @@ namespace Autodesk.RenreDex.AstBomReport
                 case 'A': return eDstvPart.kA;
                 default: return eDstvPart.kS;
             }
-        }
-
-        private static string attr(XmlNode node, string name, string defaultValue)
-        {
-            XmlAttribute a = BomUtils.FindAttributeByName(node.Attributes, name);
-            return a == null ? defaultValue : a.Value;
         }
     }
 }

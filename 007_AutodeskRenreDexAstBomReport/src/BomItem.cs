@@ -268,10 +268,10 @@ namespace Autodesk.RenreDex.AstBomReport
             writer.WriteElementString("UpdReqUsedIds", UpdReqUsedIds);
         }
 
-        private static string attr(XmlNode node, string name)
+        internal static string attr(XmlNode node, string name, string defaultValue = "")
         {
             XmlAttribute a = node.Attributes == null ? null : BomUtils.FindAttributeByName(node.Attributes, name);
-            return a == null ? "" : a.Value;
+            return a == null ? defaultValue : a.Value;
         }
 
         protected static string text(XmlNode node, string name)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Xml;
+using static Autodesk.RenreDex.AstBomReport.BomItem;
 
 namespace Autodesk.RenreDex.AstBomReport
 {
@@ -324,12 +325,6 @@ namespace Autodesk.RenreDex.AstBomReport
             writer.WriteElementString("MTotalAmount", TotalAmount.ToString());
             ParentInfo.AddChildValue("MTotalWeight", TotalWeight);
             ParentInfo.AddChildValue("MTotalAmount", TotalAmount);
-        }
-
-        private static string attr(XmlNode node, string name)
-        {
-            XmlAttribute a = BomUtils.FindAttributeByName(node.Attributes, name);
-            return a == null ? "" : a.Value;
         }
     }
 }
