@@ -5,6 +5,7 @@
 set -e
 root=$(cd "$(dirname "$0")/.." && pwd)
 out=$(mkdir -p "${1:-$root/out/data}" && cd "${1:-$root/out/data}" && pwd)
+cd "$root"
 mkdir -p "$out/Kernel/Data" "$out/Shared/Help"
 for db in "$root"/data/db/*/; do
   file="$out/Kernel/Data/$(basename "$db")"
