@@ -24,6 +24,15 @@ public class UnitsTests
         Unit angle = units.GetUnit(Unit.eUnitType.kAngle);
         Assert.Equal("45°30'45\"", angle.GetDisplayString(45.5125, false, false, true, true, ' '));
         Assert.Equal(45.5125, angle.GetDoubleValue("45°30'45\""), 9);
+        units.SetUnit(Unit.eUnitType.kAngle, 2008, 2008, 91);       // degrees minutes, 0°00'
+        Assert.Equal("45°30'", units.GetUnit(Unit.eUnitType.kAngle).GetDisplayString(45.5, false, false, true, true, ' '));
+        Assert.Equal(45.5, units.GetUnit(Unit.eUnitType.kAngle).GetDoubleValue("45°30'"), 9);
+
+        units.SetUnit(Unit.eUnitType.kAngle, 2005, 2005, 4);        // radians, 0.000
+        Assert.Equal("1.571", units.GetUnit(Unit.eUnitType.kAngle).GetDisplayString(90, false, false, true, true, ' '));
+        Assert.Equal(90, units.GetUnit(Unit.eUnitType.kAngle).GetDoubleValue("1.5707963267949"), 9);
+        units.SetUnit(Unit.eUnitType.kAngle, 2007, 2007, 4);        // gon, 0.000
+        Assert.Equal("100.000", units.GetUnit(Unit.eUnitType.kAngle).GetDisplayString(90, false, false, true, true, ' '));
 
         Unit weight = units.GetUnit(Unit.eUnitType.kWeight);
         Assert.Equal("2 lb 3.3 oz", weight.GetDisplayString(1000, false, false, true, true, ' '));

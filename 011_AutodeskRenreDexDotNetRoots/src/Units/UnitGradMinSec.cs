@@ -523,7 +523,7 @@ namespace Autodesk.RenreDex.DotNetRoots.Units
 					{
 					}
 
-					if (isecond > idegree)
+					if (isecond > iminutes)
 					{
 						second = str.Substring(iminutes + 1, isecond - iminutes - 1);
 						second = second.TrimStart();

@@ -154,9 +154,9 @@ namespace Autodesk.RenreDex.DotNetRoots.Units
                 // The null test is redundant once the value equals true. It shows that an
                 // indeterminate box counts as unticked.
                 if (AlternateUnits.IsChecked == true && AlternateUnits.IsChecked != null)
-                    m_units.UnitOfDistance = m_currentUnitDistanceGUI;
+                    m_units.UnitOfDistanceGUI = m_currentUnitDistanceGUI;
                 else
-                    m_units.UnitOfDistance = m_currentUnitDistanceModel;
+                    m_units.UnitOfDistanceGUI = m_currentUnitDistanceModel;
 
                 m_units.UnitOfAngle = m_currentUnitAngle;
                 m_units.UnitOfArea = m_currentUnitOfArea;

@@ -13,8 +13,8 @@ INSERT INTO [UnitsOfWeight] VALUES (1002, 'Kilograms', 1009, 1000, 'kg'), (1003,
  (1005, 'Pounds', 1010, 16, 'lb'), (1009, 'Grams', 1009, 1, 'g');
 -- Angles are listed by representation.
 CREATE TABLE [UnitsOfAngle] ([Key] INTEGER PRIMARY KEY, [RunName] VARCHAR(64), [BasisUnit] INTEGER, [Units] DOUBLE, [Symbol] VARCHAR(16));
-INSERT INTO [UnitsOfAngle] VALUES (2005, 'Radians', 2000, 1, 'rad'), (2006, 'Decimal degrees', 2000, 1, '°'),
- (2007, 'Gon', 2000, 1, 'gon'), (2008, 'Degrees minutes seconds', 2000, 1, '°');
+INSERT INTO [UnitsOfAngle] VALUES (2005, 'Radians', 2000, 0.0174532925199433, 'rad'), (2006, 'Decimal degrees', 2000, 1, '°'),
+ (2007, 'Gon', 2000, 1.11111111111111, 'gon'), (2008, 'Degrees minutes seconds', 2000, 1, '°');
 CREATE TABLE [UnitsOfArea] ([Key] INTEGER PRIMARY KEY, [RunName] VARCHAR(64), [BasisUnit] INTEGER, [Units] DOUBLE, [Symbol] VARCHAR(16));
 INSERT INTO [UnitsOfArea] VALUES (3001, 'Square feet', 3020, 144, 'ft²'), (3003, 'Square millimeters', 3005, 0.000001, 'mm²'),
  (3005, 'Square meters', 3005, 1, 'm²'), (3020, 'Square inches', 3020, 1, 'in²');
