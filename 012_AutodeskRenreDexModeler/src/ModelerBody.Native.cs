@@ -3,11 +3,11 @@ namespace Autodesk.RenreDex.Modeler
     public partial class ModelerBody
     {
         /// <summary>
-        /// An empty body.
+        /// Wraps the host modeler's body; the wrapper owns it from here on.
         /// </summary>
-        public unsafe ModelerBody()
+        public unsafe ModelerBody(AstModeler* pNative)
         {
-            m_pNative = AstModelerKernel.Create();
+            m_pNative = pNative;
         }
 
         /// <summary>

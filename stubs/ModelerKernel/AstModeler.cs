@@ -13,13 +13,22 @@ public struct AstModeler
 	private long m_data;
 }
 
-internal static unsafe class AstModelerKernel
+[CLSCompliant(false)]
+public static unsafe class AstModelerKernel
 {
-	internal static AstModeler* Create()
+	/// <summary>A body over the given vertices (x, y, z of each in turn), as the host's modeler makes it.</summary>
+	public static AstModeler* Create(params double[] vertices)
 	{
 		long* body = (long*)Marshal.AllocHGlobal(32);
 		for (int i = 0; i < 4; i++)
 			body[i] = 0;
+		*(int*)body = *((int*)body + 1) = vertices.Length / 3;
+		if (vertices.Length > 0)
+		{
+			IntPtr data = Marshal.AllocHGlobal(vertices.Length * sizeof(double));
+			Marshal.Copy(vertices, 0, data, vertices.Length);
+			*(IntPtr*)((byte*)body + 8) = data;
+		}
 		return (AstModeler*)body;
 	}
 
