@@ -225,6 +225,7 @@ namespace Api.Tests
             long plate = Host.Create(T.kPlate), beam = Host.Create(T.kStraightBeam);
             long contour = Host.Create(T.kPlateFeatContour, "Owner", Host.Ref(plate));
             long shortening = Host.Create(T.kBeamShortening, "Owner", Host.Ref(beam));
+            long preparation = Host.Create(T.kPlateFeatWeldPreparation, "Owner", Host.Ref(plate));
             using (PlateFeatContour c = (PlateFeatContour)Open(contour))
             {
                 c.Radius = 15;
@@ -235,6 +236,8 @@ namespace Api.Tests
             }
             using (PlateFeatContour c = (PlateFeatContour)Open(contour))
                 Assert.True(c.Radius == 15 && c.UseGap);
+            using (FilerObject w = Open(preparation))
+                Assert.True(w.GetType() == typeof(PlateFeatWeldPreparation) && ((PlateFeatWeldPreparation)w).GetPlate() == Open(plate));
             using (BeamShortening s = (BeamShortening)Open(shortening))
             {
                 s.AngleOnY = 0.25;
@@ -243,7 +246,7 @@ namespace Api.Tests
             }
             using (Plate p = (Plate)Open(plate))
             {
-                Assert.Equal(1, p.NumFeatures());
+                Assert.Equal(2, p.NumFeatures());
                 p.DelAllFeatures();
                 Assert.Equal(0, p.NumFeatures());
             }

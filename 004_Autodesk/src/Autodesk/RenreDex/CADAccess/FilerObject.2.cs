@@ -82,6 +82,7 @@ namespace Autodesk.RenreDex.CADAccess
                 case eObjectType.kPlateFeatContour: return new PlateFeatContour(pFiOb);
                 case eObjectType.kPlateContourNotch: return new PlateContourNotch(pFiOb);
                 case eObjectType.kPlateFeatWeldFillet: return new PlateFeatWeldFillet(pFiOb);
+                case eObjectType.kPlateFeatWeldPreparation: return new PlateFeatWeldPreparation(pFiOb);
                 case eObjectType.kPlateFold: return new PlateFold(pFiOb);
                 case eObjectType.kFoldedPlate: return new FoldedPlate(pFiOb);
                 case eObjectType.kGrating: return new Grating(pFiOb);

@@ -16,7 +16,7 @@ namespace Autodesk.RenreDex.Modelling
         /// Wraps an existing native object; a null pointer here leaves every accessor returning its
         /// default.
         /// </summary>
-        protected unsafe PlateFeatWeldPreparation(ASAPI.FilerObject* pTrueObj) : base(pTrueObj)
+        protected internal unsafe PlateFeatWeldPreparation(ASAPI.FilerObject* pTrueObj) : base(pTrueObj)
         {
         }
 
