@@ -182,6 +182,7 @@ namespace Autodesk.RenreDex.AutoConnectionConfig
       treeView1.BeginUpdate();
 
       treeView1.Nodes.Clear();
+      treeView1.SelectedNode = null;
       // The root is at depth 0, and its children are the database branches, whose Tag is the
       // dsAdvanceArray index read by getCurrentDatabaseArrIdx.
       treeView1.Nodes.Add("[-]", "[-]", 0, 0);

@@ -96,11 +96,21 @@ namespace AutoConnection.Tests
             whenOpen<Form>(d => ((Button)d.AcceptButton).PerformClick(), "DialogForm");
         }
 
-        private static void setAppSetting(string name, object value)
+        private static PropertyInfo appSettingProperty(string name, out object settings)
         {
             Type type = typeof(MainForm).Assembly.GetType("Autodesk.RenreDex.AutoConnectionConfig.AppSettings");
-            object settings = type.GetProperty("Default").GetValue(null);
-            type.GetProperty(name).SetValue(settings, value);
+            settings = type.GetProperty("Default").GetValue(null);
+            return type.GetProperty(name);
+        }
+
+        private static void setAppSetting(string name, object value)
+        {
+            appSettingProperty(name, out object settings).SetValue(settings, value);
+        }
+
+        private static object appSetting(string name)
+        {
+            return appSettingProperty(name, out object settings).GetValue(settings);
         }
 
         private static int count(string file, string sql)
@@ -253,6 +263,11 @@ namespace AutoConnection.Tests
                 TreeNode[] imported = tree.Nodes[0].Nodes[1].Nodes.Cast<TreeNode>().Where(n => n.Text == "Standard").ToArray();
                 Assert.Equal(before + 1, imported.Length);
                 Assert.Equal("Beam to column", imported.Last().Nodes[0].Text);
+
+                // OK after the import saves the settings, down to the window state.
+                setAppSetting("dlgIsMaximized", true);
+                find<Button>(form, "btnOK").PerformClick();
+                Assert.Equal(false, appSetting("dlgIsMaximized"));
             }
         }
 
