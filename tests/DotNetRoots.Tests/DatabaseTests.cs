@@ -1,4 +1,5 @@
 using System.Data;
+using System.Linq;
 using Autodesk.RenreDex.DotNetRoots.DatabaseAccess;
 using Autodesk.RenreDex.DotNetRoots.Units;
 using Xunit;
@@ -93,6 +94,24 @@ public class ImportTests
         }
     }
 
+    static DataTable Query(string connectionString, string sql)
+    {
+        var table = new DataTable();
+        using (var adapter = new System.Data.Odbc.OdbcDataAdapter(sql, connectionString))
+            adapter.Fill(table);
+        return table;
+    }
+
+    // The exports write into the tables of an existing file: an empty copy of the catalogue's tables.
+    static string EmptyCopy(string name)
+    {
+        string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), name);
+        System.IO.File.Delete(file);
+        DataTable tables = Query(AstorBase.Instance.ConnectionString, "SELECT [sql] FROM sqlite_master WHERE [type] = 'table'");
+        Execute("Driver=SQLite3;Database=" + file, tables.Rows.Cast<DataRow>().Select(row => (string)row[0]).ToArray());
+        return file;
+    }
+
     [Fact]
     public void BoltImportCopiesRowsOfAnotherFileIntoTheCatalogue()
     {
@@ -104,15 +123,71 @@ public class ImportTests
             "INSERT INTO [Standard] VALUES ('RootsTest', 'RootsTest', 'Tester', 0)",
             "INSERT INTO [SetBolts] VALUES ('RootsTest', '4.6', 12, 19, 8)");
         AstorBase db = AstorBase.Instance;
+        string export = EmptyCopy("roots-test-export.mdb");
         try
         {
             db.ImportBoltEditorBolts(file);
             Assert.Equal(19, db.getBoltHeadWidth("RootsTest", "4.6", 12));
+
+            // The export of a catalogue bolt, renamed in its file, comes back through the import as a new standard.
+            db.ExportBoltEditorBolts(export, "ISO 4014", "8.8", 16);
+            // The grades of the bolt, its washer and its nut.
+            Assert.Equal(3, Query("Driver=SQLite3;Database=" + export, "SELECT * FROM [StrengthClass]").Rows.Count);
+            Execute("Driver=SQLite3;Database=" + export, "UPDATE [Standard] SET [Key] = 'RootsCopy'", "UPDATE [SetBolts] SET [Standard] = 'RootsCopy'");
+            db.ImportBoltEditorBolts(export);
+            Assert.Equal(24, db.getBoltHeadWidth("RootsCopy", "8.8", 16));
         }
         finally
         {
-            Execute(db.ConnectionString, "DELETE FROM [SetBolts] WHERE [Standard] = 'RootsTest'", "DELETE FROM [Standard] WHERE [Key] = 'RootsTest'");
+            Execute(db.ConnectionString, "DELETE FROM [SetBolts] WHERE [Standard] IN ('RootsTest', 'RootsCopy')",
+                "DELETE FROM [Standard] WHERE [Key] IN ('RootsTest', 'RootsCopy')");
             System.IO.File.Delete(file);
+            System.IO.File.Delete(export);
+        }
+    }
+
+    [Fact]
+    public void AnchorExportIsReadBackByTheImport()
+    {
+        string export = EmptyCopy("roots-test-export.mdb");
+        AstorBase db = AstorBase.Instance;
+        try
+        {
+            db.ExportAnchorEditorAnchor(export, "DIN 529", "8.8", 16, "Mid");
+            Execute("Driver=SQLite3;Database=" + export, "UPDATE [AnchorsStandard] SET [Key] = 'RootsCopy'", "UPDATE [AnchorsName] SET [Standard] = 'RootsCopy'");
+            db.ImportAnchorEditorAnchor(export);
+            // The copy gets a new ID; its length and hole follow it.
+            DataTable names = db.GetAnchorsNameRows("RootsCopy", "8.8", 16, "Mid");
+            Assert.Equal(300.0, db.GetAnchorsDefRows(names).Rows[0]["Length"]);
+            Assert.Single(db.GetAnchorsHoleRows(names).Rows);
+        }
+        finally
+        {
+            Execute(db.ConnectionString,
+                "DELETE FROM [AnchorsDefinition] WHERE [AnchorID] IN (SELECT [ID] FROM [AnchorsName] WHERE [Standard] = 'RootsCopy')",
+                "DELETE FROM [AnchorsHoleDefinition] WHERE [AnchorNameID] IN (SELECT [ID] FROM [AnchorsName] WHERE [Standard] = 'RootsCopy')",
+                "DELETE FROM [AnchorsName] WHERE [Standard] = 'RootsCopy'", "DELETE FROM [AnchorsStandard] WHERE [Key] = 'RootsCopy'");
+            System.IO.File.Delete(export);
+        }
+    }
+
+    [Fact]
+    public void StudExportIsReadBackByTheImport()
+    {
+        string export = EmptyCopy("roots-test-export.mdb");
+        AstorBase db = AstorBase.Instance;
+        try
+        {
+            db.ExportStudEditorStuds(export, "ISO 13918", "4.8", 16);
+            Execute("Driver=SQLite3;Database=" + export, "UPDATE [ConnectorStandard] SET [Key] = 'RootsCopy'", "UPDATE [SetBolts] SET [Standard] = 'RootsCopy'");
+            db.ImportStudEditorStuds(export);
+            Assert.Single(db.GetStudFromStandard("RootsCopy").Rows);
+            Assert.Equal(32, db.getBoltHeadWidth("RootsCopy", "4.8", 16));
+        }
+        finally
+        {
+            Execute(db.ConnectionString, "DELETE FROM [SetBolts] WHERE [Standard] = 'RootsCopy'", "DELETE FROM [ConnectorStandard] WHERE [Key] = 'RootsCopy'");
+            System.IO.File.Delete(export);
         }
     }
 }
