@@ -92,7 +92,7 @@ namespace ASAPI
         }
     }
 
-    public unsafe partial struct PolyBeam
+    internal unsafe partial struct PolyBeam
     {
         public bool IsContinuous(void* tol) { fixed (PolyBeam* P = &this) return K.Get<bool>(P, "Continuous"); }
     }

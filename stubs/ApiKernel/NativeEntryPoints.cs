@@ -658,7 +658,7 @@ namespace ASAPI
         public double GetMaxBottomDiameter() { fixed (ASAPI.AnchorPattern* P = &this) { return K.Get<double>(P, "MaxBottomDiameter"); } }
     }
 
-    public unsafe partial struct ScrewBoltPattern
+    internal unsafe partial struct ScrewBoltPattern
     {
         public double GetScrewLength() { fixed (ASAPI.ScrewBoltPattern* P = &this) { return K.Get<double>(P, "ScrewLength"); } }
         public void SetScrewLength(double a) { fixed (ASAPI.ScrewBoltPattern* P = &this) { K.Set(P, "ScrewLength", a); } }
@@ -692,7 +692,7 @@ namespace ASAPI
         public double GetNutDiameter() { fixed (ASAPI.ScrewBoltPattern* P = &this) { return K.Get<double>(P, "NutDiameter"); } }
     }
 
-    public unsafe partial struct PolyBeam
+    internal unsafe partial struct PolyBeam
     {
         public void SetPolyline(AstGeomPolyline3d* a) { fixed (ASAPI.PolyBeam* P = &this) { K.Set(P, "Polyline", K.Geo(a)); } }
         public int GetOrientation() { fixed (ASAPI.PolyBeam* P = &this) { return K.Get<int>(P, "Orientation"); } }

@@ -47,7 +47,7 @@ namespace ASAPI
     [StructLayout(LayoutKind.Sequential, Size = 16)] public struct ParametersContainer {}
     [StructLayout(LayoutKind.Sequential, Size = 16)] public struct PassiveConstructionObject {}
     [StructLayout(LayoutKind.Sequential, Size = 16)] public struct Plate {}
-    public partial struct PolyBeam { public enum eOrientation { } }
-    public partial struct SlottedHole { public enum eDirection { } }
-    public partial struct WeldPattern { public enum eExecType { } public enum eSeamPosition { } public enum eWeldSurface { } public enum eWeldType { } }
+    internal partial struct PolyBeam { public enum eOrientation { } }
+    internal partial struct SlottedHole { public enum eDirection { } }
+    internal partial struct WeldPattern { public enum eExecType { } public enum eSeamPosition { } public enum eWeldSurface { } public enum eWeldType { } }
 }

@@ -9,7 +9,7 @@ namespace ASAPI
     /// first eight.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 16), DebugInfoInPDB, NativeCppClass, MiscellaneousBits(64)]
-    public struct PlateBase
+    internal struct PlateBase
     {
         private long nativeData;
     }

@@ -8,7 +8,7 @@ namespace ASAPI
     /// Opaque 16-byte native image; the managed side never reads or writes its contents.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 16), DebugInfoInPDB, NativeCppClass, MiscellaneousBits(64)]
-    public struct PlateContourNotch
+    internal struct PlateContourNotch
     {
         private long nativeData;
     }

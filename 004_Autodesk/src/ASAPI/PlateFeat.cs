@@ -8,7 +8,7 @@ namespace ASAPI
     /// Size, not the field, sets the 16-byte footprint; keep it equal to the native object's size.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 16), DebugInfoInPDB, NativeCppClass, MiscellaneousBits(64)]
-    public struct PlateFeat
+    internal struct PlateFeat
     {
         private long nativeData;
     }

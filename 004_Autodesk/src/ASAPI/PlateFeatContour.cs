@@ -8,7 +8,7 @@ namespace ASAPI
     /// Opaque 16-byte native placeholder; changing Size breaks the layout shared with native code.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 16), DebugInfoInPDB, MiscellaneousBits(64), NativeCppClass]
-    public struct PlateFeatContour
+    internal struct PlateFeatContour
     {
         private long nativeData;
     }

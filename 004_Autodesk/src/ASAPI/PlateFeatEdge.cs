@@ -8,7 +8,7 @@ namespace ASAPI
     /// Opaque native-backed value of 16 bytes; its only field pads the first eight bytes.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 16), DebugInfoInPDB, NativeCppClass, MiscellaneousBits(64)]
-    public struct PlateFeatEdge
+    internal struct PlateFeatEdge
     {
         private long nativeData;
     }

@@ -8,7 +8,7 @@ namespace ASAPI
     /// Size fixes the struct at 16 bytes to mirror the native layout; do not shrink it.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 16), DebugInfoInPDB, NativeCppClass, MiscellaneousBits(64)]
-    public struct PlateFeatShortening
+    internal struct PlateFeatShortening
     {
         private long nativeData;
     }

@@ -8,7 +8,7 @@ namespace ASAPI
     /// Opaque 16-byte native type; copying it copies raw bytes and runs no native copy logic.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 16), DebugInfoInPDB, MiscellaneousBits(64), NativeCppClass]
-    public struct PlateFeatVertFillet
+    internal struct PlateFeatVertFillet
     {
         private long nativeData;
     }

@@ -8,7 +8,7 @@ namespace ASAPI
     /// Opaque placeholder whose 16-byte Size must track the native object it stands for.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass, DebugInfoInPDB, MiscellaneousBits(64)]
-    public struct PlateFeatVertex
+    internal struct PlateFeatVertex
     {
         private long nativeData;
     }

@@ -8,7 +8,7 @@ namespace ASAPI
     /// Size keeps this opaque native value at 16 bytes; the long alone would give eight.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass, MiscellaneousBits(64), DebugInfoInPDB]
-    public struct PlateFeatWeldFillet
+    internal struct PlateFeatWeldFillet
     {
         private long nativeData;
     }

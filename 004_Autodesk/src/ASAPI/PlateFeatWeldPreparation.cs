@@ -8,7 +8,7 @@ namespace ASAPI
     /// Opaque 16-byte native-backed struct; its layout is owned entirely by native code.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 16), MiscellaneousBits(64), NativeCppClass, DebugInfoInPDB]
-    public struct PlateFeatWeldPreparation
+    internal struct PlateFeatWeldPreparation
     {
         private long nativeData;
     }

@@ -8,7 +8,7 @@ namespace ASAPI
     /// Opaque native type, fixed at 16 bytes by Size rather than by its field.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 16), DebugInfoInPDB, MiscellaneousBits(64), NativeCppClass]
-    public struct PlateFold
+    internal struct PlateFold
     {
         private long nativeData;
     }

@@ -8,7 +8,7 @@ namespace ASAPI
     /// Opaque 16-byte placeholder; the native object's size and Size must stay in step.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 16), DebugInfoInPDB, MiscellaneousBits(64), NativeCppClass]
-    public partial struct PolyBeam
+    internal partial struct PolyBeam
     {
         private long nativeData;
     }

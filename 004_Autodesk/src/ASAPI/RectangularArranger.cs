@@ -8,7 +8,7 @@ namespace ASAPI
     /// Opaque 16-byte native image; Size, not the lone field, sets its footprint.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 16), DebugInfoInPDB, NativeCppClass, MiscellaneousBits(64)]
-    public struct RectangularArranger
+    internal struct RectangularArranger
     {
         private long nativeData;
     }

@@ -8,7 +8,7 @@ namespace ASAPI
     /// Opaque native-backed value; Size keeps all 16 bytes so native fields are not cut off.
     /// </summary>
     [MiscellaneousBits(64), NativeCppClass, DebugInfoInPDB, StructLayout(LayoutKind.Sequential, Size = 16)]
-    public partial struct ScrewBoltPattern
+    internal partial struct ScrewBoltPattern
     {
         private long nativeData;
     }

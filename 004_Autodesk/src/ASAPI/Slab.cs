@@ -8,7 +8,7 @@ namespace ASAPI
     /// Size pins this opaque struct at 16 bytes to match its native counterpart.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 16), DebugInfoInPDB, MiscellaneousBits(64), NativeCppClass]
-    public struct Slab
+    internal struct Slab
     {
         private long nativeData;
     }

@@ -8,7 +8,7 @@ namespace ASAPI
     /// Opaque 16-byte native type; its managed field gives no access to the native data.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 16), DebugInfoInPDB, NativeCppClass, MiscellaneousBits(64)]
-    public partial struct SlottedHole
+    internal partial struct SlottedHole
     {
         private long nativeData;
     }

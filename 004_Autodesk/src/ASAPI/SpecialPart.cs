@@ -8,7 +8,7 @@ namespace ASAPI
     /// Opaque placeholder sized at 16 bytes; only native code interprets these bytes.
     /// </summary>
     [DebugInfoInPDB, StructLayout(LayoutKind.Sequential, Size = 16), MiscellaneousBits(64), NativeCppClass]
-    public struct SpecialPart
+    internal struct SpecialPart
     {
         private long nativeData;
     }

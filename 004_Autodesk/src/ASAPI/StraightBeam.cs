@@ -8,7 +8,7 @@ namespace ASAPI
     /// Size fixes the footprint at 16 bytes; the long fills just the first half.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 16), DebugInfoInPDB, NativeCppClass, MiscellaneousBits(64)]
-    public struct StraightBeam
+    internal struct StraightBeam
     {
         private long nativeData;
     }

@@ -8,7 +8,7 @@ namespace ASAPI
     /// Opaque 16-byte native-backed struct; keep Size equal to the native object's size.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 16), MiscellaneousBits(64), DebugInfoInPDB, NativeCppClass]
-    public struct StudShear
+    internal struct StudShear
     {
         private long nativeData;
     }

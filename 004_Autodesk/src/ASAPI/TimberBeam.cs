@@ -8,7 +8,7 @@ namespace ASAPI
     /// Opaque native type padded to 16 bytes by Size to match native layout.
     /// </summary>
     [NativeCppClass, MiscellaneousBits(64), DebugInfoInPDB, StructLayout(LayoutKind.Sequential, Size = 16)]
-    public struct TimberBeam
+    internal struct TimberBeam
     {
         private long nativeData;
     }

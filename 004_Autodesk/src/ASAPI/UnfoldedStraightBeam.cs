@@ -8,7 +8,7 @@ namespace ASAPI
     /// Opaque 16-byte placeholder; its contents are meaningful only to native code.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 16), DebugInfoInPDB, NativeCppClass, MiscellaneousBits(64)]
-    public struct UnfoldedStraightBeam
+    internal struct UnfoldedStraightBeam
     {
         private long nativeData;
     }

@@ -8,7 +8,7 @@ namespace ASAPI
     /// Size keeps this opaque value at 16 bytes, twice what its one field holds.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 16), MiscellaneousBits(64), DebugInfoInPDB, NativeCppClass]
-    public struct UserAutoConstructionObject
+    internal struct UserAutoConstructionObject
     {
         private long nativeData;
     }

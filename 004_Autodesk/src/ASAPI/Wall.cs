@@ -8,7 +8,7 @@ namespace ASAPI
     /// Opaque native-backed type whose 16-byte size is fixed by StructLayout.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 16), DebugInfoInPDB, NativeCppClass, MiscellaneousBits(64)]
-    public struct Wall
+    internal struct Wall
     {
         private long nativeData;
     }

@@ -8,7 +8,7 @@ namespace ASAPI
     /// Opaque 16-byte native image; the managed field exists only to give it storage.
     /// </summary>
     [DebugInfoInPDB, NativeCppClass, MiscellaneousBits(64), StructLayout(LayoutKind.Sequential, Size = 16)]
-    public struct WeldLevel
+    internal struct WeldLevel
     {
         private long nativeData;
     }

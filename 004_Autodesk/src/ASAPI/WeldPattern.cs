@@ -8,7 +8,7 @@ namespace ASAPI
     /// Size pins the struct at 16 bytes so it matches its native counterpart.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass, MiscellaneousBits(64), DebugInfoInPDB]
-    public partial struct WeldPattern
+    internal partial struct WeldPattern
     {
         private long nativeData;
     }

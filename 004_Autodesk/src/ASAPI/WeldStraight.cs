@@ -8,7 +8,7 @@ namespace ASAPI
     /// Opaque native type fixed at 16 bytes; its bytes are read only natively.
     /// </summary>
     [DebugInfoInPDB, NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 16), MiscellaneousBits(64)]
-    public struct WeldStraight
+    internal struct WeldStraight
     {
         private long nativeData;
     }

@@ -8,7 +8,7 @@ namespace ASAPI
     /// Opaque 16-byte placeholder; the StructLayout Size must equal the native size.
     /// </summary>
     [NativeCppClass, MiscellaneousBits(64), DebugInfoInPDB, StructLayout(LayoutKind.Sequential, Size = 16)]
-    public struct WorkingPlane
+    internal struct WorkingPlane
     {
         private long nativeData;
     }

@@ -1,5 +1,6 @@
 using Autodesk.RenreDex.CADAccess;
 using Autodesk.RenreDex.DocumentManagement;
+using ASAPI;
 
 namespace Autodesk.RenreDex.Application
 {

@@ -1,5 +1,6 @@
 using Autodesk.RenreDex.Arrangement;
 using Autodesk.RenreDex.CADLink;
+using ASAPI;
 
 namespace Autodesk.RenreDex.Arrangement
 {
