@@ -214,7 +214,7 @@ namespace Autodesk.RenreDex.AstBomReport
             // case with report
             this.astUnitsManager.UseRegionalSettings = true;
             // Every unit is seeded first so that unit types not read from the XML, such as
-            // kNbindex, still have a value. The setUnits calls then overwrite the ones the report
+            // kDistanceGUI, still have a value. The setUnits calls then overwrite the ones the report
             // can define.
             this.astUnitsManager.SetUnit(Unit.eUnitType.kDistance, 3, 3, 3);
             this.astUnitsManager.SetUnit(Unit.eUnitType.kDistanceGUI, 3, 3, 3);
