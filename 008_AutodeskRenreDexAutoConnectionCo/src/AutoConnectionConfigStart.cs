@@ -28,9 +28,11 @@ namespace Autodesk.RenreDex.AutoConnectionConfig
 
         private sealed class ParentWindow : IWin32Window
         {
-            public ParentWindow(IntPtr handle) { Handle = handle; }
+            private readonly IntPtr m_handle;
 
-            public IntPtr Handle { get; }
+            public ParentWindow(IntPtr handle) { m_handle = handle; }
+
+            public IntPtr Handle { get { return m_handle; } }
         }
     }
 }

@@ -47,23 +47,23 @@ namespace Autodesk.RenreDex.AutoConnectionConfig
             get { return m_dsn == eDSN.eConnDefault && !dbReaderUtility.isDeveloper; }
         }
 
-        public AutoConnectionProfilesDataTable AutoConnectionProfiles => (AutoConnectionProfilesDataTable)Tables["AutoConnectionProfiles"];
-        public AutoConnectionCategoriesDataTable AutoConnectionCategories => (AutoConnectionCategoriesDataTable)Tables["AutoConnectionCategories"];
-        public AutoConnectionConfigDataTable AutoConnectionConfig => (AutoConnectionConfigDataTable)Tables["AutoConnectionConfig"];
-        public AutoConnectionDataTable AutoConnectionCategoriesItems => (AutoConnectionDataTable)Tables["AutoConnectionCategoriesItems"];
-        public AutoConnectionDataTable AutoConnectionCategoriesItemsDesc => (AutoConnectionDataTable)Tables["AutoConnectionCategoriesItemsDesc"];
-        public AutoConnectionDataTable AutoConnectionGeomConditions => (AutoConnectionDataTable)Tables["AutoConnectionGeomConditions"];
-        public AutoConnectionDataTable AutoConnectionInputObjectCondItems => (AutoConnectionDataTable)Tables["AutoConnectionInputObjectCondItems"];
-        public AutoConnectionDataTable AutoConnectionInputObjectCondSet => (AutoConnectionDataTable)Tables["AutoConnectionInputObjectCondSet"];
-        public AutoConnectionDataTable AutoConnectionInputObjects => (AutoConnectionDataTable)Tables["AutoConnectionInputObjects"];
-        public AutoConnectionDataTable AutoConnectionInputSet => (AutoConnectionDataTable)Tables["AutoConnectionInputSet"];
-        public AutoConnectionDataTable AutoConnectionModelRoles => (AutoConnectionDataTable)Tables["AutoConnectionModelRoles"];
-        public AutoConnectionDataTable AutoConnectionModelRolesItems => (AutoConnectionDataTable)Tables["AutoConnectionModelRolesItems"];
-        public AutoConnectionDataTable AutoConnectionObjectsOrderForJoints => (AutoConnectionDataTable)Tables["AutoConnectionObjectsOrderForJoints"];
-        public AutoConnectionDataTable AutoConnectionRuleSettingsGeneral => (AutoConnectionDataTable)Tables["AutoConnectionRuleSettingsGeneral"];
-        public AutoConnectionDataTable AutoConnectionRuleSettingsProfiles => (AutoConnectionDataTable)Tables["AutoConnectionRuleSettingsProfiles"];
-        public AutoConnectionDataTable AutoConnectionRuleSettingsCategories => (AutoConnectionDataTable)Tables["AutoConnectionRuleSettingsCategories"];
-        public AutoConnectionDataTable AutoConnectionRuleSettingsConfigurations => (AutoConnectionDataTable)Tables["AutoConnectionRuleSettingsConfigurations"];
+        public AutoConnectionProfilesDataTable AutoConnectionProfiles { get { return (AutoConnectionProfilesDataTable)Tables["AutoConnectionProfiles"]; } }
+        public AutoConnectionCategoriesDataTable AutoConnectionCategories { get { return (AutoConnectionCategoriesDataTable)Tables["AutoConnectionCategories"]; } }
+        public AutoConnectionConfigDataTable AutoConnectionConfig { get { return (AutoConnectionConfigDataTable)Tables["AutoConnectionConfig"]; } }
+        public AutoConnectionDataTable AutoConnectionCategoriesItems { get { return (AutoConnectionDataTable)Tables["AutoConnectionCategoriesItems"]; } }
+        public AutoConnectionDataTable AutoConnectionCategoriesItemsDesc { get { return (AutoConnectionDataTable)Tables["AutoConnectionCategoriesItemsDesc"]; } }
+        public AutoConnectionDataTable AutoConnectionGeomConditions { get { return (AutoConnectionDataTable)Tables["AutoConnectionGeomConditions"]; } }
+        public AutoConnectionDataTable AutoConnectionInputObjectCondItems { get { return (AutoConnectionDataTable)Tables["AutoConnectionInputObjectCondItems"]; } }
+        public AutoConnectionDataTable AutoConnectionInputObjectCondSet { get { return (AutoConnectionDataTable)Tables["AutoConnectionInputObjectCondSet"]; } }
+        public AutoConnectionDataTable AutoConnectionInputObjects { get { return (AutoConnectionDataTable)Tables["AutoConnectionInputObjects"]; } }
+        public AutoConnectionDataTable AutoConnectionInputSet { get { return (AutoConnectionDataTable)Tables["AutoConnectionInputSet"]; } }
+        public AutoConnectionDataTable AutoConnectionModelRoles { get { return (AutoConnectionDataTable)Tables["AutoConnectionModelRoles"]; } }
+        public AutoConnectionDataTable AutoConnectionModelRolesItems { get { return (AutoConnectionDataTable)Tables["AutoConnectionModelRolesItems"]; } }
+        public AutoConnectionDataTable AutoConnectionObjectsOrderForJoints { get { return (AutoConnectionDataTable)Tables["AutoConnectionObjectsOrderForJoints"]; } }
+        public AutoConnectionDataTable AutoConnectionRuleSettingsGeneral { get { return (AutoConnectionDataTable)Tables["AutoConnectionRuleSettingsGeneral"]; } }
+        public AutoConnectionDataTable AutoConnectionRuleSettingsProfiles { get { return (AutoConnectionDataTable)Tables["AutoConnectionRuleSettingsProfiles"]; } }
+        public AutoConnectionDataTable AutoConnectionRuleSettingsCategories { get { return (AutoConnectionDataTable)Tables["AutoConnectionRuleSettingsCategories"]; } }
+        public AutoConnectionDataTable AutoConnectionRuleSettingsConfigurations { get { return (AutoConnectionDataTable)Tables["AutoConnectionRuleSettingsConfigurations"]; } }
 
         /// <summary>
         /// The parameter-set table of the rule (AutoConnectionParamSetItems_&lt;rule&gt;), added

@@ -31,8 +31,10 @@ namespace Autodesk.RenreDex.DotNetRoots
                 m_writer = new BinaryWriter(new BufferedStream(m_stream), Encoding.Unicode);
                 return true;
             }
-            catch (Exception e) when (e is IOException || e is TimeoutException || e is UnauthorizedAccessException)
+            catch (Exception e)
             {
+                if (!(e is IOException || e is TimeoutException || e is UnauthorizedAccessException))
+                    throw;
                 Close();
                 return false;
             }
@@ -47,12 +49,14 @@ namespace Autodesk.RenreDex.DotNetRoots
         {
             try
             {
-                m_writer?.Dispose();
+                if (m_writer != null)
+                    m_writer.Dispose();
             }
             catch (IOException)
             {
             }
-            m_stream?.Dispose();
+            if (m_stream != null)
+                m_stream.Dispose();
             m_writer = null;
             m_stream = null;
         }

@@ -10,19 +10,27 @@ namespace Autodesk.RenreDex.DotNetRoots
     {
         private static string read(string name)
         {
-            return (Registry.GetValue(Settings.Default.ASRegistryPath_User, name, null)
-                ?? Registry.GetValue(Settings.Default.ASRegistryPath_Machine, name, null))?.ToString();
+            object value = Registry.GetValue(Settings.Default.ASRegistryPath_User, name, null)
+                ?? Registry.GetValue(Settings.Default.ASRegistryPath_Machine, name, null);
+            return value == null ? null : value.ToString();
         }
 
-        public static string RenreDexDataPath => read("RenreDexDataPath");
+        public static string RenreDexDataPath
+        {
+            get { return read("RenreDexDataPath"); }
+        }
 
-        public static string RenreDexAddPath => read("RenreDexAddPath") ?? "";
+        public static string RenreDexAddPath
+        {
+            get { return read("RenreDexAddPath") ?? ""; }
+        }
 
         public static int InstalledLanguageID
         {
             get
             {
-                int.TryParse(read("InstalledLanguageID"), out int id);
+                int id;
+                int.TryParse(read("InstalledLanguageID"), out id);
                 return id;
             }
         }

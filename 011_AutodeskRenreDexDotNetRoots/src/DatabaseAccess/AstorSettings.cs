@@ -11,7 +11,10 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
     {
         private static readonly AstorSettings instance = new AstorSettings();
 
-        public static AstorSettings Instance => instance;
+        public static AstorSettings Instance
+        {
+            get { return instance; }
+        }
 
         private AstorSettings()
         {
@@ -50,7 +53,8 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
         /// </summary>
         public int GetDefaultInt(string key)
         {
-            int.TryParse(GetDefaultString(key), out int value);
+            int value;
+            int.TryParse(GetDefaultString(key), out value);
             return value;
         }
 
