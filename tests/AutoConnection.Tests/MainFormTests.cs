@@ -113,12 +113,15 @@ namespace AutoConnection.Tests
             return appSettingProperty(name, out object settings).GetValue(settings);
         }
 
-        private static int count(string file, string sql)
+        private static int count(string file, string sql, params object[] values)
         {
             using (OdbcConnection con = new OdbcConnection("Driver=SQLite3;Database=" + file))
             {
                 con.Open();
-                return Convert.ToInt32(new OdbcCommand(sql, con).ExecuteScalar());
+                OdbcCommand command = new OdbcCommand(sql, con);
+                foreach (object value in values)
+                    command.Parameters.AddWithValue("?", value);
+                return Convert.ToInt32(command.ExecuteScalar());
             }
         }
 
@@ -198,7 +201,7 @@ namespace AutoConnection.Tests
                 Assert.NotNull(node(profiles, second));
             }
             string userDb = Path.Combine(Autodesk.RenreDex.DotNetRoots.AstRegistry.RenreDexDataPath, "Kernel", "Data", "AstorCurrentAddIn.mdb");
-            Assert.Equal(0, count(userDb, "SELECT COUNT(*) FROM AutoConnectionCategories WHERE RunName = '" + category + "'"));
+            Assert.Equal(0, count(userDb, "SELECT COUNT(*) FROM AutoConnectionCategories WHERE RunName = ?", category));
         }
 
         [Fact]
