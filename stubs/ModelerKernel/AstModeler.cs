@@ -1,6 +1,6 @@
 // Stand-in for the CAD host's solid modeler body (AstModeler) that 012 wraps. The modeler itself is
-// not rebuilt: a body here is only the list of its vertices (count at byte 0, capacity at 4, array
-// of x, y, z doubles at 8), which is all that ModelerBody asks of it.
+// not rebuilt: a body here is only the list of its vertices (count at byte 0, array of x, y, z
+// doubles at 8), which is all that ModelerBody asks of it.
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
@@ -22,7 +22,7 @@ public static unsafe class AstModelerKernel
 		long* body = (long*)Marshal.AllocHGlobal(32);
 		for (int i = 0; i < 4; i++)
 			body[i] = 0;
-		*(int*)body = *((int*)body + 1) = vertices.Length / 3;
+		*(int*)body = vertices.Length / 3;
 		if (vertices.Length > 0)
 		{
 			IntPtr data = Marshal.AllocHGlobal(vertices.Length * sizeof(double));
