@@ -44,4 +44,20 @@ public class UnitsTests
         Assert.True(angle.IsValid("45°30'45\""));
         Assert.False(angle.IsValid("30'45°"));
     }
+
+    [Fact]
+    public void SetUnitShowsAndParsesForcesAndVolumes()
+    {
+        var units = new UnitsSet();
+        units.SetUnit(Unit.eUnitType.kForce, 3101, 3101, 302);      // kN, 0.00
+        units.SetUnit(Unit.eUnitType.kVolume, 5002, 4003, 402);     // cm³, decimal, 0.0
+
+        Unit force = units.GetUnit(Unit.eUnitType.kForce);
+        Assert.Equal(("12.34", "kN"), (force.GetDisplayString(12340, false, false, true, true, ' '), force.Symbol));
+        Assert.Equal(12340, force.GetDoubleValue("12.34"), 6);
+
+        Unit volume = units.GetUnit(Unit.eUnitType.kVolume);
+        Assert.Equal(("250.0", "cm³", 3), (volume.GetDisplayString(250000, false, false, true, true, ' '), volume.Symbol, volume.Power));
+        Assert.Equal(250000, volume.GetDoubleValue("250"), 6);
+    }
 }
