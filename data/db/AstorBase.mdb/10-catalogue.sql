@@ -1,6 +1,8 @@
 -- Catalogue rows of the AstorBase look-ups: materials, bolt sets, bolts, nuts and washers, help ids.
-CREATE TABLE [Material] ([Key] VARCHAR(64) PRIMARY KEY, [RunName] VARCHAR(64), [Fy] DOUBLE, [Fu] DOUBLE, [E] DOUBLE);
-INSERT INTO [Material] VALUES ('S235', 'S235', 235, 360, 210000), ('S355', 'S355', 355, 490, 210000);
+CREATE TABLE [Material] ([Key] VARCHAR(64) PRIMARY KEY, [RunName] VARCHAR(64), [Fy] DOUBLE, [Fu] DOUBLE, [E] DOUBLE,
+ [Group] INTEGER, [weight] DOUBLE, [HatchPattern] VARCHAR(64), [OwnerText] VARCHAR(64), [Drawing] VARCHAR(64));
+INSERT INTO [Material] VALUES ('S235', 'S235', 235, 360, 210000, 1, 7850, 'STEEL', 'AS', 'S235JR'),
+ ('S355', 'S355', 355, 490, 210000, 1, 7850, 'STEEL', 'AS', 'S355J2');
 
 CREATE TABLE [HelpButtons] ([Key] VARCHAR(64) PRIMARY KEY, [HelpTag] INTEGER, [HelpFile] VARCHAR(64));
 INSERT INTO [HelpButtons] VALUES ('UnitsDialog', 4711, 'RenreDex.chm');
