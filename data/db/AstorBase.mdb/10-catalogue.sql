@@ -34,6 +34,9 @@ INSERT INTO [SetBolts] VALUES ('ISO 4014', '8.8', 16, 24, 10, 'ISO'), ('ISO 4014
 
 -- Nuts (Type 1) and washers (Type 2).
 CREATE TABLE [SetNutsBolts] ([Standard] VARCHAR(64), [Material] VARCHAR(64), [Diameter] DOUBLE, [Height] DOUBLE,
- [OutsideDiameter] DOUBLE, [Type] INTEGER, [Source] VARCHAR(64), PRIMARY KEY ([Standard], [Material], [Diameter]));
-INSERT INTO [SetNutsBolts] VALUES ('ISO 4032', '8', 16, 14.8, 26.75, 1, 'ISO'), ('ISO 4032', '8', 20, 18, 32.95, 1, 'ISO'),
- ('ISO 7089', '200HV', 17, 3, 30, 2, 'ISO'), ('ISO 7089', '200HV', 21, 3, 37, 2, 'ISO');
+ [OutsideDiameter] DOUBLE, [Type] INTEGER, [Source] VARCHAR(64), [NumberOfCorners] INTEGER, [Name] VARCHAR(64),
+ [Weight] DOUBLE, [OwnerText] VARCHAR(64), [ItemNumber] VARCHAR(64), PRIMARY KEY ([Standard], [Material], [Diameter]));
+INSERT INTO [SetNutsBolts] VALUES ('ISO 4032', '8', 16, 14.8, 26.75, 1, 'ISO', 6, 'Nut M16', 0.0335, 'AS', '-'),
+ ('ISO 4032', '8', 20, 18, 32.95, 1, 'ISO', 6, 'Nut M20', 0.064, 'AS', '-'),
+ ('ISO 7089', '200HV', 17, 3, 30, 2, 'ISO', 0, 'Washer 16', 0.0113, 'AS', '-'),
+ ('ISO 7089', '200HV', 21, 3, 37, 2, 'ISO', 0, 'Washer 20', 0.0172, 'AS', '-');
