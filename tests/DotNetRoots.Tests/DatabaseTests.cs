@@ -62,6 +62,45 @@ public class DatabaseTests
     }
 
     [Fact]
+    public void EditorsSaveAnAnchorNameRowAndABoltSetRow()
+    {
+        AstorBase db = AstorBase.Instance;
+        DataTable anchors = db.GetAnchorsNameTable();
+        int id = db.GetAnchorsNameNextID(anchors);
+        DataRow anchor = anchors.NewRow();
+        db.CreateAnchorsNameRow(anchor, id, "DIN 529", "8.8", 20, false, 3, "ISO", 1, "Test",
+            "ISO 7089", 21, "200HV", 2, "ISO 4032", 20, "8", 1, "ISO 4032", 20, "8", 3,
+            "", 0, "", 0, "", 0, "", 0, "", 0, "", 0, "Tester");
+        anchors.Rows.Add(anchor);
+        db.SaveAnchorsNameTable(anchors);
+        DataTable sets = db.GetSetOfBoltsTable();
+        DataRow set = sets.NewRow();
+        db.CreateSetOfBoltsRow(set, "ISO 4014", "8.8", 20, false, 6, "ISO", "Test",
+            "ISO 7089", 21, "200HV", 2, "ISO 4032", 20, "8", 1, "ISO 7089", 21, "200HV", -1, "ISO 4032", 20, "8", -2,
+            "ISO 7089", 21, "200HV", -3, "ISO 4032", 20, "8", -4, "Tester");
+        sets.Rows.Add(set);
+        db.SaveSetOfBoltsTable(sets);
+        string setFilter = db.GetSetOfBoltsFilterCriteria("ISO 4014", "8.8", 20, "Test");
+        try
+        {
+            DataRow a = db.GetAnchorsNameRows("DIN 529", "8.8", 20, "Test").Rows[0];
+            DataRow s = db.GetSetOfBoltsRows("ISO 4014", "8.8", 20).Select(setFilter)[0];
+            Assert.Equal(("ISO 4032", 3, "Tester"), ((string)a["DIN3"], (int)a["Position3"], (string)a["OwnerText"]));
+            Assert.Equal(("ISO 4032", -3, -4, "Tester"), ((string)s["DIN6"], (int)s["Position5"], (int)s["Position6"], (string)s["OwnerText"]));
+        }
+        finally
+        {
+            anchors = db.GetAnchorsNameTable();
+            anchors.Rows.Find(id).Delete();
+            db.SaveAnchorsNameTable(anchors);
+            sets = db.GetSetOfBoltsTable();
+            foreach (DataRow row in sets.Select(setFilter))
+                row.Delete();
+            db.SaveSetOfBoltsTable(sets);
+        }
+    }
+
+    [Fact]
     public void SettingsAndPromptsAreRead()
     {
         Assert.Equal(1000000, AstorSettings.Instance.GetDefaultInt("ODBC_NewKeyValueStart"));
