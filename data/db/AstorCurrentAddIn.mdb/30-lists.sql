@@ -26,18 +26,8 @@ CREATE TABLE [PreferredSizesItems] ([TypeID] INTEGER, [CategoryID] INTEGER, [Pro
  PRIMARY KEY ([TypeID], [CategoryID], [ProfileID], [TableID], [KeyValue]));
 INSERT INTO [PreferredSizesItems] VALUES (22, 2, 1, 2, 'S235', 1, '1'), (22, 2, 1, 2, 'S355', 1, '1');
 
--- The user lists of the add-in (as in AstorBase.mdb): materials, coatings, bolt coatings, model roles, notes, texts.
+-- The materials of the add-in; its other user lists are AstorBase.mdb's (31-user-lists.sql).
 CREATE TABLE [Material] ([Key] VARCHAR(64) PRIMARY KEY, [RunName] VARCHAR(64), [Fy] DOUBLE, [Fu] DOUBLE, [E] DOUBLE,
  [Group] INTEGER, [weight] DOUBLE, [HatchPattern] VARCHAR(64), [OwnerText] VARCHAR(64), [Drawing] VARCHAR(64));
 INSERT INTO [Material] VALUES ('S235', 'S235', 235, 360, 210000, 1, 7850, 'STEEL', 'AS', 'S235JR'),
  ('S355', 'S355', 355, 490, 210000, 1, 7850, 'STEEL', 'AS', 'S355J2');
-CREATE TABLE [Coating] ([Key] VARCHAR(64) PRIMARY KEY, [RunName] VARCHAR(64), [OwnerText] VARCHAR(64), [Drawing] VARCHAR(64));
-INSERT INTO [Coating] VALUES ('HDG', 'Hot-dip galvanized', 'AS', 'galv.'), ('Primer', 'Zinc-rich primer', 'AS', 'primed');
-CREATE TABLE [BoltsCoating] ([Key] VARCHAR(64) PRIMARY KEY, [RunName] VARCHAR(64), [OwnerText] VARCHAR(64));
-INSERT INTO [BoltsCoating] VALUES ('HDG', 'Hot-dip galvanized', 'AS'), ('Zn', 'Zinc plated', 'AS');
-CREATE TABLE [ModelRole] ([Key] VARCHAR(64) PRIMARY KEY, [RunName] VARCHAR(64), [OwnerText] VARCHAR(64), [ObjectGroup] INTEGER);
-INSERT INTO [ModelRole] VALUES ('Beam', 'Beam', 'AS', 1), ('Column', 'Column', 'AS', 2);
-CREATE TABLE [Notes] ([Key] VARCHAR(64) PRIMARY KEY, [Description] VARCHAR(255));
-INSERT INTO [Notes] VALUES ('Galvanize', 'Hot-dip galvanize after fabrication');
-CREATE TABLE [Texts] ([Short] VARCHAR(64) PRIMARY KEY, [Long] VARCHAR(255));
-INSERT INTO [Texts] VALUES ('TYP', 'Typical'), ('U.N.O.', 'Unless noted otherwise');

@@ -1,0 +1,1 @@
+../AstorBase.mdb/31-user-lists.sql
