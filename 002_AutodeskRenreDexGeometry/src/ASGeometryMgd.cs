@@ -380,7 +380,7 @@ public struct AstGeomPoint3d
 [NativeCppClass]
 [CLSCompliant(false)]
 [StructLayout(LayoutKind.Sequential, Size = 144)]
-public partial struct AstGeomPolyline3d
+public struct AstGeomPolyline3d
 {
 	private long m_data;
 
@@ -436,6 +436,16 @@ public partial struct AstGeomPolyline3d
 	public struct vertData
 	{
 		private long m_data;
+	}
+
+	public enum eValidity
+	{
+		Unknown = 0x0,
+		NormalOk = 0x1,
+		Valid = 0x2,
+		Ok = 0x3,
+		SelfIntersecting = 0x4,
+		LessVertices = 0x8
 	}
 }
 

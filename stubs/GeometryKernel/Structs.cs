@@ -49,17 +49,3 @@ public struct AstGeomVertexInfo
 {
 	private long m_data;
 }
-
-public partial struct AstGeomPolyline3d
-{
-	/// <summary>Validity flags of the native polyline, bit for bit those of Polyline3d.eValidity.</summary>
-	public enum eValidity
-	{
-		Unknown = 0x0,
-		NormalOk = 0x1,
-		Valid = 0x2,
-		Ok = 0x3,
-		SelfIntersecting = 0x4,
-		LessVertices = 0x8
-	}
-}
