@@ -41,6 +41,7 @@ internal unsafe partial class Module1
     internal static int FracListFct_AStConElem_nextVisibleReprMode(ASAPI.ConstructionElement* p, short a) => (a + 1) % Math.Max(1, K.Get<int>(p, "NumReprModes"));
     internal static void FracListFct_AStConElem_nextReprMode(ASAPI.ConstructionElement* p)
         => K.Set(p, "ReprMode", (K.Get<int>(p, "ReprMode") + 1) % Math.Max(1, K.Get<int>(p, "NumReprModes")));
+    internal static int FracListFct_AStConElem_compoundReprMode(ASAPI.ConstructionElement* p) => K.Get<int>(p, "CompoundReprMode");
     internal static void FracListFct_AStConElem_set_compoundReprMode(ASAPI.ConstructionElement* p, short a) => K.Set(p, "CompoundReprMode", a);
     internal static bool FracListFct_AStConElem_hasDrvConObj(ASAPI.ConstructionElement* p) => K.Get<NativeObject>(p, "DrvConObj") != null;
     internal static bool FracListFct_AStConElem_geomNotEditable(ASAPI.ConstructionElement* p) => K.Get<bool>(p, "GeomNotEditable");

@@ -158,7 +158,7 @@ namespace Autodesk.RenreDex.ConstructionTypes
                 ASAPI.FilerObject* pFirerObj = this.m_pFilerObject;
                 if (pFirerObj != null)
                 {
-                    res = Module1.FracListFct_AStConElem_reprMode((ASAPI.ConstructionElement*)pFirerObj);
+                    res = Module1.FracListFct_AStConElem_compoundReprMode((ASAPI.ConstructionElement*)pFirerObj);
                 }
                 return res;
             }
