@@ -164,10 +164,11 @@ namespace BomReport.Tests
             Assert.Equal(2, writer.addLine("M16"));
 
             string xml = writer.writeXml();
+            Assert.StartsWith("<?xml", xml);
             Assert.EndsWith("<DcReport><Section><name>Bolts</name><item>M20</item><item>M16</item></Section></DcReport>", xml);
             string file = Path.GetTempFileName();
             Assert.Equal(xml.Length, writer.writeXml(file));
-            Assert.Equal(xml, Encoding.Unicode.GetString(File.ReadAllBytes(file)));
+            Assert.Equal("\uFEFF" + xml, Encoding.Unicode.GetString(File.ReadAllBytes(file)));
             File.Delete(file);
         }
     }

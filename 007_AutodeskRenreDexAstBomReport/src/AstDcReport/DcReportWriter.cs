@@ -88,7 +88,7 @@ namespace AstDcReport
         {
             MemoryStream mem = new MemoryStream();
 
-            XmlTextWriter writer = new XmlTextWriter(mem, Encoding.Unicode);
+            XmlTextWriter writer = new XmlTextWriter(mem, new UnicodeEncoding(false, false));
             
             writer.WriteStartDocument();
             writer.WriteComment("Xml by Autodesk");
@@ -125,6 +125,9 @@ namespace AstDcReport
 
             FileStream writer = File.Create(fileName);
 
+            // The file starts with the byte-order mark that UTF-16 XML needs.
+            byte[] preamble = Encoding.Unicode.GetPreamble();
+            writer.Write(preamble, 0, preamble.Length);
             byte[] streamString = new UnicodeEncoding().GetBytes(xmlToWrite);
             writer.Write(streamString, 0, streamString.Length);
             writer.Close();
