@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using System.Collections;
+using System.Globalization;
 
 namespace Autodesk.RenreDex.AstBomReport
 {
@@ -124,11 +125,11 @@ namespace Autodesk.RenreDex.AstBomReport
                     XmlNode node = currentSectionNode.SelectSingleNode("weightPerMeter");
                     XmlNode node2 = currentSectionNode.SelectSingleNode("paintAreaPerMeter");
                     // A profile is stored only when both child nodes exist. Values are parsed with
-                    // the current culture, and text that does not parse leaves 0.
+                    // the invariant culture, and text that does not parse leaves 0.
                     if (node != null && node2 != null)
                     {
-                        double.TryParse(node.InnerXml, out beamInfo.m_dfWeightPerMeter);
-                        double.TryParse(node2.InnerXml, out beamInfo.m_dfPaintAreaPerMeter);
+                        double.TryParse(node.InnerXml, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out beamInfo.m_dfWeightPerMeter);
+                        double.TryParse(node2.InnerXml, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out beamInfo.m_dfPaintAreaPerMeter);
                         // Dictionary.Add throws on a repeated key, which stops the whole load.
                         m_BeamInfo.Add(key, beamInfo);
                     }
@@ -168,7 +169,7 @@ namespace Autodesk.RenreDex.AstBomReport
                             {
                                 // A missing or unparsable weight stays 0, so it adds nothing to
                                 // the totals.
-                                double.TryParse(weightNode.InnerXml, out comp.m_weight);
+                                double.TryParse(weightNode.InnerXml, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out comp.m_weight);
                             }
 
                             XmlNode denotationNode = item.SelectSingleNode("denotation");
@@ -310,7 +311,7 @@ namespace Autodesk.RenreDex.AstBomReport
                             XmlNode weightNode = item.SelectSingleNode("weight");
                             if (weightNode != null)
                             {
-                                double.TryParse(weightNode.InnerXml, out comp.m_weight);
+                                double.TryParse(weightNode.InnerXml, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out comp.m_weight);
                             }
 
                             XmlNode denotationNode = item.SelectSingleNode("denotation");
