@@ -459,13 +459,17 @@ namespace Autodesk.RenreDex.AstBomReport
                     var thisIds = connectedElements.getAllMainpartIds();
                     var otherIds = bolt.connectedElements.getAllMainpartIds();
                     // With the site bolt location template, main part lists of different size
-                    // leave the result true; only lists of equal size are compared after sorting.
+                    // make the result false; only lists of equal size are compared after sorting.
                     if (otherIds.Count == thisIds.Count)
                     {
                         // Sort works on the lists returned by getAllMainpartIds; both sides are
                         // sorted so order in the export does not matter.
                         thisIds.Sort(); otherIds.Sort();
                         retVal = thisIds.SequenceEqual(otherIds);
+                    }
+                    else
+                    {
+                        retVal = false;
                     }
                 }
                 else if (BomModelExtractRepr.IsPointToPointBoltListTemplate)
@@ -697,9 +701,9 @@ namespace Autodesk.RenreDex.AstBomReport
                 eEntry.kNewEntry);
 
             entryPath = "IUnitExactWeight";
-            // IUnitExactWeight is shown multiplied by quantity, while IUnitWeight above is the
+            // IUnitExactWeight is the single unit exact weight, like IUnitWeight above is the
             // single unit weight.
-            entryValue = bomUnits.astUnitOfWeight.GetDisplayString(UnitExactWeight * Quantity, bomUnits.TrimLastZeros);
+            entryValue = bomUnits.astUnitOfWeight.GetDisplayString(UnitExactWeight, bomUnits.TrimLastZeros);
             ((IGenericString)genStr).sAddSEntry(ref entryPath, ref entryValue,
                 eEntry.kNewEntry);
 
