@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 using DSCROOTSCOMLib;
@@ -59,7 +60,7 @@ namespace Autodesk.RenreDex.AstBomReport
             }
             nlist = XmlSrc.SelectNodes("diameter");
             if (nlist.Count > 0)
-                Double.TryParse(nlist.Item(0).InnerXml, out Diameter);
+                Double.TryParse(nlist.Item(0).InnerXml, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out Diameter);
             // Radius is always half the diameter, e.g. 20 gives 10; a missing diameter gives 0.
             Radius = Diameter / 2;
             nlist = XmlSrc.SelectNodes("material");
@@ -81,7 +82,7 @@ namespace Autodesk.RenreDex.AstBomReport
 
             nlist = XmlSrc.SelectNodes("boltLength");
             if (nlist.Count > 0)
-                Double.TryParse(nlist.Item(0).InnerXml, out BoltLength);
+                Double.TryParse(nlist.Item(0).InnerXml, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out BoltLength);
 
             nlist = XmlSrc.SelectNodes("numBolts");
             if (nlist.Count > 0)
@@ -96,7 +97,7 @@ namespace Autodesk.RenreDex.AstBomReport
 
             nlist = XmlSrc.SelectNodes("weight");
             if (nlist.Count > 0)
-                Double.TryParse(nlist.Item(0).InnerXml, out UnitWeight);
+                Double.TryParse(nlist.Item(0).InnerXml, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out UnitWeight);
 
             // Ten UserAttribute slots are always added in order, with null for a missing one, so
             // index i-1 always matches UserAttribute{i}.
