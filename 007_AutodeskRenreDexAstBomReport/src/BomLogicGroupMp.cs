@@ -273,7 +273,7 @@ namespace Autodesk.RenreDex.AstBomReport
             writer.WriteElementString("MAttachedParts", m_myItem.getAttachedPartsString());
             writer.WriteElementString("MId", m_id);
             writer.WriteElementString("MGroup", m_id + m_assembly);
-            writer.WriteElementString("MClass", m_strBasePartName);
+            writer.WriteElementString("MClass", strClass);
 
             writer.WriteElementString("MTOC", strTOC);
             writer.WriteElementString("MNum", m_num);
@@ -306,7 +306,7 @@ namespace Autodesk.RenreDex.AstBomReport
             writer.WriteElementString("MAPaint", XmlConvert.ToString(parent.m_dfUnitPaint));
 
             writer.WriteElementString("MAAmount", parent.m_nUnitAmount.ToString());
-            writer.WriteElementString("MAPrice", XmlConvert.ToString(m_dfUnitPrice));
+            writer.WriteElementString("MAPrice", XmlConvert.ToString(parent.m_dfUnitPrice));
             
             if (m_myItem.IsImmaterial)
                 writer.WriteElementString("IDenotation", m_myItem.denotation);
