@@ -166,7 +166,7 @@ namespace Autodesk.RenreDex.AstBomReport
             attrSet.AddAttr("IClass", (object)(boltItem.ItemClass));
             attrSet.AddAttr("IDStV", (object)(boltItem.DStV));
             attrSet.AddAttr("IStandard", (object)(boltItem.StandardKey));
-            attrSet.AddAttr("IDiameter", bomUnits.astUnitOfWeight.GetDisplayString(boltItem.Diameter, bomUnits.TrimLastZeros));
+            attrSet.AddAttr("IDiameter", bomUnits.astUnitOfDistance.GetDisplayString(boltItem.Diameter, bomUnits.TrimLastZeros));
             // SetAttr is used here where the neighbouring lines use AddAttr.
             attrSet.SetAttr("ILength", bomUnits.astUnitOfDistance.GetDisplayString(boltItem.BoltLength, bomUnits.TrimLastZeros));
             attrSet.AddAttr("IRadius", bomUnits.astUnitOfDistance.GetDisplayString(boltItem.Radius, bomUnits.TrimLastZeros));
@@ -197,18 +197,18 @@ namespace Autodesk.RenreDex.AstBomReport
 
             attrSet.AddAttr("IDStV", (object)(boltItem.DStV));
             attrSet.AddAttr("IStandard", (object)(boltItem.StandardKey));
-            attrSet.AddAttr("IDiameter", bomUnits.astUnitOfWeight.GetDisplayString(boltItem.Diameter, bomUnits.TrimLastZeros));
+            attrSet.AddAttr("IDiameter", bomUnits.astUnitOfDistance.GetDisplayString(boltItem.Diameter, bomUnits.TrimLastZeros));
             attrSet.SetAttr("ILength", bomUnits.astUnitOfDistance.GetDisplayString(boltItem.BoltLength, bomUnits.TrimLastZeros));
             attrSet.AddAttr("IRadius", bomUnits.astUnitOfDistance.GetDisplayString(boltItem.Radius, bomUnits.TrimLastZeros));
             attrSet.AddAttr("IMaterial", (object)(boltItem.MaterialName));
             attrSet.AddAttr("IQuantity", (object)(m_nQuantity));
-            attrSet.AddAttr("IWeight", bomUnits.astUnitOfDistance.GetDisplayString(m_dfWeight, bomUnits.TrimLastZeros));
-            attrSet.AddAttr("ITotalWeight", bomUnits.astUnitOfDistance.GetDisplayString(m_dfTotalWeight, bomUnits.TrimLastZeros));
-            attrSet.AddAttr("ITotalExactWeight", bomUnits.astUnitOfDistance.GetDisplayString(m_dfTotalExactWeight, bomUnits.TrimLastZeros));
-            attrSet.AddAttr("IUnitWeight", bomUnits.astUnitOfDistance.GetDisplayString(m_dfWeight, bomUnits.TrimLastZeros));
-            attrSet.AddAttr("IUnitExactWeight", bomUnits.astUnitOfDistance.GetDisplayString(m_dfExactWeight, bomUnits.TrimLastZeros));
-            attrSet.AddAttr("IGlobalWeight", bomUnits.astUnitOfDistance.GetDisplayString(m_dfGroupWeight, bomUnits.TrimLastZeros));
-            attrSet.AddAttr("IGlobalExactWeight", bomUnits.astUnitOfDistance.GetDisplayString(m_dfGroupExactWeight, bomUnits.TrimLastZeros));
+            attrSet.AddAttr("IWeight", bomUnits.astUnitOfWeight.GetDisplayString(m_dfWeight, bomUnits.TrimLastZeros));
+            attrSet.AddAttr("ITotalWeight", bomUnits.astUnitOfWeight.GetDisplayString(m_dfTotalWeight, bomUnits.TrimLastZeros));
+            attrSet.AddAttr("ITotalExactWeight", bomUnits.astUnitOfWeight.GetDisplayString(m_dfTotalExactWeight, bomUnits.TrimLastZeros));
+            attrSet.AddAttr("IUnitWeight", bomUnits.astUnitOfWeight.GetDisplayString(m_dfWeight, bomUnits.TrimLastZeros));
+            attrSet.AddAttr("IUnitExactWeight", bomUnits.astUnitOfWeight.GetDisplayString(m_dfExactWeight, bomUnits.TrimLastZeros));
+            attrSet.AddAttr("IGlobalWeight", bomUnits.astUnitOfWeight.GetDisplayString(m_dfGroupWeight, bomUnits.TrimLastZeros));
+            attrSet.AddAttr("IGlobalExactWeight", bomUnits.astUnitOfWeight.GetDisplayString(m_dfGroupExactWeight, bomUnits.TrimLastZeros));
             attrSet.AddAttr("IGlobalQuantity", (object)m_nGroupQuantity);
 
 
