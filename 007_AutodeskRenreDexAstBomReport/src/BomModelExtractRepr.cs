@@ -374,7 +374,10 @@ namespace Autodesk.RenreDex.AstBomReport
             // part node to the item constructors. AppendChild takes the node out of its parent, so
             // the work is done on a clone to leave the caller's document unchanged.
             XmlDocument bomXmlClone = (XmlDocument)bomXml.Clone();
-            XmlNodeList partNodes = bomXmlClone.SelectNodes("//modelExtract/parts/part");
+            XmlNodeList partNodeList = bomXmlClone.SelectNodes("//modelExtract/parts/part");
+            List<XmlNode> partNodes = new List<XmlNode>(partNodeList.Count);
+            foreach (XmlNode node in partNodeList)
+                partNodes.Add(node);
             foreach (XmlNode partNode in partNodes)
             {
                 XmlAttribute partAtt = BomUtils.FindAttributeByName(partNode.Attributes, "class");
