@@ -144,15 +144,14 @@ namespace Autodesk.RenreDex.AstBomReport
                 }
             } while ((i1 < s1Len) && (i2 < s2Len));
             // When all compared runs are equal, length decides: with bSortUp the shorter string
-            // gives a positive result and sorts first. The result here can be any integer, not
-            // only -1, 0 or 1.
+            // gives a positive result and sorts first. The result here is only -1, 0 or 1.
             if (bSortUp)
             {
-                return (s2Len - s1Len);
+                return Math.Sign(s2Len - s1Len);
             }
             else
             {
-                return (s1Len - s2Len);
+                return Math.Sign(s1Len - s2Len);
             }
         }
 
