@@ -1249,9 +1249,15 @@ namespace Autodesk.RenreDex.AutoConnectionConfig
 
     private void btnOK_Click(object sender, EventArgs e)
     {
+      // Writes only when there are unapplied changes; UI settings are saved either way. If the
+      // write fails, Apply is enabled again and the dialog stays open.
+      if (btnApply.Enabled)
+      {
+        btnApply.Enabled = false;
+        updateData();
+        if (btnApply.Enabled) return;
+      }
       m_ExitStatus = Autodesk.RenreDex.AutoConnectionConfig.ExitStatus.eOk;
-      // Writes only when there are unapplied changes; UI settings are saved either way.
-      if (btnApply.Enabled) updateData();
       SaveUserSettings();
       Close();
     }
@@ -1265,9 +1271,9 @@ namespace Autodesk.RenreDex.AutoConnectionConfig
 
     private void btnApply_Click(object sender, EventArgs e)
     {
-      updateData();
       btnApply.Enabled = false;
       btnUse.Enabled = true;
+      updateData();
     }
 
     private void setTableAdaptersConnection(string _connectionString)
@@ -1390,12 +1396,16 @@ namespace Autodesk.RenreDex.AutoConnectionConfig
       if (!isValidProjectDSN())
         iMaxCount = 2;
 
+      bool bSaved = true;
       while (iStart < iMaxCount)
       {
         eDSN eDestination = getDataSourceFromIndex(iStart);
-        updateData(dsAdvanceArray[iStart], DataSources.getDBConnectionString(eDestination));
+        if (!updateData(dsAdvanceArray[iStart], DataSources.getDBConnectionString(eDestination)))
+          bSaved = false;
         ++iStart;
       }
+      if (!bSaved)
+        setChanged();
     }
 
     /// <summary>
