@@ -391,9 +391,9 @@ namespace Autodesk.RenreDex.AutoConnectionConfig
                 }
                 catch (Exception)
                 {
-                    // A query failure is reported as "no dependencies", the same as an empty
-                    // result.
-                    dependentRows = false;
+                    // A query failure is reported as having dependencies, so nothing is deleted
+                    // on an unknown result.
+                    dependentRows = true;
                 }
             }
 
