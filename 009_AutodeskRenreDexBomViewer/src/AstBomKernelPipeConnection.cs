@@ -116,7 +116,7 @@ namespace Autodesk.RenreDex.BomViewer
         int tokenIndex = 0;
         int iTokensNumber = 0;
 
-        iTokensNumber = tokens[objIndex].Length;
+        iTokensNumber = (null != tokens[objIndex]) ? tokens[objIndex].Length : 0;
         bWriteOK = m_pipe.Write(iTokensNumber);
 
         for (tokenIndex = 0; tokenIndex < iTokensNumber; tokenIndex++)
