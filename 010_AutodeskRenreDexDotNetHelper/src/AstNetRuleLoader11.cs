@@ -73,7 +73,7 @@ namespace Autodesk.RenreDex.DotNetHelper
         // find type with GUID among provided assembly types:
         private static Type GetTypeWithGuid(Type[] types, Guid guidToSearch)
         {
-            Type lLocalizedType = types[0];
+            Type lLocalizedType = null;
 
             // Every type is checked, so when several share the GUID the last one wins.
             foreach (Type type in types)
@@ -82,6 +82,11 @@ namespace Autodesk.RenreDex.DotNetHelper
                 {
                     lLocalizedType = type;
                 }
+            }
+
+            if (lLocalizedType == null)
+            {
+                throw new TypeLoadException("No type with GUID " + guidToSearch + " was found.");
             }
 
             return lLocalizedType;
