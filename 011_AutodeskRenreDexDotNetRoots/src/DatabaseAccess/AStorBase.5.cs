@@ -366,7 +366,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
             {
                 // The stored Type code picks the washer or nut name put in WN. Only the first
                 // match is used.
-                string SqlQueryString = "SELECT [Type] FROM [" + "SetNutsBolts" + "] WHERE [Standard] = '" + QuoteSqlText(din1) + "' AND [Diameter] = " + diam1.ToString() + " AND [Material] = '" + QuoteSqlText(mat1) + "'";
+                string SqlQueryString = "SELECT [Type] FROM [" + "SetNutsBolts" + "] WHERE [Standard] = '" + QuoteSqlText(din1) + "' AND [Diameter] = " + diam1.ToString(System.Globalization.CultureInfo.InvariantCulture) + " AND [Material] = '" + QuoteSqlText(mat1) + "'";
                 DataTable myTable = ReadTable("SetNutsBolts", SqlQueryString);
                 if (myTable.Rows.Count > 0)
                 {
@@ -386,7 +386,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 
             if (numItems > 1)
             {
-                String SqlQueryString = "SELECT [Type] FROM [" + "SetNutsBolts" + "] WHERE [Standard] = '" + QuoteSqlText(din2) + "' AND [Diameter] = " + diam2.ToString() + " AND [Material] = '" + QuoteSqlText(mat2) + "'";
+                String SqlQueryString = "SELECT [Type] FROM [" + "SetNutsBolts" + "] WHERE [Standard] = '" + QuoteSqlText(din2) + "' AND [Diameter] = " + diam2.ToString(System.Globalization.CultureInfo.InvariantCulture) + " AND [Material] = '" + QuoteSqlText(mat2) + "'";
                 DataTable myTable = ReadTable("SetNutsBolts", SqlQueryString);
                 if (myTable.Rows.Count > 0)
                 {
@@ -405,7 +405,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 
             if (numItems > 2)
             {
-                String SqlQueryString = "SELECT [Type] FROM [" + "SetNutsBolts" + "] WHERE [Standard] = '" + QuoteSqlText(din3) + "' AND [Diameter] = " + diam3.ToString() + " AND [Material] = '" + QuoteSqlText(mat3) + "'";
+                String SqlQueryString = "SELECT [Type] FROM [" + "SetNutsBolts" + "] WHERE [Standard] = '" + QuoteSqlText(din3) + "' AND [Diameter] = " + diam3.ToString(System.Globalization.CultureInfo.InvariantCulture) + " AND [Material] = '" + QuoteSqlText(mat3) + "'";
                 DataTable myTable = ReadTable("SetNutsBolts", SqlQueryString);
                 if (myTable.Rows.Count > 0)
                 {
@@ -424,7 +424,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 
             if (numItems > 3)
             {
-                String SqlQueryString = "SELECT [Type] FROM [" + "SetNutsBolts" + "] WHERE [Standard] = '" + QuoteSqlText(din4) + "' AND [Diameter] = " + diam4.ToString() + " AND [Material] = '" + QuoteSqlText(mat4) + "'";
+                String SqlQueryString = "SELECT [Type] FROM [" + "SetNutsBolts" + "] WHERE [Standard] = '" + QuoteSqlText(din4) + "' AND [Diameter] = " + diam4.ToString(System.Globalization.CultureInfo.InvariantCulture) + " AND [Material] = '" + QuoteSqlText(mat4) + "'";
                 DataTable myTable = ReadTable("SetNutsBolts", SqlQueryString);
                 if (myTable.Rows.Count > 0)
                 {
@@ -443,7 +443,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 
             if (numItems > 4)
             {
-                String SqlQueryString = "SELECT [Type] FROM [" + "SetNutsBolts" + "] WHERE [Standard] = '" + QuoteSqlText(din5) + "' AND [Diameter] = " + diam5.ToString() + " AND [Material] = '" + QuoteSqlText(mat5) + "'";
+                String SqlQueryString = "SELECT [Type] FROM [" + "SetNutsBolts" + "] WHERE [Standard] = '" + QuoteSqlText(din5) + "' AND [Diameter] = " + diam5.ToString(System.Globalization.CultureInfo.InvariantCulture) + " AND [Material] = '" + QuoteSqlText(mat5) + "'";
                 DataTable myTable = ReadTable("SetNutsBolts", SqlQueryString);
                 if (myTable.Rows.Count > 0)
                 {
@@ -462,7 +462,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 
             if (numItems > 5)
             {
-                String SqlQueryString = "SELECT [Type] FROM [" + "SetNutsBolts" + "] WHERE [Standard] = '" + QuoteSqlText(din6) + "' AND [Diameter] = " + diam6.ToString() + " AND [Material] = '" + QuoteSqlText(mat6) + "'";
+                String SqlQueryString = "SELECT [Type] FROM [" + "SetNutsBolts" + "] WHERE [Standard] = '" + QuoteSqlText(din6) + "' AND [Diameter] = " + diam6.ToString(System.Globalization.CultureInfo.InvariantCulture) + " AND [Material] = '" + QuoteSqlText(mat6) + "'";
                 DataTable myTable = ReadTable("SetNutsBolts", SqlQueryString);
                 if (myTable.Rows.Count > 0)
                 {
@@ -743,6 +743,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                 }
                 catch (System.Exception)
                 {
+                    throw;
                 }
             }
         }
@@ -843,6 +844,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                 }
                 catch (System.Exception)
                 {
+                    throw;
                 }
             }
         }
