@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Globalization;
 using Microsoft.Win32;
 using System.Data;
 using System.Data.Odbc; 
@@ -48,14 +49,14 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                 foreach (DataRow filterRow in filter.Rows)
                 {
                     double tempVal = Convert.ToDouble(filterRow[DIAM_COL]);
-                    // The diameter goes into the SQL as the text of double.ToString(). The lookup
+                    // The diameter goes into the SQL as invariant-culture text. The lookup
                     // only matches when that text equals the stored Key value.
-                    string searchString = "SELECT [Key], [RunName] FROM [BoltsDiameters] WHERE [Key] = " + tempVal.ToString();
+                    string searchString = "SELECT [Key], [RunName] FROM [BoltsDiameters] WHERE [Key] = " + tempVal.ToString(CultureInfo.InvariantCulture);
                     DataTable searchTable = ReadTable("BoltsDiameters", searchString);
                     // Diameters with no row in BoltsDiameters are skipped without notice.
                     if (searchTable.Rows.Count > 0)
                     {
-                        string searchConditionsNoName = KEY_COL + " = " + tempVal.ToString();
+                        string searchConditionsNoName = KEY_COL + " = " + tempVal.ToString(CultureInfo.InvariantCulture);
                         // Each diameter appears only once in the result. If the filter lists 12
                         // twice, only the first 12 is added.
                         DataRow[] rowList = newDataTable.Select(searchConditionsNoName);
@@ -282,7 +283,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
       //                  IN:     The Diameter
       private void AddDiameterRow(DataTable tbDia, double diam)
       {
-          string diamSearch = "SELECT * FROM [BoltsDiameters] WHERE [Key] = " + diam.ToString();
+          string diamSearch = "SELECT * FROM [BoltsDiameters] WHERE [Key] = " + diam.ToString(CultureInfo.InvariantCulture);
           DataTable søk = ReadTable("BoltsDiameters", diamSearch);
           foreach (DataRow søkRow in søk.Rows)
           {
@@ -621,7 +622,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                                             out standard6, out diameter6, out material6, out type6);
                   
                    string searchNut1 = "SELECT * FROM [SetNutsBolts] WHERE [Standard] = '" + EscapeSqlText(standard1) +
-                               "' AND [Material] = '" + EscapeSqlText(material1) + "' AND [Diameter] = " + diameter1.ToString();
+                               "' AND [Material] = '" + EscapeSqlText(material1) + "' AND [Diameter] = " + diameter1.ToString(CultureInfo.InvariantCulture);
 
                    // Sets are taken cumulatively. For example, setNumber 3 reads sets 1, 2 and 3.
                    // Values of 0 or below read none, and values above 6 read only six.
