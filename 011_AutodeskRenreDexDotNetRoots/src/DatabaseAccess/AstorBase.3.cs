@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.Odbc;
+using System.Globalization;
 using System.Linq;
 
 using DSCROOTSCOMLib;
@@ -93,7 +94,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                     {
                         // Only text values are escaped. The diameter is inserted as its ToString
                         // form with no quotes.
-                        cmdText = "SELECT * FROM [SetNutsBolts] WHERE [Standard] = '" + EscapeSqlLiteral(BlotsNS) + "' AND [Material] = '" + EscapeSqlLiteral(BlotsNM) + "' AND [Diameter] = " + BlotsND.ToString();
+                        cmdText = "SELECT * FROM [SetNutsBolts] WHERE [Standard] = '" + EscapeSqlLiteral(BlotsNS) + "' AND [Material] = '" + EscapeSqlLiteral(BlotsNM) + "' AND [Diameter] = " + BlotsND.ToString(CultureInfo.InvariantCulture);
 
                         DataTable TbBase = ReadTable("SetNutsBolts", cmdText);
                         foreach(DataRow Row in TbBase.Rows)
@@ -125,7 +126,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                     //If we are dealing with two nuts, then we need a second standard on the other screw
                     if(BlotsCnt > 1)
                     {
-                        cmdText = "SELECT * FROM [SetNutsBolts] WHERE [Standard] = '" + EscapeSqlLiteral(BlotsWS) + "' AND [Material] = '" + EscapeSqlLiteral(BlotsWM) + "' AND [Diameter] = " + BlotsWD.ToString();
+                        cmdText = "SELECT * FROM [SetNutsBolts] WHERE [Standard] = '" + EscapeSqlLiteral(BlotsWS) + "' AND [Material] = '" + EscapeSqlLiteral(BlotsWM) + "' AND [Diameter] = " + BlotsWD.ToString(CultureInfo.InvariantCulture);
 
                         DataTable TbBase = ReadTable("SetNutsBolts", cmdText);
                         foreach(DataRow Row in TbBase.Rows)
@@ -151,7 +152,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                     // count of 2.
                     if(BlotsCnt > 2)
                     {
-                        cmdText = "SELECT * FROM [SetNutsBolts] WHERE [Standard] = '" + EscapeSqlLiteral(BlotsSCR1S) + "' AND [Material] = '" + EscapeSqlLiteral(BlotsSCR1M) + "' AND [Diameter] = " + BlotsSCR1D.ToString();
+                        cmdText = "SELECT * FROM [SetNutsBolts] WHERE [Standard] = '" + EscapeSqlLiteral(BlotsSCR1S) + "' AND [Material] = '" + EscapeSqlLiteral(BlotsSCR1M) + "' AND [Diameter] = " + BlotsSCR1D.ToString(CultureInfo.InvariantCulture);
 
                         DataTable TbBase = ReadTable("SetNutsBolts", cmdText);
                         foreach(DataRow Row in TbBase.Rows)
@@ -175,7 +176,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                     }
                     if(BlotsCnt > 3)
                     {
-                        cmdText = "SELECT * FROM [SetNutsBolts] WHERE [Standard] = '" + EscapeSqlLiteral(BlotsSCR2S) + "' AND [Material] = '" + EscapeSqlLiteral(BlotsSCR2M) + "' AND [Diameter] = " + BlotsSCR2D.ToString();
+                        cmdText = "SELECT * FROM [SetNutsBolts] WHERE [Standard] = '" + EscapeSqlLiteral(BlotsSCR2S) + "' AND [Material] = '" + EscapeSqlLiteral(BlotsSCR2M) + "' AND [Diameter] = " + BlotsSCR2D.ToString(CultureInfo.InvariantCulture);
 
                         DataTable TbBase = ReadTable("SetNutsBolts", cmdText);
                         foreach(DataRow Row in TbBase.Rows)
@@ -199,7 +200,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                     }
                     if(BlotsCnt > 4)
                     {
-                        cmdText = "SELECT * FROM [SetNutsBolts] WHERE [Standard] = '" + EscapeSqlLiteral(BlotsSCR3S) + "' AND [Material] = '" + EscapeSqlLiteral(BlotsSCR3M) + "' AND [Diameter] = " + BlotsSCR3D.ToString();
+                        cmdText = "SELECT * FROM [SetNutsBolts] WHERE [Standard] = '" + EscapeSqlLiteral(BlotsSCR3S) + "' AND [Material] = '" + EscapeSqlLiteral(BlotsSCR3M) + "' AND [Diameter] = " + BlotsSCR3D.ToString(CultureInfo.InvariantCulture);
 
                         DataTable TbBase = ReadTable("SetNutsBolts", cmdText);
                         foreach(DataRow Row in TbBase.Rows)
@@ -223,7 +224,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                     }
                     if(BlotsCnt > 5)
                     {
-                        cmdText = "SELECT * FROM [SetNutsBolts] WHERE [Standard] = '" + EscapeSqlLiteral(BlotsSCR4S) + "' AND [Material] = '" + EscapeSqlLiteral(BlotsSCR4M) + "' AND [Diameter] = " + BlotsSCR4D.ToString();
+                        cmdText = "SELECT * FROM [SetNutsBolts] WHERE [Standard] = '" + EscapeSqlLiteral(BlotsSCR4S) + "' AND [Material] = '" + EscapeSqlLiteral(BlotsSCR4M) + "' AND [Diameter] = " + BlotsSCR4D.ToString(CultureInfo.InvariantCulture);
 
                         DataTable TbBase = ReadTable("SetNutsBolts", cmdText);
                         foreach(DataRow Row in TbBase.Rows)
@@ -767,7 +768,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
         }
         /// <summary>
         /// Removes every AnchorsStandard row with this key. A key with no match writes nothing. The
-        /// Select filter uses the name unescaped.
+        /// Select filter uses the name with single quotes doubled.
         /// </summary>
         public void DeleteAnchorFromStandard(string anchorName)
         {
@@ -789,7 +790,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                 dataAdapter.FillSchema(TbBase, SchemaType.Source);
                 dataAdapter.Fill(TbBase);
 
-                DataRow[] rows = TbBase.Select("Key = '" + anchorName + "'");
+                DataRow[] rows = TbBase.Select("Key = '" + EscapeSqlLiteral(anchorName) + "'");
                 foreach (DataRow loopRow in rows)
                 {
                     // Delete only marks the rows, and the Update below sends the DELETE commands.
@@ -840,7 +841,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                 dataAdapter.FillSchema(TbBase, SchemaType.Source);
                 dataAdapter.Fill(TbBase);
 
-                DataRow[] rows = TbBase.Select("Key = '" + key + "'");
+                DataRow[] rows = TbBase.Select("Key = '" + EscapeSqlLiteral(key) + "'");
                 foreach (DataRow loopRow in rows)
                 {
                     loopRow["RunName"] = newName;
@@ -927,7 +928,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                     if (Grade != "")
                         cmdText += " AND [MaterialKey] = '" + EscapeSqlLiteral(Grade) + "'";
                     if (Diameter > 0)
-                        cmdText += " AND [Diameter] = " + Diameter;
+                        cmdText += " AND [Diameter] = " + Diameter.ToString(CultureInfo.InvariantCulture);
                     if (SetName != "")
                         cmdText += " AND [SetName] = '" + EscapeSqlLiteral(SetName) + "'";
 
