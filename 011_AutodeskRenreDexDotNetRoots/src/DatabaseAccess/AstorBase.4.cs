@@ -122,7 +122,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
             // leaves that condition out. Standard is always part of the filter.
             if (diameter != -1)
             {
-                criteria = criteria + " AND Diameter = " + diameter.ToString();
+                criteria = criteria + " AND Diameter = " + diameter.ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
             if (setName != "")
             { 
@@ -265,7 +265,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
         public string CreateSearchParameters4AnchorsName(string Standard, string Material, double Diameter)
         {
             string SearchParam = "Standard = '" + Standard 
-                + "' AND Material = '" + Material 
+                + "' AND MaterialKey = '" + Material 
                 + "' AND Diameter = " + Diameter.ToString();
             return SearchParam;
         }
@@ -312,6 +312,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
             }
         }
