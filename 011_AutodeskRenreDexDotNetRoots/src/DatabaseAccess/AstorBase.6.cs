@@ -49,8 +49,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 
         /// <summary>
         /// Only rows whose state is Deleted, Modified or Added are written; unchanged rows are left
-        /// alone. Any failure is dropped silently, so the caller cannot tell whether the save
-        /// happened.
+        /// alone. Any failure is passed on to the caller.
         /// </summary>
         public void SaveAnchorsHoleDefinitionTable(DataTable newTable)
         {
@@ -77,6 +76,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                 }
                 catch (Exception e)
                 {
+                    throw;
                 }
             }
         }
@@ -129,6 +129,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
             }
             catch (Exception e)
             {
+                throw;
             }
         }
 
@@ -175,6 +176,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
             }
             catch (Exception e)
             {
+                throw;
             }
         }
 
@@ -226,6 +228,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                 }
                 catch (Exception e)
                 {
+                    throw;
                 }
             }
         }
@@ -393,9 +396,9 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                             DataRow[] ancHoles = tbAncHoles.Select(filterAncHolesCString);
                             if (ancHoles.Length > 0)
                             {
+                                DataRow[] exANH = cvtAncHoles.Select("AnchorNameID = " + ID.ToString());
                                 foreach (DataRow exAH in ancHoles)
                                 {
-                                    DataRow[] exANH = cvtAncHoles.Select(filterAncHolesCString);
                                     if (exANH.Length == 0)
                                     {
                                         DataRow newAHRow = cvtAncHoles.NewRow();
@@ -417,6 +420,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                 }
                 catch (System.Exception e)
                 {
+                    throw;
                 }
             }
         }
@@ -821,6 +825,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
             }
             catch (Exception E)
             {
+                throw;
             }
         }
 
@@ -851,7 +856,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                     row.Delete();
                 }
 
-                // Any exception here propagates to the caller, unlike AddBoltToStandard.
+                // Any exception here propagates to the caller, as in AddBoltToStandard.
                 dataAdapter.Update(newTable.Select(null, null, DataViewRowState.Deleted));
                 dataAdapter.Dispose();
                 ODBCconn.Close();
@@ -1303,6 +1308,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                 }
                 catch (Exception e)
                 {
+                    throw;
                 }
             }
         }
