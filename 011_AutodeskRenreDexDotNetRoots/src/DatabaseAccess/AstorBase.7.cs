@@ -4,6 +4,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 	using System.Collections;
 	using System.Data;
 	using System.Data.Odbc;
+	using System.Globalization;
 	using Autodesk.RenreDex.DotNetRoots.Units;
 	using DSCROOTSCOMLib;
 
@@ -339,7 +340,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 						double length = Convert.ToDouble(convRow["OrigLength"]);
 
 						//	retrive corresponding row from orig db
-						string filter = "Standard = '" + standard + "' AND Material = '" + grade + "' AND Diameter = " + diameter + " AND Length = " + length;
+						string filter = "Standard = '" + EscapeSqlLiteral(standard) + "' AND Material = '" + EscapeSqlLiteral(grade) + "' AND Diameter = " + diameter.ToString(CultureInfo.InvariantCulture) + " AND Length = " + length.ToString(CultureInfo.InvariantCulture);
 						// When several original rows match, only the first one is deleted.
 						DataRow[] origRows = origTable.Select(filter);
 						if (origRows.Length > 0)
@@ -364,13 +365,13 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 					{
 
 						//	get standard/grade
-						string standard = convRow["Standard"].ToString();
-						string grade = convRow["Material"].ToString();
-						double diameter = Convert.ToDouble(convRow["Diameter"]);
-						double length = Convert.ToDouble(convRow["OrigLength"]);
+						string standard = convRow["Standard", DataRowVersion.Original].ToString();
+						string grade = convRow["Material", DataRowVersion.Original].ToString();
+						double diameter = Convert.ToDouble(convRow["Diameter", DataRowVersion.Original]);
+						double length = Convert.ToDouble(convRow["OrigLength", DataRowVersion.Original]);
 
 						//	retrive corresponding row from orig db
-						string filter = "Standard = '" + standard + "' AND Material = '" + grade + "' AND Diameter = " + diameter + " AND Length = " + length;
+						string filter = "Standard = '" + EscapeSqlLiteral(standard) + "' AND Material = '" + EscapeSqlLiteral(grade) + "' AND Diameter = " + diameter.ToString(CultureInfo.InvariantCulture) + " AND Length = " + length.ToString(CultureInfo.InvariantCulture);
 						DataRow[] bestGripRows = origTable.Select(filter);
 						if (bestGripRows.Length > 0)
 						{
@@ -442,7 +443,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 			origRow["HoleTolernace"] = convRow["HoleTolernace"];
 
 			//	convert length
-			if (convRow["Length"].ToString() != "")
+			if (convRow["Length"].ToString() != "" && IsDisplayValueChanged(convRow, origRow, "Length"))
 			{
 				// Empty Length or Weight cells leave the original column unchanged, so clearing a
 				// value in the grid never clears it in the database.
@@ -450,7 +451,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 			}
 
 			//	convert weight
-			if (convRow["Weight"].ToString() != "")
+			if (convRow["Weight"].ToString() != "" && IsDisplayValueChanged(convRow, origRow, "Weight"))
 			{
 				// This is the inverse of the factor of 1000 used in GetConvertedSetBoltsTable. For
 				// example, an entry of 50 is stored as 0.05.
@@ -682,8 +683,8 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 					ODBCconn.Open();
 					// Updates run in a fixed order: deletions first, then modifications, then
 					// additions. This lets a row deleted and re-added with the same key succeed
-					// instead of colliding with the old row. Any failure is swallowed, so the
-					// caller gets no sign that the save failed, and batches already sent stay
+					// instead of colliding with the old row. Any failure is passed on to the
+					// caller, and batches already sent stay
 					// written.
 					ODBCdap.Update(newTable.Select(null, null, DataViewRowState.Deleted));
 					ODBCdap.Update(newTable.Select(null, null, DataViewRowState.ModifiedCurrent));
@@ -693,7 +694,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 				}
 				catch (Exception)
 				{
-					return;
+					throw;
 				}
 			}
 		}
@@ -715,7 +716,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 
 			try
 			{
-				string filter = " [Standard] = '" + EscapeSqlLiteral(standard) + "' AND [Material] = '" + EscapeSqlLiteral(material) + "' AND [Diameter] = " + diameter;
+				string filter = " [Standard] = '" + EscapeSqlLiteral(standard) + "' AND [Material] = '" + EscapeSqlLiteral(material) + "' AND [Diameter] = " + diameter.ToString(CultureInfo.InvariantCulture);
 
 				string selectString = "SELECT * FROM [SetBolts] WHERE" + filter;
 
@@ -834,7 +835,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 			angle = 0.0;
 			headDiam = 0.0;
 
-			string selectString = "SELECT * FROM [ScrewNew] WHERE [Standard] = '" + EscapeSqlLiteral(standard) + "'" + " AND [Material] = '" + EscapeSqlLiteral(material) + "'" + " AND [Diameter] = " + diameter + " AND [Set] = '" + EscapeSqlLiteral(set) + "'";
+			string selectString = "SELECT * FROM [ScrewNew] WHERE [Standard] = '" + EscapeSqlLiteral(standard) + "'" + " AND [Material] = '" + EscapeSqlLiteral(material) + "'" + " AND [Diameter] = " + diameter.ToString(CultureInfo.InvariantCulture) + " AND [Set] = '" + EscapeSqlLiteral(set) + "'";
 			DataTable settingsTable = this.ReadTable("ScrewNew", selectString);
 			if (settingsTable.Rows.Count > 0)
 			{
@@ -880,7 +881,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 		private void setHoleSettings(DataRow row, string location, string holeType, string tolerance, string depth, string angle, string headDiam)
 		{
 			// An empty string leaves that column unchanged. A non-numeric string throws, and
-			// saveGripsAndHoles catches it and drops the whole save.
+			// saveGripsAndHoles passes the error on to its caller.
 			if (location != "")
 			{
 				row["Location"] = Convert.ToInt32(location);
@@ -978,7 +979,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 				}
 				catch (Exception)
 				{
-					return;
+					throw;
 				}
 			}
 		}
@@ -1137,6 +1138,18 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 		private static string EscapeSqlLiteral(string value)
 		{
 			return value == null ? null : value.Replace("'", "''");
+		}
+
+		/// <summary>
+		/// Tells whether a display column of a converted row must be written to the original row.
+		/// </summary>
+		private static bool IsDisplayValueChanged(DataRow convRow, DataRow origRow, string column)
+		{
+			if (origRow.RowState == DataRowState.Detached || convRow.RowState != DataRowState.Modified)
+			{
+				return true;
+			}
+			return convRow[column].ToString() != convRow[column, DataRowVersion.Original].ToString();
 		}
 	}
 }
