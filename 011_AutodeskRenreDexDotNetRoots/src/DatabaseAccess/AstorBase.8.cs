@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using Autodesk.RenreDex.DotNetRoots.Units;
 using System.Collections;
+using System.Globalization;
 
 namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 {
@@ -59,7 +60,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
             numItems = 0;
 			// Basiswerte aus Datenbank holen (ScrewNew)
 			string WhereExp = "SELECT * FROM [ScrewNew] WHERE [Standard] = '" + EscapeSqlText(standard) + "' AND [Material] = '" + EscapeSqlText(material) +
-				"' AND [Diameter] = " + diameter + " AND [Set] = '" + EscapeSqlText(set) + "'";
+				"' AND [Diameter] = " + diameter.ToString(CultureInfo.InvariantCulture) + " AND [Set] = '" + EscapeSqlText(set) + "'";
 			// Only the first matching record is used; any further records with the same standard,
 			// material, diameter and set are ignored.
 			DataTable ScrewNewTable = this.ReadTable("ScrewNew", WhereExp);
@@ -186,57 +187,57 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 					row["GripLengthMax1"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSVo["Rule1"].ToString());
 					row["ScrewLengthBase1"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSLbase["Rule1"].ToString());
 					row["ScrewLengthDelta1"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSLdelta["Rule1"].ToString());
-					// Cnt counts filled columns, not the highest column index. If Rule1 is empty
-					// but Rule2 is filled, NumberOfItems becomes 1 while the values sit in slot 2,
-					// and CreateGripLengthTable would then read slot 1 on reload.
+					// Cnt counts filled columns; filled rules are packed into consecutive slots,
+					// so NumberOfItems always matches the slots CreateGripLengthTable reads on
+					// reload.
 					Cnt++;
 				}
 				if (RowSVa["Rule2"].ToString() != "")
 				{
-                    row["GripLengthMin2"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSVa["Rule2"].ToString());
-					row["GripLengthMax2"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSVo["Rule2"].ToString());
-					row["ScrewLengthBase2"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSLbase["Rule2"].ToString());
-					row["ScrewLengthDelta2"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSLdelta["Rule2"].ToString());
+                    row["GripLengthMin" + (Cnt + 1)] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSVa["Rule2"].ToString());
+					row["GripLengthMax" + (Cnt + 1)] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSVo["Rule2"].ToString());
+					row["ScrewLengthBase" + (Cnt + 1)] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSLbase["Rule2"].ToString());
+					row["ScrewLengthDelta" + (Cnt + 1)] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSLdelta["Rule2"].ToString());
 					Cnt++;
 				}
 				if (RowSVa["Rule3"].ToString() != "")
 				{
-                    row["GripLengthMin3"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSVa["Rule3"].ToString());
-					row["GripLengthMax3"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSVo["Rule3"].ToString());
-					row["ScrewLengthBase3"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSLbase["Rule3"].ToString());
-					row["ScrewLengthDelta3"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSLdelta["Rule3"].ToString());
+                    row["GripLengthMin" + (Cnt + 1)] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSVa["Rule3"].ToString());
+					row["GripLengthMax" + (Cnt + 1)] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSVo["Rule3"].ToString());
+					row["ScrewLengthBase" + (Cnt + 1)] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSLbase["Rule3"].ToString());
+					row["ScrewLengthDelta" + (Cnt + 1)] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSLdelta["Rule3"].ToString());
 					Cnt++;
 				}
 				if (RowSVa["Rule4"].ToString() != "")
 				{
-                    row["GripLengthMin4"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSVa["Rule4"].ToString());
-					row["GripLengthMax4"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSVo["Rule4"].ToString());
-					row["ScrewLengthBase4"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSLbase["Rule4"].ToString());
-					row["ScrewLengthDelta4"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSLdelta["Rule4"].ToString());
+                    row["GripLengthMin" + (Cnt + 1)] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSVa["Rule4"].ToString());
+					row["GripLengthMax" + (Cnt + 1)] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSVo["Rule4"].ToString());
+					row["ScrewLengthBase" + (Cnt + 1)] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSLbase["Rule4"].ToString());
+					row["ScrewLengthDelta" + (Cnt + 1)] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSLdelta["Rule4"].ToString());
 					Cnt++;
 				}
 				if (RowSVa["Rule5"].ToString() != "")
 				{
-                    row["GripLengthMin5"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSVa["Rule5"].ToString());
-					row["GripLengthMax5"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSVo["Rule5"].ToString());
-					row["ScrewLengthBase5"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSLbase["Rule5"].ToString());
-					row["ScrewLengthDelta5"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSLdelta["Rule5"].ToString());
+                    row["GripLengthMin" + (Cnt + 1)] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSVa["Rule5"].ToString());
+					row["GripLengthMax" + (Cnt + 1)] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSVo["Rule5"].ToString());
+					row["ScrewLengthBase" + (Cnt + 1)] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSLbase["Rule5"].ToString());
+					row["ScrewLengthDelta" + (Cnt + 1)] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSLdelta["Rule5"].ToString());
 					Cnt++;
 				}
 				if (RowSVa["Rule6"].ToString() != "")
 				{
-                    row["GripLengthMin6"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSVa["Rule6"].ToString());
-					row["GripLengthMax6"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSVo["Rule6"].ToString());
-					row["ScrewLengthBase6"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSLbase["Rule6"].ToString());
-					row["ScrewLengthDelta6"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSLdelta["Rule6"].ToString());
+                    row["GripLengthMin" + (Cnt + 1)] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSVa["Rule6"].ToString());
+					row["GripLengthMax" + (Cnt + 1)] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSVo["Rule6"].ToString());
+					row["ScrewLengthBase" + (Cnt + 1)] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSLbase["Rule6"].ToString());
+					row["ScrewLengthDelta" + (Cnt + 1)] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSLdelta["Rule6"].ToString());
 					Cnt++;
 				}
 				if (RowSVa["Rule7"].ToString() != "")
 				{
-                    row["GripLengthMin7"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSVa["Rule7"].ToString());
-					row["GripLengthMax7"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSVo["Rule7"].ToString());
-					row["ScrewLengthBase7"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSLbase["Rule7"].ToString());
-					row["ScrewLengthDelta7"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSLdelta["Rule7"].ToString());
+                    row["GripLengthMin" + (Cnt + 1)] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSVa["Rule7"].ToString());
+					row["GripLengthMax" + (Cnt + 1)] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSVo["Rule7"].ToString());
+					row["ScrewLengthBase" + (Cnt + 1)] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSLbase["Rule7"].ToString());
+					row["ScrewLengthDelta" + (Cnt + 1)] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(RowSLdelta["Rule7"].ToString());
 					Cnt++;
 				}
 				// A null table leaves the row untouched, including NumberOfItems.
@@ -528,7 +529,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                 {
                     string WhereExp = "SELECT * FROM [ScrewNew] WHERE [Standard] = '" + EscapeSqlText(Name) + "'";
                     if (Grade != "") { WhereExp = WhereExp + " AND [Material] = '" + EscapeSqlText(Grade) + "'"; }
-                    if (Diameter > 0) { WhereExp = WhereExp + " AND [Diameter] = " + Diameter; }
+                    if (Diameter > 0) { WhereExp = WhereExp + " AND [Diameter] = " + Diameter.ToString(CultureInfo.InvariantCulture); }
                     return this.ReadTable("ScrewNew", WhereExp);
                 }
                 else
