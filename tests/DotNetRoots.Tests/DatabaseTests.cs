@@ -165,8 +165,8 @@ public class ImportTests
         string export = EmptyCopy("roots-test-export.mdb");
         try
         {
-            db.ImportBoltEditorBolts(file);
-            Assert.Equal(19, db.getBoltHeadWidth("RootsTest", "4.6", 12));
+            // A file that lacks the other bolt tables is refused with an error.
+            Assert.ThrowsAny<System.Exception>(() => db.ImportBoltEditorBolts(file));
 
             // The export of a catalogue bolt, renamed in its file, comes back through the import as a new standard.
             db.ExportBoltEditorBolts(export, "ISO 4014", "8.8", 16);

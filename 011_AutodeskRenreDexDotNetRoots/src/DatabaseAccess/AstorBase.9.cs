@@ -82,7 +82,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
             }
             catch (System.Exception)
             {
-                ;
+                throw;
             }
         }
         #region Studs
