@@ -549,9 +549,12 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                 // Sort the table by ID
                 OTable.DefaultView.Sort = "ID ASC";
                 int numrows = OTable.Rows.Count;
-                DataRowView lastRow = OTable.DefaultView[numrows-1];
-
-                int newID = Convert.ToInt32(lastRow["ID"]);
+                int newID = 0;
+                if (numrows > 0)
+                {
+                    DataRowView lastRow = OTable.DefaultView[numrows-1];
+                    newID = Convert.ToInt32(lastRow["ID"]);
+                }
                 newID++;
 
                 DataRow newRow = OTable.NewRow();
