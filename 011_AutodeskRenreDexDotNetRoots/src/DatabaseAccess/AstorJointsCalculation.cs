@@ -680,7 +680,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
     {
       double dValue = 0.0;
 
-      string sSQL = "SELECT [BoltTensileStressArea] FROM [EC3_BoltsTensileStressArea] WHERE [BoltDiameter] = " + dBoltDiameter.ToString();
+      string sSQL = "SELECT [BoltTensileStressArea] FROM [EC3_BoltsTensileStressArea] WHERE [BoltDiameter] = " + dBoltDiameter.ToString().Replace(",", ".");
 
       if (!ignoreBoltType)
         sSQL += " AND [Standard] = ?";
@@ -829,7 +829,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
       // This is the value used when the diameter has no row.
       double dValue = 12.0;
 
-      string sSQL = "SELECT [OversizedHoleDiameter] FROM [EC3_OversizedHoles] WHERE [BoltDiameter] = " + dBoltDiameter.ToString();
+      string sSQL = "SELECT [OversizedHoleDiameter] FROM [EC3_OversizedHoles] WHERE [BoltDiameter] = " + dBoltDiameter.ToString().Replace(",", ".");
       using (OdbcConnection cnn = new OdbcConnection(connectionString))
       {
         OdbcCommand cmd = new OdbcCommand(sSQL, cnn);
@@ -958,19 +958,19 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
     }
 
     /// <summary>
-    /// The cached dictionaries are emptied along with the base cache. partialSafetyFactors stays
-    /// non-null afterwards, so it is not read again.
+    /// The cached dictionaries are released along with the base cache, so they are read again on
+    /// next use.
     /// </summary>
     public override void ResetCache()
     {
       base.ResetCache();
 
       if (resources != null)
-        resources.Clear();
+        resources = null;
       if (resourcesEC3 != null)
-        resourcesEC3.Clear();
+        resourcesEC3 = null;
       if (partialSafetyFactors != null)
-        partialSafetyFactors.Clear();
+        partialSafetyFactors = null;
     }
 
     public void getJointParametersDescription(string NSAModuleName, out List<string> sParameterDescription, out List<string> sParameterName, out List<int> nUnitType)
