@@ -607,9 +607,9 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 			DataTable sectionsTable = getSectionsTable(sectionsTableName);
 			if (sectionsTable != null)
 			{
-				// Both the key lookup and the run-name lookup filter on the SectionName column, so
-				// the two methods give the same result.
-				DataRow[] foundRows = sectionsTable.Select("SectionName = '" + sectionNameRunName + "'");
+				// The run-name lookup filters on the StandardName column, while the key lookup
+				// filters on SectionName.
+				DataRow[] foundRows = sectionsTable.Select("StandardName = '" + sectionNameRunName + "'");
 				if (foundRows.Length > 0)
 				{
 					foundRow = foundRows[0];
