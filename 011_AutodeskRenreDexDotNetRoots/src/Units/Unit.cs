@@ -977,7 +977,7 @@ namespace Autodesk.RenreDex.DotNetRoots.Units
                 return b;
             if (b == 0)
                 return a;
-            if (a > b)
+            if (Math.Abs(a) > Math.Abs(b))
                 return GCD(a % b, b);
             return GCD(a, b % a);
         }
