@@ -166,6 +166,8 @@ namespace Autodesk.RenreDex.DotNetRoots.Units
             }
             else
             {
+                if (iForwSlash < 0)
+                    return base.IsValid(strVal);
                 string sN = strVal.Substring(0, iForwSlash);
                 if (sN != "" && '-' == sN[0])
                     sN = sN.Substring(1, sN.Length - 1);
