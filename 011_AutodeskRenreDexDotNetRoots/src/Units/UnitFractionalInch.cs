@@ -243,15 +243,15 @@ namespace Autodesk.RenreDex.DotNetRoots.Units
 			//use this double to test parsing strings to double. Not used otherwise.
 			double dTmp = 0.0;
 
-			// The input must not be empty. After trimming, the last-character check below throws
-			// on empty text.
+			// Empty text after trimming is not a valid value.
 			strVal = strVal.TrimStart();
 			strVal = strVal.TrimEnd();
-			// For areas, the last two characters are removed as the " ²" suffix, which is assumed
-			// to be present.
-			if (strVal.Length > 2 && 2 == Power)
+			if (0 == strVal.Length)
+				return false;
+			// For areas, a trailing "²" suffix and the spaces before it are removed when present.
+			if (strVal.Length > 2 && 2 == Power && strVal.EndsWith("²"))
 			{
-				strVal = strVal.Substring(0, strVal.Length - 2);
+				strVal = strVal.Substring(0, strVal.Length - 1).TrimEnd();
 			}
 			int strValLength = strVal.Length;
 			// A bare number is treated as inches by appending the inch mark.
