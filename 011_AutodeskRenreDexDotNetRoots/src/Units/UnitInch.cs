@@ -180,18 +180,18 @@ namespace Autodesk.RenreDex.DotNetRoots.Units
 					return false;
 				string strInches;
 				// handle both cases - with and without space after the feet marker (')
-				if( strVal[indexOfFeet + 1] == ' ' )
+				if( indexOfFeet + 1 < strVal.Length && strVal[indexOfFeet + 1] == ' ' )
 					strInches = strVal.Substring(indexOfFeet+1, strVal.Length - indexOfFeet - 1);
 				else
-					strInches = strVal.Substring(indexOfFeet,  strVal.Length - indexOfFeet);
+					strInches = strVal.Substring(indexOfFeet+1,  strVal.Length - indexOfFeet - 1);
 
 				//remove the inches marking, if it exists
-				if(strInches[strInches.Length-1] == '\"')
+				if(strInches.Length > 0 && strInches[strInches.Length-1] == '\"')
 				{
 					strInches = strInches.Substring(0, strInches.Length - 1);
 				}
 				
-				if( false == double.TryParse(strInches, out dTmp) )
+				if( strInches.Length != 0 && false == double.TryParse(strInches, out dTmp) )
 					return false;
 			}
 			else
