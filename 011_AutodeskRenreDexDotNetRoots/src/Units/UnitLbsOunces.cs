@@ -48,7 +48,7 @@ namespace Autodesk.RenreDex.DotNetRoots.Units
 
 				dPrecision = (double)PrecisionDivisor;
 				// With divisor 10, the drop threshold is 0.05 - 0.1, which is negative, so ounces
-				// are never dropped. The carry window is 0.15 oz below 16.
+				// are never dropped. The carry window is 0.05 oz below 16.
 				double dLittleValue = 1.0/(2*PrecisionDivisor);
 				double dLittleLittleValue = 1.0/PrecisionDivisor;
 
@@ -60,7 +60,7 @@ namespace Autodesk.RenreDex.DotNetRoots.Units
 					{
 						str = string.Format("{0} lb",Lbs);
 					}
-					else if( System.Math.Abs( 16.0 - dTmp ) < dLittleValue+dLittleLittleValue )
+					else if( System.Math.Abs( 16.0 - dTmp ) < dLittleValue )
 					{
 						str = string.Format("{0} lb",Lbs+1);
 					}
@@ -88,7 +88,7 @@ namespace Autodesk.RenreDex.DotNetRoots.Units
 					// ounce text has no space before "oz".
 					if (System.Math.Abs(dTmp) > dLittleValue-dLittleLittleValue)
 					{
-						if( System.Math.Abs( 16.0 - dTmp) < dLittleValue+dLittleLittleValue )
+						if( System.Math.Abs( 16.0 - dTmp) < dLittleValue )
 						{
 							str = string.Format("{0} lb", Lbs+1);
 						}
@@ -158,9 +158,9 @@ namespace Autodesk.RenreDex.DotNetRoots.Units
 				}
 				if( iOunces > -1 )
 				{
-					// Subtracting 3 drops the "lb" and one separator character, so "2 lb 3 oz"
-					// yields " 3". This throws when "oz" immediately follows "lb".
-					string soun = strVal.Substring(iLbs+2, iOunces-iLbs-3);
+					// Subtracting 2 drops the "lb", so "2 lb 3 oz" yields " 3 ". When "oz"
+					// immediately follows "lb" the text is empty.
+					string soun = strVal.Substring(iLbs+2, iOunces-iLbs-2);
 					try
 					{
 						double dExtraOunces = Double.Parse(soun);
@@ -199,7 +199,7 @@ namespace Autodesk.RenreDex.DotNetRoots.Units
             double dLbs =0.0, dOunces = 0.0;
             GetLbsOunces(str, ref dLbs, ref dOunces);
             // 1 lb 8 oz gives 24 oz, which is then converted to grams.
-            dTmp = dLbs * 16 + dOunces;
+            dTmp = dLbs < 0 ? (dLbs * 16 - System.Math.Abs(dOunces)) : (dLbs * 16 + dOunces);
             dValue = dTmp * dFactorOunce2gram;
             return dValue;
            
