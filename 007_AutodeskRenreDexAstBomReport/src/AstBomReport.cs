@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows.Forms;
 using Ast = Autodesk.RenreDex;
 using AstDb = Autodesk.RenreDex.DotNetRoots.DatabaseAccess;
@@ -33,7 +34,7 @@ namespace Autodesk.RenreDex.AstBomReport
             System.Xml.XmlNodeList nodes = XmlSrc.SelectNodes("unfoldedLength");
             // If the element is missing or unparsable, UnfoldedLength stays 0; TryParse also
             // writes 0 on failure.
-            if (nodes.Count > 0) System.Double.TryParse(nodes.Item(0).InnerXml, out this.UnfoldedLength);
+            if (nodes.Count > 0) System.Double.TryParse(nodes.Item(0).InnerXml, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out this.UnfoldedLength);
             
             // calculate weight - no exact weight supplied by AS
             this.UnitWeight = BomModelExtractRepr.m_Table.getAnchorSetWeight(this.BoltTableKey);
@@ -464,22 +465,22 @@ namespace Autodesk.RenreDex.AstBomReport
                     SectionName = nameAttr.Value;
             }
             nodes = XmlSrc.SelectNodes("part/sysLength");
-            if (nodes.Count > 0) System.Double.TryParse(nodes.Item(0).InnerText, out SysLength);
+            if (nodes.Count > 0) System.Double.TryParse(nodes.Item(0).InnerText, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out SysLength);
 
             nodes = XmlSrc.SelectNodes("part/sawLength");
-            if (nodes.Count > 0) System.Double.TryParse(nodes.Item(0).InnerText, out SawLength);
+            if (nodes.Count > 0) System.Double.TryParse(nodes.Item(0).InnerText, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out SawLength);
 
             nodes = XmlSrc.SelectNodes("part/angleX1");
-            if (nodes.Count > 0) System.Double.TryParse(nodes.Item(0).InnerText, out AngleX1);
+            if (nodes.Count > 0) System.Double.TryParse(nodes.Item(0).InnerText, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out AngleX1);
 
             nodes = XmlSrc.SelectNodes("part/angleY1");
-            if (nodes.Count > 0) System.Double.TryParse(nodes.Item(0).InnerText, out AngleY1);
+            if (nodes.Count > 0) System.Double.TryParse(nodes.Item(0).InnerText, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out AngleY1);
 
             nodes = XmlSrc.SelectNodes("part/angleX2");
-            if (nodes.Count > 0) System.Double.TryParse(nodes.Item(0).InnerText, out AngleX2);
+            if (nodes.Count > 0) System.Double.TryParse(nodes.Item(0).InnerText, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out AngleX2);
 
             nodes = XmlSrc.SelectNodes("part/angleY2");
-            if (nodes.Count > 0) System.Double.TryParse(nodes.Item(0).InnerText, out AngleY2);
+            if (nodes.Count > 0) System.Double.TryParse(nodes.Item(0).InnerText, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out AngleY2);
             
             nodes = XmlSrc.SelectNodes("part/SawCutInfo");
             int infoAux = 0;
@@ -492,16 +493,16 @@ namespace Autodesk.RenreDex.AstBomReport
             if (SawCutInfo == eBeamSawCut.kValid)
             {
                 nodes = XmlSrc.SelectNodes("part/SawLengthFlangeAtStart");
-                if (nodes.Count > 0) System.Double.TryParse(nodes.Item(0).InnerText, out Ef);
+                if (nodes.Count > 0) System.Double.TryParse(nodes.Item(0).InnerText, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out Ef);
 
                 nodes = XmlSrc.SelectNodes("part/SawLengthWebAtStart");
-                if (nodes.Count > 0) System.Double.TryParse(nodes.Item(0).InnerText, out Ew);
+                if (nodes.Count > 0) System.Double.TryParse(nodes.Item(0).InnerText, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out Ew);
 
                 nodes = XmlSrc.SelectNodes("part/SawLengthFlangeAtEnd");
-                if (nodes.Count > 0) System.Double.TryParse(nodes.Item(0).InnerText, out Df);
+                if (nodes.Count > 0) System.Double.TryParse(nodes.Item(0).InnerText, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out Df);
 
                 nodes = XmlSrc.SelectNodes("part/SawLengthWebAtEnd");
-                if (nodes.Count > 0) System.Double.TryParse(nodes.Item(0).InnerText, out Dw);
+                if (nodes.Count > 0) System.Double.TryParse(nodes.Item(0).InnerText, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out Dw);
             }
             
             // calculate actual cut lenghts
@@ -514,7 +515,7 @@ namespace Autodesk.RenreDex.AstBomReport
             
                         
             nodes = XmlSrc.SelectNodes("part/weightPerMeter");
-            if (nodes.Count > 0) System.Double.TryParse(nodes.Item(0).InnerText, out MetreWeight);
+            if (nodes.Count > 0) System.Double.TryParse(nodes.Item(0).InnerText, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out MetreWeight);
 
             nodes = XmlSrc.SelectNodes("part/isUnwidable");
             // Any text other than "0", including an empty text, counts as unwindable.
@@ -663,7 +664,7 @@ namespace Autodesk.RenreDex.AstBomReport
                 m_nType = eSteelObjects.kBentBeam;
  
                 System.Xml.XmlNodeList nodes = XmlSrc.SelectNodes("part/bentRadius");
-                if (nodes.Count > 0) System.Double.TryParse(nodes.Item(0).InnerText, out BentRadius);
+                if (nodes.Count > 0) System.Double.TryParse(nodes.Item(0).InnerText, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out BentRadius);
 
             
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
@@ -173,18 +174,18 @@ namespace Autodesk.RenreDex.AstBomReport
             childrenList = XmlSrc.SelectNodes("annotation");
             if (childrenList.Count > 0) Annotation = childrenList.Item(0).InnerXml;
             childrenList = XmlSrc.SelectNodes("diameter");
-            if (childrenList.Count > 0) double.TryParse(childrenList.Item(0).InnerXml, out Diameter);
+            if (childrenList.Count > 0) double.TryParse(childrenList.Item(0).InnerXml, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out Diameter);
             // Radius is always half the diameter; it stays 0 when diameter is missing or not a
             // number.
             Radius = Diameter / 2.0;
             childrenList = XmlSrc.SelectNodes("boltLength");
-            if (childrenList.Count > 0) double.TryParse(childrenList.Item(0).InnerXml, out BoltLength);
+            if (childrenList.Count > 0) double.TryParse(childrenList.Item(0).InnerXml, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out BoltLength);
             childrenList = XmlSrc.SelectNodes("fitLength");
-            if (childrenList.Count > 0) double.TryParse(childrenList.Item(0).InnerXml, out FitLength);
+            if (childrenList.Count > 0) double.TryParse(childrenList.Item(0).InnerXml, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out FitLength);
             childrenList = XmlSrc.SelectNodes("fitLengthIncrement");
-            if (childrenList.Count > 0) double.TryParse(childrenList.Item(0).InnerXml, out FitLengthIncrement);
+            if (childrenList.Count > 0) double.TryParse(childrenList.Item(0).InnerXml, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out FitLengthIncrement);
             childrenList = XmlSrc.SelectNodes("holeTolerance");
-            if (childrenList.Count > 0) double.TryParse(childrenList.Item(0).InnerXml, out HoleTolerance);
+            if (childrenList.Count > 0) double.TryParse(childrenList.Item(0).InnerXml, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out HoleTolerance);
             childrenList = XmlSrc.SelectNodes("mountLocation");
             if (childrenList.Count > 0) long.TryParse(childrenList.Item(0).InnerXml, out MountLocation);
             childrenList = XmlSrc.SelectNodes("numBolts");
