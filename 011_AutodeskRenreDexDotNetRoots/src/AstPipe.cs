@@ -68,6 +68,8 @@ namespace Autodesk.RenreDex.DotNetRoots
 
         public bool Write(string value)
         {
+            // A missing value goes as an empty string, as the null id of a missing used object.
+            value = value ?? string.Empty;
             return write(() =>
             {
                 m_writer.Write(value.Length);
