@@ -43,6 +43,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                 }
                 catch (System.Exception)
                 {
+                    throw;
                 }
             }
 

@@ -336,9 +336,9 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
       }
       catch (Exception)
       {
-        // Any failure leaves the table unchanged as far as this call went and is not reported to
+        // Any failure leaves the table unchanged as far as this call went and is passed on to
         // the caller.
-        return;
+        throw;
       }
     }
     
@@ -366,7 +366,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
       }
       catch (Exception)
       {
-        return;
+        throw;
       }
     }
     
@@ -439,7 +439,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
       }
       catch (Exception)
       {
-        return;
+        throw;
       }
     }
     
@@ -465,7 +465,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
       }
       catch (Exception)
       {
-        return;
+        throw;
       }
     }
 
@@ -562,7 +562,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
       }
       catch (Exception)
       {
-        return;
+        throw;
       }
     }
     
@@ -588,7 +588,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
       }
       catch (Exception)
       {
-        return;
+        throw;
       }
     }
 
@@ -661,7 +661,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
       }
       catch (Exception)
       {
-        return;
+        throw;
       }
     }
 
@@ -687,7 +687,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
       }
       catch (Exception)
       {
-        return;
+        throw;
       }
     }
 
@@ -758,7 +758,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
       }
       catch (Exception)
       {
-        return;
+        throw;
       }
     }
     //delete a specific value from the Notes Table
@@ -783,7 +783,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
       }
       catch (Exception)
       {
-        return;
+        throw;
       }
     }
     //TextsEditor
@@ -855,7 +855,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
       }
       catch (Exception)
       {
-        return;
+        throw;
       }
     }
 
@@ -881,7 +881,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
       }
       catch (Exception)
       {
-        return;
+        throw;
       }
     }
 

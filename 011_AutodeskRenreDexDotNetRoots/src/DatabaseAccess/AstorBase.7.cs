@@ -1033,7 +1033,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 				}
 				catch (Exception)
 				{
-					return;
+					throw;
 				}
 			}
 		}
@@ -1124,7 +1124,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 				}
 				catch (Exception)
 				{
-					return;
+					throw;
 				}
 			}
 		}

@@ -646,7 +646,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                 }
                 catch (Exception)
                 {
-                    return;
+                    throw;
                 }
 
             }
@@ -946,6 +946,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
             }
             catch (Exception)
             {
+                throw;
             }
 
             return;
@@ -973,6 +974,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
             }
             catch (Exception)
             {
+                throw;
             }
 
             return;
@@ -1035,6 +1037,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
             }
             catch (Exception)
             {
+                throw;
             }
 
             return;
@@ -1057,6 +1060,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
             }
             catch (Exception)
             {
+                throw;
             }
 
             return;
@@ -1119,6 +1123,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
             }
             catch (Exception)
             {
+                throw;
             }
 
             return;
@@ -1141,6 +1146,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
             }
             catch (Exception)
             {
+                throw;
             }
 
             return;
@@ -1200,6 +1206,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
             }
             catch (Exception)
             {
+                throw;
             }
 
             return;
@@ -1222,6 +1229,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
             }
             catch (Exception)
             {
+                throw;
             }
 
             return;
@@ -1279,6 +1287,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
             }
             catch (Exception)
             {
+                throw;
             }
 
             return;
@@ -1301,6 +1310,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
             }
             catch (Exception)
             {
+                throw;
             }
 
             return;
@@ -1361,6 +1371,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
             }
             catch (Exception)
             {
+                throw;
             }
 
             return;
@@ -1383,6 +1394,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
             }
             catch (Exception)
             {
+                throw;
             }
 
             return;
