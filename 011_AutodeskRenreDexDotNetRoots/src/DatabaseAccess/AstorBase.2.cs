@@ -91,7 +91,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
       /// </summary>
       public string CreateSearchParameters4Diameters(double Diameter)
       {
-          string searchString = "Key = " + Diameter.ToString();
+          string searchString = "Key = " + Diameter.ToString(CultureInfo.InvariantCulture);
           return(searchString);
       }
       /// <summary>
@@ -190,8 +190,8 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
       /// </summary>
       public string CreateSearchParameters4DiameterParameters(double Diameter, double tolerance)
       {
-          string searchString = "Diameter = " + Diameter.ToString() +
-                                " AND HoleTolerance = " + tolerance.ToString();
+          string searchString = "Diameter = " + Diameter.ToString(CultureInfo.InvariantCulture) +
+                                " AND HoleTolerance = " + tolerance.ToString(CultureInfo.InvariantCulture);
           return(searchString);
       }
       /// <summary>
@@ -348,7 +348,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
       /// </summary>
       private void AddDiamParameterRow(DataTable tbDis, double diam)
       {
-          string diamSearch = "SELECT * FROM [BoltsDistances] WHERE [Diameter] = " + diam.ToString();
+          string diamSearch = "SELECT * FROM [BoltsDistances] WHERE [Diameter] = " + diam.ToString(CultureInfo.InvariantCulture);
           DataTable søk = ReadTable("BoltsDistances", diamSearch);
           foreach (DataRow søkRow in søk.Rows)
           {
@@ -432,7 +432,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
            }
            if (diameter != -1d)
            {
-               searchConditions += " AND " + SetNutsBolts.relationships.Diameter.ToString() + " = " + diameter.ToString();
+               searchConditions += " AND " + SetNutsBolts.relationships.Diameter.ToString() + " = " + diameter.ToString(CultureInfo.InvariantCulture);
            }
            return searchConditions;
        }
@@ -516,7 +516,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
          {
              string searchString = SetNutsBolts.relationships.Standard.ToString()+" = '" + Standard  +
                                    "' AND " + SetNutsBolts.relationships.Material.ToString()+" = '" + Material +
-                                   "' AND " + SetNutsBolts.relationships.Diameter.ToString()+" = " + Diameter.ToString();
+                                   "' AND " + SetNutsBolts.relationships.Diameter.ToString()+" = " + Diameter.ToString(CultureInfo.InvariantCulture);
              return(searchString);
          }
        /// <summary>
@@ -654,7 +654,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                    if (setNumber > 1)
                    {
                        string search2 = "SELECT * FROM [SetNutsBolts] WHERE [Standard] = '" + EscapeSqlText(standard2) +
-                                "' AND [Material] = '" + EscapeSqlText(material2) + "' AND [Diameter] = " + diameter2.ToString();
+                                "' AND [Material] = '" + EscapeSqlText(material2) + "' AND [Diameter] = " + diameter2.ToString(CultureInfo.InvariantCulture);
                        DataTable søk = ReadTable("SetNutsBolts", search2);
                        foreach (DataRow søkRow in søk.Rows)
                        {
@@ -674,7 +674,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                    if (setNumber > 2)
                    {
                        string search3 = "SELECT * FROM [SetNutsBolts] WHERE [Standard] = '" + EscapeSqlText(standard3) +
-                                   "' AND [Material] = '" + EscapeSqlText(material3) + "' AND [Diameter] = " + diameter3.ToString();
+                                   "' AND [Material] = '" + EscapeSqlText(material3) + "' AND [Diameter] = " + diameter3.ToString(CultureInfo.InvariantCulture);
                        DataTable søk = ReadTable("SetNutsBolts", search3);
                        foreach (DataRow søkRow in søk.Rows)
                        {
@@ -694,7 +694,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                    if (setNumber > 3)
                    {
                        string search4 = "SELECT * FROM [SetNutsBolts] WHERE [Standard] = '" + EscapeSqlText(standard4) +
-                                    "' AND [Material] = '" + EscapeSqlText(material4) + "' AND [Diameter] = " + diameter4.ToString();
+                                    "' AND [Material] = '" + EscapeSqlText(material4) + "' AND [Diameter] = " + diameter4.ToString(CultureInfo.InvariantCulture);
                        DataTable søk = ReadTable("SetNutsBolts", search4);
                        foreach (DataRow søkRow in søk.Rows)
                        {
@@ -714,7 +714,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                    if (setNumber > 4)
                    {
                        string search5 = "SELECT * FROM [SetNutsBolts] WHERE [Standard] = '" + EscapeSqlText(standard5) +
-                                   "' AND [Material] = '" + EscapeSqlText(material5) + "' AND [Diameter] = " + diameter5.ToString();
+                                   "' AND [Material] = '" + EscapeSqlText(material5) + "' AND [Diameter] = " + diameter5.ToString(CultureInfo.InvariantCulture);
                        DataTable søk = ReadTable("SetNutsBolts", search5);
                        foreach (DataRow søkRow in søk.Rows)
                        {
@@ -734,7 +734,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                    if (setNumber > 5)
                    {
                        string search6 = "SELECT * FROM [SetNutsBolts] WHERE [Standard] = '" + EscapeSqlText(standard6) +
-                                   "' AND [Material] = '" + EscapeSqlText(material6) + "' AND [Diameter] = " + diameter6.ToString();
+                                   "' AND [Material] = '" + EscapeSqlText(material6) + "' AND [Diameter] = " + diameter6.ToString(CultureInfo.InvariantCulture);
                        DataTable søk = ReadTable("SetNutsBolts", search6);
                        foreach (DataRow søkRow in søk.Rows)
                        {

@@ -266,7 +266,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
         {
             string SearchParam = "Standard = '" + Standard 
                 + "' AND MaterialKey = '" + Material 
-                + "' AND Diameter = " + Diameter.ToString();
+                + "' AND Diameter = " + Diameter.ToString(System.Globalization.CultureInfo.InvariantCulture);
             return SearchParam;
         }
 

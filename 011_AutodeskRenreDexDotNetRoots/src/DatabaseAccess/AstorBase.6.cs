@@ -299,7 +299,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                     string queryString = "SELECT * FROM [AnchorsName]" +
                         "WHERE [Standard] = '" + EscapeQuotes(standard) +
                         "' AND [MaterialKey] = '" + EscapeQuotes(material) +
-                        "' AND [Diameter] = " + diameter +
+                        "' AND [Diameter] = " + diameter.ToString(System.Globalization.CultureInfo.InvariantCulture) +
                         " AND [SetName] = '" + EscapeQuotes(setName) + "'";
                     DataTable exAncName = ReadTable("AnchorsName", queryString);
                     // oldID is the key in the imported file; it links that file's definition and
@@ -374,7 +374,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                             // A definition is treated as a duplicate when the anchor already has
                             // one with the same Length. For example, an existing length of 300
                             // skips an imported row of 300 but adds one of 400.
-                            string filtString = "AnchorID = " + ID.ToString() + " AND Length = " + length.ToString();
+                            string filtString = "AnchorID = " + ID.ToString() + " AND Length = " + length.ToString(System.Globalization.CultureInfo.InvariantCulture);
                             DataRow[] exEADef = cvtAncDef.Select(filtString);
                             if (exEADef.Length == 0)
                             {
@@ -974,7 +974,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 
                     if (Diameter > 0.0)
                     {
-                        queryString = queryString + " AND [Diameter] = " + Diameter;
+                        queryString = queryString + " AND [Diameter] = " + Diameter.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     }
 
                     return this.ReadTable("SetOfBolts", queryString);
@@ -1099,7 +1099,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 
             if (diameter != -1.0)
             {
-                filterCriteria = filterCriteria + " AND Diameter = " + diameter;
+                filterCriteria = filterCriteria + " AND Diameter = " + diameter.ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
 
             if (setName != string.Empty)
@@ -1279,7 +1279,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
             string filterCriteria;
             // Unlike GetSetOfBoltsFilterCriteria, all three conditions are always present; an
             // empty Material matches only rows whose Material is empty.
-            filterCriteria = "Standard = '" + EscapeQuotes(Standard) + "' AND Material = '" + EscapeQuotes(Material) + "' AND Diameter = " + Diameter;
+            filterCriteria = "Standard = '" + EscapeQuotes(Standard) + "' AND Material = '" + EscapeQuotes(Material) + "' AND Diameter = " + Diameter.ToString(System.Globalization.CultureInfo.InvariantCulture);
             return filterCriteria;
         }
 

@@ -112,7 +112,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 						// The diameter is written with the current culture's number format. Where
 						// the decimal separator is a comma, a fractional diameter makes invalid
 						// SQL, and the catch returns null.
-						selectString = selectString + " AND [Diameter] = " + Diameter;
+						selectString = selectString + " AND [Diameter] = " + Diameter.ToString(CultureInfo.InvariantCulture);
 					}
 
 					// ReadTable is used here, but GetSetBoltsTable opens its own adapter with a
@@ -510,7 +510,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 			// doubling quotes.
 			if (diam != -1.0)
 			{
-				filter = filter + " AND Diameter = " + diam;
+				filter = filter + " AND Diameter = " + diam.ToString(CultureInfo.InvariantCulture);
 			}
 
 			return filter;

@@ -501,7 +501,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
             {
                 double Height = 0;
                 // Diameter is joined into the SQL text using the current culture's number format.
-                string WhereExp = "SELECT [Height] FROM [SetNutsBolts] WHERE [Standard] = '" + EscapeSqlText(Standard) + "' AND [Material] = '" + EscapeSqlText(Material) + "' AND [Diameter] = " + Diameter;
+                string WhereExp = "SELECT [Height] FROM [SetNutsBolts] WHERE [Standard] = '" + EscapeSqlText(Standard) + "' AND [Material] = '" + EscapeSqlText(Material) + "' AND [Diameter] = " + Diameter.ToString(CultureInfo.InvariantCulture);
                 DataTable BoltsTable = this.ReadTable("SetNutsBolts", WhereExp);
                 if (BoltsTable.Rows.Count > 0)
                 {

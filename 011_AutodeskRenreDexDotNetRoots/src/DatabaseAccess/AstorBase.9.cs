@@ -296,7 +296,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                         // Every filter row must have a Diameter column that converts to a double.
                         double diameter = System.Convert.ToDouble(row[colName]);
 
-                        string command = "SELECT [Key], [RunName] FROM [ConnectorDiameters] WHERE [Key] = " + diameter.ToString();
+                        string command = "SELECT [Key], [RunName] FROM [ConnectorDiameters] WHERE [Key] = " + diameter.ToString(System.Globalization.CultureInfo.InvariantCulture);
                         DataTable tbDiameters = ReadTable("ConnectorDiameters", command);
                         // A diameter missing from ConnectorDiameters is left out of the result
                         // without error.
@@ -304,7 +304,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                         {
                             // A diameter already in the result is not added twice. Two filter rows
                             // with 16 give one row for 16.
-                            string search = "Key = " + diameter.ToString();
+                            string search = "Key = " + diameter.ToString(System.Globalization.CultureInfo.InvariantCulture);
                             DataRow[] rows = dataType.Select(search);
                             if (rows.Length == 0)
                                 dataType.Rows.Add(tbDiameters.Rows[0].ItemArray);
@@ -331,7 +331,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
         public string CreateSearchParameters4StudDiameters(double Diameter)
         {
             // Builds a DataTable.Select filter such as "Key = 16" from the diameter.
-            string dataType = "Key = " + Diameter.ToString();
+            string dataType = "Key = " + Diameter.ToString(System.Globalization.CultureInfo.InvariantCulture);
             return dataType;
         }
         /// <summary>
@@ -407,7 +407,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
         public string CreateSearchParameters4StudDiameterParameters(double Diameter, double tolerance)
         {
             // Builds a filter such as "Key = 16 AND HoleTolerance = 2" for one distance row.
-            string dataType = "Key = " + Diameter.ToString() + " AND HoleTolerance = " + tolerance.ToString();
+            string dataType = "Key = " + Diameter.ToString(System.Globalization.CultureInfo.InvariantCulture) + " AND HoleTolerance = " + tolerance.ToString(System.Globalization.CultureInfo.InvariantCulture);
             return dataType;
         }
         /// <summary>
@@ -485,7 +485,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
         }
         private void AddStudDiameterRow(DataTable tbDia, double diam)
         {
-            string diaSelect = "SELECT * FROM [ConnectorDiameters] WHERE [Key] = " + diam.ToString();
+            string diaSelect = "SELECT * FROM [ConnectorDiameters] WHERE [Key] = " + diam.ToString(System.Globalization.CultureInfo.InvariantCulture);
             DataTable tbBoltDia = ReadTable("ConnectorDiameters", diaSelect);
             foreach (DataRow newrow in tbBoltDia.Rows)
             {
@@ -552,7 +552,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
         {
             // Looks up distance rows by a Diameter column, unlike GetStudDiameterParameterRows,
             // which filters on Key.
-            string disSelect = "SELECT * FROM [ConnectorDistances] WHERE [Diameter] = " + diam.ToString();
+            string disSelect = "SELECT * FROM [ConnectorDistances] WHERE [Diameter] = " + diam.ToString(System.Globalization.CultureInfo.InvariantCulture);
             DataTable tbBoltDis = ReadTable("ConnectorDistances", disSelect);
             foreach (DataRow newrow in tbBoltDis.Rows)
             {
@@ -787,7 +787,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                 // "[ConnectorDiameter] = 16".
                 string anchorRelationSearch = "SELECT * FROM [ConnectorRelations] WHERE [ConnectorStandard] = '" + EscapeSqlLiteral(name) +
                                     "' AND [ConnectorMaterial] ='" + EscapeSqlLiteral(material) +
-                                    "' AND [ConnectorDiameter] = " + diameter.ToString();
+                                    "' AND [ConnectorDiameter] = " + diameter.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 DataTable tbRelSearched = ReadTable("ConnectorRelations", anchorRelationSearch);
                 // A combination of standard, material and diameter is stored at most once. Calling
                 // this again with the same three values writes nothing.
