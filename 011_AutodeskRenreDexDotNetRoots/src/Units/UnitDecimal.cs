@@ -50,14 +50,14 @@ namespace Autodesk.RenreDex.DotNetRoots.Units
             strVal = strVal.TrimStart();
             strVal = strVal.TrimEnd();
             // implement this condition only for integer decimal representation
-            if (strVal.Length > 2 && 2 == Power)
+            if (strVal.Length > 2 && 2 == Power && strVal.EndsWith("²"))
             {
                 double dLog10 = Math.Log10(Factor);
                 double dInt = 0.0;
                 double dPart = this.Modf(dLog10, out dInt);
                 if (dPart != 0.0 && dLog10 < 28.0)
                 {
-                    strVal = strVal.Substring(0, strVal.Length - 2);
+                    strVal = strVal.Substring(0, strVal.Length - 1).TrimEnd();
                 }
             }
             int nLen = strVal.Length;

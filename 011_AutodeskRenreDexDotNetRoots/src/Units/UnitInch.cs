@@ -161,11 +161,12 @@ namespace Autodesk.RenreDex.DotNetRoots.Units
 		{
             strVal = strVal.TrimStart();
             strVal = strVal.TrimEnd();
-			// For areas, the trailing " ²" is removed before parsing. Empty input would throw at
-			// the index checks below.
-			if (strVal.Length > 2 && 2 == Power)
+			// Empty text is not a valid value. For areas, the trailing " ²" is removed before parsing.
+			if (0 == strVal.Length)
+				return false;
+			if (strVal.Length > 2 && 2 == Power && strVal.EndsWith("²"))
 			{
-				strVal = strVal.Substring(0, strVal.Length-2);
+				strVal = strVal.Substring(0, strVal.Length - 1).TrimEnd();
 			}
 
 			int indexOfFeet = strVal.IndexOf("\'");
