@@ -36,6 +36,8 @@ public class DatabaseTests
         Assert.Equal("Sections_HEA", db.getSectionTableName("HEA"));
         Assert.Equal(5383, db.getSectionalArea("HEA", "HEA200"));
         Assert.Equal(0, db.getSectionalArea("NoSuchClass", "HEA200"));
+        // The internal name is found from the class and section names that are shown.
+        Assert.EndsWith("HEA200", db.getSectionInternalName("HEA", "HEA 200"));
     }
 
     [Fact]

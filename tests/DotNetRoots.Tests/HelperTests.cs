@@ -21,6 +21,7 @@ public class HelperTests
         Assert.IsType<TestRule>(loader.GetRule(dll, typeof(TestRule).GUID));
         Assert.IsType<TestRule>(loader.GetNSAModule(dll, typeof(TestRule).GUID));
         Assert.ThrowsAny<IOException>(() => loader.GetRule(dll + ".missing", typeof(TestRule).GUID));
+        Assert.Throws<TypeLoadException>(() => loader.GetRule(dll, Guid.NewGuid()));
     }
 
     [Fact]

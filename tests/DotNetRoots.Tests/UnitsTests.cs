@@ -20,6 +20,13 @@ public class UnitsTests
         Unit feet = units.GetUnit(Unit.eUnitType.kDistanceGUI);
         Assert.Equal("3'-3 3/8\"", feet.GetDisplayString(1000, false, false, true, false, '-'));
         Assert.Equal(39.375 * 25.4, feet.GetDoubleValue("3'-3 3/8\""), 6);
+        // The other inch representations accept the text they show, and no empty text.
+        units.SetUnit(Unit.eUnitType.kDistanceGUI, 1, 2, 3);        // feet, engineering, 0.00
+        Unit engineering = units.GetUnit(Unit.eUnitType.kDistanceGUI);
+        Assert.True(engineering.IsValid(engineering.GetDisplayString(1000, false, false, true, false, '-')));
+        Assert.False(engineering.IsValid(""));
+        units.SetUnit(Unit.eUnitType.kDistanceGUI, 20, 5006, 12);   // inches, fractional, 1/8
+        Assert.True(units.GetUnit(Unit.eUnitType.kDistanceGUI).IsValid("39"));
 
         Unit angle = units.GetUnit(Unit.eUnitType.kAngle);
         Assert.Equal("45°30'45\"", angle.GetDisplayString(45.5125, false, false, true, true, ' '));
@@ -37,6 +44,7 @@ public class UnitsTests
         Unit weight = units.GetUnit(Unit.eUnitType.kWeight);
         Assert.Equal("2 lb 3.3 oz", weight.GetDisplayString(1000, false, false, true, true, ' '));
         Assert.Equal(35.3 * Unit.dFactorOunce2gram, weight.GetDoubleValue("2 lb 3.3 oz"), 6);
+        Assert.Equal(-35.3 * Unit.dFactorOunce2gram, weight.GetDoubleValue("-2 lb 3.3 oz"), 6);
 
         Assert.True(mm.IsValid("12.5"));
         Assert.False(mm.IsValid("12,5x"));
