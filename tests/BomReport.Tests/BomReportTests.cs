@@ -1,6 +1,8 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Text;
+using System.Threading;
 using System.Xml;
 using AstDcReport;
 using Autodesk.RenreDex.AstBomReport;
@@ -77,6 +79,19 @@ namespace BomReport.Tests
             Assert.Equal("10", plate["IThick"].InnerText);
             XmlNodeList bolts = data.SelectNodes("/report/Bolts/item");
             Assert.Equal(new[] { "8", "2" }, new[] { bolts[0]["IGlobalQuantity"].InnerText, bolts[1]["IGlobalQuantity"].InnerText });
+            Assert.Equal(2 * 253.8 + 4 * 4.71 + 126.9 + 10 * 0.33, XmlConvert.ToDouble(data.SelectSingleNode("/report/header/Weight").InnerText), 6);
+
+            // The extract's numbers are read alike where the decimal mark is a comma.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                data = writeReportData(1);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
             Assert.Equal(2 * 253.8 + 4 * 4.71 + 126.9 + 10 * 0.33, XmlConvert.ToDouble(data.SelectSingleNode("/report/header/Weight").InnerText), 6);
         }
 
