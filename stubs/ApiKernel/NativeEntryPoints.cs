@@ -7,9 +7,9 @@ using T = Autodesk.RenreDex.CADAccess.FilerObject.eObjectType;
 
 internal unsafe partial class Module1
 {
-    internal static ASAPI.ParametersContainer* bfu() => (ASAPI.ParametersContainer*)K.Create(0, false).Ptr;
-    internal static ASAPI.BuildingStructureManager* avu() => (ASAPI.BuildingStructureManager*)K.Open(K.BuildingManager);
-    internal static void avp(ASAPI.ConstructionElement* p, ASAPI.OpenDatabase* a)
+    internal static ASAPI.ParametersContainer* ParametersContainer_create() => (ASAPI.ParametersContainer*)K.Create(0, false).Ptr;
+    internal static ASAPI.BuildingStructureManager* BuildingStructureManager_get() => (ASAPI.BuildingStructureManager*)K.Open(K.BuildingManager);
+    internal static void BuildingStructureManager_linkObject(ASAPI.ConstructionElement* p, ASAPI.OpenDatabase* a)
     {
         var bsm = K.BuildingManager;
         object v;
@@ -18,10 +18,10 @@ internal unsafe partial class Module1
         if (!((List<NativeObject>)v).Contains(K.Of(p))) ((List<NativeObject>)v).Add(K.Of(p));
         K.Touch(bsm);
     }
-    internal static ASAPI.BuildingStructureTreeObjectData* axc() => (ASAPI.BuildingStructureTreeObjectData*)K.Create(0, false).Ptr;
-    internal static int blb(ASAPI.WorkingPlane* p) => K.Get<int>(p, "WorkingPlaneLinkBehavior");
-    internal static void bla(ASAPI.WorkingPlane* p, int a) => K.Set(p, "WorkingPlaneLinkBehavior", a);
-    internal static bool bbd() => K.Document != null;
+    internal static ASAPI.BuildingStructureTreeObjectData* BuildingStructureTreeObjectData_createNewNode() => (ASAPI.BuildingStructureTreeObjectData*)K.Create(0, false).Ptr;
+    internal static int WorkingPlane_getLinkBehavior(ASAPI.WorkingPlane* p) => K.Get<int>(p, "WorkingPlaneLinkBehavior");
+    internal static void WorkingPlane_setLinkBehavior(ASAPI.WorkingPlane* p, int a) => K.Set(p, "WorkingPlaneLinkBehavior", a);
+    internal static bool DWGTableUtilities_isActiveLayoutModel() => K.Document != null;
     internal static void adui_FilerObj_close(ASAPI.FilerObject* p)
     {
         var o = K.Of(p);
@@ -55,49 +55,49 @@ internal unsafe partial class Module1
     internal static int adfi_FeatureObject_featureType(ASAPI.FeatureObject* p) => K.Get<int>(p, "FeatureType");
     internal static bool adfi_FeatureObject_isFromFitter(ASAPI.FeatureObject* p) => K.Get<bool>(p, "FromFitter");
     internal static void acptConObj_update(ASAPI.PassiveConstructionObject* p) => K.Touch(K.Of(p));
-    internal static void bba(ASAPI.Document* p) { }
-    internal static ASAPI.OpenDatabase* baz(ASAPI.Document* p) => p == null || K.Of(p) == null ? null : (ASAPI.OpenDatabase*)K.Get<NativeObject>(p, "Database").Ptr;
-    internal static void bas(ASAPI.Document* p, bool a) => K.Set(p, "ContextIsExport", a);
-    internal static bool bat(ASAPI.Document* p) => K.Get<bool>(p, "ContextIsExport");
-    internal static void bay(ASAPI.Document* p) { K.StartTransaction(); }
-    internal static int bax(ASAPI.Document* p) { if (K.Document == null) return 0; K.LockCount++; return 1; }
-    internal static long baw(ASAPI.Document* p) => K.BuildingManager == null ? 0 : K.BuildingManager.Id;
-    internal static int bav(ASAPI.Document* p) { if (K.LockCount == 0) return 0; K.LockCount--; return 1; }
-    internal static void bau(ASAPI.Document* p) { K.EndTransaction(); }
-    internal static ASAPI.Document* bbc() => K.Document == null ? null : (ASAPI.Document*)K.Document.Ptr;
-    internal static void bbb(ASAPI.Document* p) { K.UndoMarks++; }
-    internal static double axn(ASAPI.CircleScrewBoltPattern* p) => K.Get<double>(p, "Radius");
-    internal static void axm(ASAPI.CircleScrewBoltPattern* p, double a) => K.Set(p, "Radius", a);
-    internal static int axl(ASAPI.CircleScrewBoltPattern* p) => K.Get<int>(p, "NumberOfScrews");
-    internal static void axk(ASAPI.CircleScrewBoltPattern* p, int a) => K.Set(p, "NumberOfScrews", a);
-    internal static int axq(ASAPI.ConnectionHoleBeam* p) => K.Get<int>(p, "End");
-    internal static ASAPI.FilerObject* axp(ASAPI.ConnectionHoleBeam* p) => (ASAPI.FilerObject*)K.Ref(p, "Owner");
-    internal static int bad(ASAPI.CountableScrewBoltPattern* p) => K.Get<int>(p, "CountX");
-    internal static void bac(ASAPI.CountableScrewBoltPattern* p, int a) => K.Set(p, "CountX", a);
-    internal static int bab(ASAPI.CountableScrewBoltPattern* p) => K.Get<int>(p, "CountY");
-    internal static void baa(ASAPI.CountableScrewBoltPattern* p, int a) => K.Set(p, "CountY", a);
-    internal static double azz(ASAPI.CountableScrewBoltPattern* p) => K.Get<double>(p, "SpacingX");
-    internal static void azy(ASAPI.CountableScrewBoltPattern* p, double a) => K.Set(p, "SpacingX", a);
-    internal static double azx(ASAPI.CountableScrewBoltPattern* p) => K.Get<double>(p, "SpacingY");
-    internal static void azw(ASAPI.CountableScrewBoltPattern* p, double a) => K.Set(p, "SpacingY", a);
-    internal static double azv(ASAPI.CountableScrewBoltPattern* p) => (K.Get<int>(p, "CountX") - 1) * K.Get<double>(p, "SpacingX");
-    internal static double azu(ASAPI.CountableScrewBoltPattern* p) => (K.Get<int>(p, "CountY") - 1) * K.Get<double>(p, "SpacingY");
-    internal static double bcg(ASAPI.FinitRectScrewBoltPattern* p) => K.Get<double>(p, "Wx");
-    internal static void bcf(ASAPI.FinitRectScrewBoltPattern* p, double a) => K.Set(p, "Wx", a);
-    internal static double bce(ASAPI.FinitRectScrewBoltPattern* p) => K.Get<double>(p, "Wy");
-    internal static void bcd(ASAPI.FinitRectScrewBoltPattern* p, double a) => K.Set(p, "Wy", a);
-    internal static double bcc(ASAPI.FinitRectScrewBoltPattern* p) => K.Get<double>(p, "Length");
-    internal static void bcb(ASAPI.FinitRectScrewBoltPattern* p, double a) => K.Set(p, "Length", a);
-    internal static void bcb(ASAPI.FinitRectScrewBoltPattern* p, double a, int b) => K.Set(p, "Length", a);
-    internal static double bca(ASAPI.FinitRectScrewBoltPattern* p) => K.Get<double>(p, "Height");
-    internal static void bbz(ASAPI.FinitRectScrewBoltPattern* p, double a) => K.Set(p, "Height", a);
-    internal static void bbz(ASAPI.FinitRectScrewBoltPattern* p, double a, int b) => K.Set(p, "Height", a);
-    internal static int afr(ASAPI.FoldedPlate* p) => K.Get<NativeObject>(p, "MainFold") == null ? -1 : K.Get<int>((void*)K.Get<NativeObject>(p, "MainFold").Ptr, "Id");
-    internal static void afq(ASAPI.FoldedPlate* p, int a)
+    internal static void Document_release(ASAPI.Document* p) { }
+    internal static ASAPI.OpenDatabase* Document_getDatabase(ASAPI.Document* p) => p == null || K.Of(p) == null ? null : (ASAPI.OpenDatabase*)K.Get<NativeObject>(p, "Database").Ptr;
+    internal static void Document_setContextIsExport(ASAPI.Document* p, bool a) => K.Set(p, "ContextIsExport", a);
+    internal static bool Document_getContextIsExport(ASAPI.Document* p) => K.Get<bool>(p, "ContextIsExport");
+    internal static void Document_startTransaction(ASAPI.Document* p) { K.StartTransaction(); }
+    internal static int Document_lock(ASAPI.Document* p) { if (K.Document == null) return 0; K.LockCount++; return 1; }
+    internal static long Document_getBuildingManagerObjectId(ASAPI.Document* p) => K.BuildingManager == null ? 0 : K.BuildingManager.Id;
+    internal static int Document_unlock(ASAPI.Document* p) { if (K.LockCount == 0) return 0; K.LockCount--; return 1; }
+    internal static void Document_endTransaction(ASAPI.Document* p) { K.EndTransaction(); }
+    internal static ASAPI.Document* DocumentManager_getCurrentDocument() => K.Document == null ? null : (ASAPI.Document*)K.Document.Ptr;
+    internal static void Document_markUndo(ASAPI.Document* p) { K.UndoMarks++; }
+    internal static double CircleScrewBoltPattern_getRadius(ASAPI.CircleScrewBoltPattern* p) => K.Get<double>(p, "Radius");
+    internal static void CircleScrewBoltPattern_setRadius(ASAPI.CircleScrewBoltPattern* p, double a) => K.Set(p, "Radius", a);
+    internal static int CircleScrewBoltPattern_getNumberOfScrews(ASAPI.CircleScrewBoltPattern* p) => K.Get<int>(p, "NumberOfScrews");
+    internal static void CircleScrewBoltPattern_setNumberOfScrews(ASAPI.CircleScrewBoltPattern* p, int a) => K.Set(p, "NumberOfScrews", a);
+    internal static int ConnectionHoleBeam_getEnd(ASAPI.ConnectionHoleBeam* p) => K.Get<int>(p, "End");
+    internal static ASAPI.FilerObject* ConnectionHoleBeam_getBeam(ASAPI.ConnectionHoleBeam* p) => (ASAPI.FilerObject*)K.Ref(p, "Owner");
+    internal static int CountableScrewBoltPattern_getCountX(ASAPI.CountableScrewBoltPattern* p) => K.Get<int>(p, "CountX");
+    internal static void CountableScrewBoltPattern_setCountX(ASAPI.CountableScrewBoltPattern* p, int a) => K.Set(p, "CountX", a);
+    internal static int CountableScrewBoltPattern_getCountY(ASAPI.CountableScrewBoltPattern* p) => K.Get<int>(p, "CountY");
+    internal static void CountableScrewBoltPattern_setCountY(ASAPI.CountableScrewBoltPattern* p, int a) => K.Set(p, "CountY", a);
+    internal static double CountableScrewBoltPattern_getSpacingX(ASAPI.CountableScrewBoltPattern* p) => K.Get<double>(p, "SpacingX");
+    internal static void CountableScrewBoltPattern_setSpacingX(ASAPI.CountableScrewBoltPattern* p, double a) => K.Set(p, "SpacingX", a);
+    internal static double CountableScrewBoltPattern_getSpacingY(ASAPI.CountableScrewBoltPattern* p) => K.Get<double>(p, "SpacingY");
+    internal static void CountableScrewBoltPattern_setSpacingY(ASAPI.CountableScrewBoltPattern* p, double a) => K.Set(p, "SpacingY", a);
+    internal static double CountableScrewBoltPattern_getLength(ASAPI.CountableScrewBoltPattern* p) => (K.Get<int>(p, "CountX") - 1) * K.Get<double>(p, "SpacingX");
+    internal static double CountableScrewBoltPattern_getHeight(ASAPI.CountableScrewBoltPattern* p) => (K.Get<int>(p, "CountY") - 1) * K.Get<double>(p, "SpacingY");
+    internal static double FinitRectScrewBoltPattern_getWx(ASAPI.FinitRectScrewBoltPattern* p) => K.Get<double>(p, "Wx");
+    internal static void FinitRectScrewBoltPattern_setWx(ASAPI.FinitRectScrewBoltPattern* p, double a) => K.Set(p, "Wx", a);
+    internal static double FinitRectScrewBoltPattern_getWy(ASAPI.FinitRectScrewBoltPattern* p) => K.Get<double>(p, "Wy");
+    internal static void FinitRectScrewBoltPattern_setWy(ASAPI.FinitRectScrewBoltPattern* p, double a) => K.Set(p, "Wy", a);
+    internal static double FinitRectScrewBoltPattern_getLength(ASAPI.FinitRectScrewBoltPattern* p) => K.Get<double>(p, "Length");
+    internal static void FinitRectScrewBoltPattern_setLength(ASAPI.FinitRectScrewBoltPattern* p, double a) => K.Set(p, "Length", a);
+    internal static void FinitRectScrewBoltPattern_setLength(ASAPI.FinitRectScrewBoltPattern* p, double a, int b) => K.Set(p, "Length", a);
+    internal static double FinitRectScrewBoltPattern_getHeight(ASAPI.FinitRectScrewBoltPattern* p) => K.Get<double>(p, "Height");
+    internal static void FinitRectScrewBoltPattern_setHeight(ASAPI.FinitRectScrewBoltPattern* p, double a) => K.Set(p, "Height", a);
+    internal static void FinitRectScrewBoltPattern_setHeight(ASAPI.FinitRectScrewBoltPattern* p, double a, int b) => K.Set(p, "Height", a);
+    internal static int FoldedPlate_getMainFoldId(ASAPI.FoldedPlate* p) => K.Get<NativeObject>(p, "MainFold") == null ? -1 : K.Get<int>((void*)K.Get<NativeObject>(p, "MainFold").Ptr, "Id");
+    internal static void FoldedPlate_setMainFoldId(ASAPI.FoldedPlate* p, int a)
         => K.Set(p, "MainFold", new List<NativeObject>(K.Owned(p, "Parent")).Find(f => K.Get<int>((void*)f.Ptr, "Id") == a));
-    internal static ASAPI.FilerObject* afp(ASAPI.FoldedPlate* p) => (ASAPI.FilerObject*)K.Ref(p, "MainFold");
-    internal static void afq(ASAPI.FoldedPlate* p, ASAPI.PlateFold* a) => K.Set(p, "MainFold", K.Obj(a));
-    internal static ASAPI.FilerObject* afo(ASAPI.FoldedPlate* p, AstGeomPoint3d* a)
+    internal static ASAPI.FilerObject* FoldedPlate_getMainFold(ASAPI.FoldedPlate* p) => (ASAPI.FilerObject*)K.Ref(p, "MainFold");
+    internal static void FoldedPlate_setMainFold(ASAPI.FoldedPlate* p, ASAPI.PlateFold* a) => K.Set(p, "MainFold", K.Obj(a));
+    internal static ASAPI.FilerObject* FoldedPlate_getFold(ASAPI.FoldedPlate* p, AstGeomPoint3d* a)
     {
         double[] q = K.Pt(a);
         NativeObject best = null;
@@ -108,69 +108,69 @@ internal unsafe partial class Module1
         }
         return (ASAPI.FilerObject*)K.Open(best);
     }
-    internal static ASAPI.FilerObject* afo(ASAPI.FoldedPlate* p, int a)
+    internal static ASAPI.FilerObject* FoldedPlate_getFold(ASAPI.FoldedPlate* p, int a)
         => (ASAPI.FilerObject*)K.Open(new List<NativeObject>(K.Owned(p, "Parent")).Find(f => K.Get<int>((void*)f.Ptr, "Id") == a));
-    internal static void afm(ASAPI.FoldedPlate* p, ASAPI.PlateFold* a) => K.Set(a, "Parent", K.Of(p));
-    internal static void afl(ASAPI.FoldedPlate* p, ASAPI.PlateFold* a) { K.Of(a)?.Values.Remove("Parent"); K.Touch(K.Of(p)); }
-    internal static void afj(ASAPI.FoldedPlate* p) => K.Touch(K.Of(p));
-    internal static double bet(ASAPI.InfinitRectScrewBoltPattern* p) => K.Get<double>(p, "Wx");
-    internal static void bes(ASAPI.InfinitRectScrewBoltPattern* p, double a) => K.Set(p, "Wx", a);
-    internal static double ber(ASAPI.InfinitRectScrewBoltPattern* p) => K.Get<double>(p, "Wy");
-    internal static void beq(ASAPI.InfinitRectScrewBoltPattern* p, double a) => K.Set(p, "Wy", a);
-    internal static ASAPI.FilerObject* aft(ASAPI.PlateFeat* p, bool a)
+    internal static void FoldedPlate_addFold(ASAPI.FoldedPlate* p, ASAPI.PlateFold* a) => K.Set(a, "Parent", K.Of(p));
+    internal static void FoldedPlate_removeFold(ASAPI.FoldedPlate* p, ASAPI.PlateFold* a) { K.Of(a)?.Values.Remove("Parent"); K.Touch(K.Of(p)); }
+    internal static void FoldedPlate_update(ASAPI.FoldedPlate* p) => K.Touch(K.Of(p));
+    internal static double InfinitRectScrewBoltPattern_getWx(ASAPI.InfinitRectScrewBoltPattern* p) => K.Get<double>(p, "Wx");
+    internal static void InfinitRectScrewBoltPattern_setWx(ASAPI.InfinitRectScrewBoltPattern* p, double a) => K.Set(p, "Wx", a);
+    internal static double InfinitRectScrewBoltPattern_getWy(ASAPI.InfinitRectScrewBoltPattern* p) => K.Get<double>(p, "Wy");
+    internal static void InfinitRectScrewBoltPattern_setWy(ASAPI.InfinitRectScrewBoltPattern* p, double a) => K.Set(p, "Wy", a);
+    internal static ASAPI.FilerObject* PlateFeat_getPlate(ASAPI.PlateFeat* p, bool a)
     {
         var plate = K.Get<NativeObject>(p, "Owner");
         if (a && plate != null && plate.Type == T.kPlateFold) plate = K.Get<NativeObject>((void*)plate.Ptr, "Parent");
         return (ASAPI.FilerObject*)K.Open(plate);
     }
-    internal static double agm(ASAPI.PlateFeatContour* p) => K.Get<double>(p, "Gap");
-    internal static void agn(ASAPI.PlateFeatContour* p, double a) => K.Set(p, "Gap", a);
-    internal static double agk(ASAPI.PlateFeatContour* p) => K.Get<double>(p, "Width");
-    internal static void agl(ASAPI.PlateFeatContour* p, double a) => K.Set(p, "Width", a);
-    internal static double agi(ASAPI.PlateFeatContour* p) => K.Get<double>(p, "Length");
-    internal static void agj(ASAPI.PlateFeatContour* p, double a) => K.Set(p, "Length", a);
-    internal static double agg(ASAPI.PlateFeatContour* p) => K.Get<double>(p, "LengthIncrement");
-    internal static void agh(ASAPI.PlateFeatContour* p, double a) => K.Set(p, "LengthIncrement", a);
-    internal static double age(ASAPI.PlateFeatContour* p) => K.Get<double>(p, "Radius");
-    internal static void agf(ASAPI.PlateFeatContour* p, double a) => K.Set(p, "Radius", a);
-    internal static double agc(ASAPI.PlateFeatContour* p) => K.Get<double>(p, "RadIncrement");
-    internal static void agd(ASAPI.PlateFeatContour* p, double a) => K.Set(p, "RadIncrement", a);
-    internal static void afx(ASAPI.PlateFeatContour* p, ASAPI.FilerObject.eContourTypes a) => K.Set(p, "ContourType", a);
-    internal static short afw(ASAPI.PlateFeatContour* p) => K.Get<short>(p, "NumberOfEcs");
-    internal static int ags(ASAPI.PlateFeatEdge* p) => K.Get<int>(p, "ContourIndex");
-    internal static void agt(ASAPI.PlateFeatEdge* p, short a) => K.Set(p, "ContourIndex", a);
-    internal static int agq(ASAPI.PlateFeatEdge* p) => K.Get<int>(p, "EdgeIndex");
-    internal static void agr(ASAPI.PlateFeatEdge* p, short a) => K.Set(p, "EdgeIndex", a);
-    internal static double ahf(ASAPI.PlateFeatShortening* p) => K.Get<double>(p, "SuctionDistance");
-    internal static void ahg(ASAPI.PlateFeatShortening* p, double a) => K.Set(p, "SuctionDistance", a);
-    internal static double ahd(ASAPI.PlateFeatShortening* p) => K.Get<double>(p, "Distance");
-    internal static void ahe(ASAPI.PlateFeatShortening* p, double a) => K.Set(p, "Distance", a);
-    internal static double ahb(ASAPI.PlateFeatShortening* p) => K.Get<double>(p, "Angle");
-    internal static void ahc(ASAPI.PlateFeatShortening* p, double a) => K.Set(p, "Angle", a);
-    internal static double agz(ASAPI.PlateFeatShortening* p) => K.Get<double>(p, "StraightCutOffset");
-    internal static void aha(ASAPI.PlateFeatShortening* p, double a) => K.Set(p, "StraightCutOffset", a);
-    internal static bool agx(ASAPI.PlateFeatShortening* p) => K.Get<bool>(p, "IsCutStraight");
-    internal static void agy(ASAPI.PlateFeatShortening* p, bool a) => K.Set(p, "IsCutStraight", a);
-    internal static int bmu(ASAPI.PlateFeatVertex* p) => K.Get<int>(p, "ContourIndex");
-    internal static void bmv(ASAPI.PlateFeatVertex* p, short a) => K.Set(p, "ContourIndex", a);
-    internal static int bms(ASAPI.PlateFeatVertex* p) => K.Get<int>(p, "VertexIndex");
-    internal static void bmt(ASAPI.PlateFeatVertex* p, short a) => K.Set(p, "VertexIndex", a);
-    internal static double ahr(ASAPI.PlateFeatVertFillet* p) => K.Get<double>(p, "Radius");
-    internal static void ahs(ASAPI.PlateFeatVertFillet* p, double a) => K.Set(p, "Radius", a);
-    internal static double ahp(ASAPI.PlateFeatVertFillet* p) => K.Get<double>(p, "RadiusIncrement");
-    internal static void ahq(ASAPI.PlateFeatVertFillet* p, double a) => K.Set(p, "RadiusIncrement", a);
-    internal static double ahn(ASAPI.PlateFeatVertFillet* p) => K.Get<double>(p, "Length1");
-    internal static void aho(ASAPI.PlateFeatVertFillet* p, double a) => K.Set(p, "Length1", a);
-    internal static double ahl(ASAPI.PlateFeatVertFillet* p) => K.Get<double>(p, "Length2");
-    internal static void ahm(ASAPI.PlateFeatVertFillet* p, double a) => K.Set(p, "Length2", a);
-    internal static int ahj(ASAPI.PlateFeatVertFillet* p) => K.Get<int>(p, "FilletType");
-    internal static void ahk(ASAPI.PlateFeatVertFillet* p, ASAPI.FilerObject.eFilletTypes a) => K.Set(p, "FilletType", a);
-    internal static int aix(ASAPI.PlateFold* p) => K.Get<int>(p, "Id");
-    internal static void aiy(ASAPI.PlateFold* p, int a) => K.Set(p, "Id", a);
-    internal static ASAPI.FilerObject* aiv(ASAPI.PlateFold* p) => (ASAPI.FilerObject*)K.Ref(p, "Parent");
-    internal static void aiw(ASAPI.PlateFold* p, ASAPI.FoldedPlate* a) => K.Set(p, "Parent", K.Obj(a));
-    internal static ASAPI.FilerObject* aiu(ASAPI.PlateFold* p) => (ASAPI.FilerObject*)K.Ref(p, "Driver");
-    internal static ASAPI.FilerObject* ait(ASAPI.PlateFold* p) => (ASAPI.FilerObject*)K.Ref(p, "MainPlate");
+    internal static double PlateFeatContour_getGap(ASAPI.PlateFeatContour* p) => K.Get<double>(p, "Gap");
+    internal static void PlateFeatContour_setGap(ASAPI.PlateFeatContour* p, double a) => K.Set(p, "Gap", a);
+    internal static double PlateFeatContour_getWidth(ASAPI.PlateFeatContour* p) => K.Get<double>(p, "Width");
+    internal static void PlateFeatContour_setWidth(ASAPI.PlateFeatContour* p, double a) => K.Set(p, "Width", a);
+    internal static double PlateFeatContour_getLength(ASAPI.PlateFeatContour* p) => K.Get<double>(p, "Length");
+    internal static void PlateFeatContour_setLength(ASAPI.PlateFeatContour* p, double a) => K.Set(p, "Length", a);
+    internal static double PlateFeatContour_getLengthIncrement(ASAPI.PlateFeatContour* p) => K.Get<double>(p, "LengthIncrement");
+    internal static void PlateFeatContour_setLengthIncrement(ASAPI.PlateFeatContour* p, double a) => K.Set(p, "LengthIncrement", a);
+    internal static double PlateFeatContour_getRadius(ASAPI.PlateFeatContour* p) => K.Get<double>(p, "Radius");
+    internal static void PlateFeatContour_setRadius(ASAPI.PlateFeatContour* p, double a) => K.Set(p, "Radius", a);
+    internal static double PlateFeatContour_getRadIncrement(ASAPI.PlateFeatContour* p) => K.Get<double>(p, "RadIncrement");
+    internal static void PlateFeatContour_setRadIncrement(ASAPI.PlateFeatContour* p, double a) => K.Set(p, "RadIncrement", a);
+    internal static void PlateFeatContour_setContourType(ASAPI.PlateFeatContour* p, ASAPI.FilerObject.eContourTypes a) => K.Set(p, "ContourType", a);
+    internal static short PlateFeatContour_getNumberOfEcs(ASAPI.PlateFeatContour* p) => K.Get<short>(p, "NumberOfEcs");
+    internal static int PlateFeatEdge_getContourIndex(ASAPI.PlateFeatEdge* p) => K.Get<int>(p, "ContourIndex");
+    internal static void PlateFeatEdge_setContourIndex(ASAPI.PlateFeatEdge* p, short a) => K.Set(p, "ContourIndex", a);
+    internal static int PlateFeatEdge_getEdgeIndex(ASAPI.PlateFeatEdge* p) => K.Get<int>(p, "EdgeIndex");
+    internal static void PlateFeatEdge_setEdgeIndex(ASAPI.PlateFeatEdge* p, short a) => K.Set(p, "EdgeIndex", a);
+    internal static double PlateFeatShortening_getSuctionDistance(ASAPI.PlateFeatShortening* p) => K.Get<double>(p, "SuctionDistance");
+    internal static void PlateFeatShortening_setSuctionDistance(ASAPI.PlateFeatShortening* p, double a) => K.Set(p, "SuctionDistance", a);
+    internal static double PlateFeatShortening_getDistance(ASAPI.PlateFeatShortening* p) => K.Get<double>(p, "Distance");
+    internal static void PlateFeatShortening_setDistance(ASAPI.PlateFeatShortening* p, double a) => K.Set(p, "Distance", a);
+    internal static double PlateFeatShortening_getAngle(ASAPI.PlateFeatShortening* p) => K.Get<double>(p, "Angle");
+    internal static void PlateFeatShortening_setAngle(ASAPI.PlateFeatShortening* p, double a) => K.Set(p, "Angle", a);
+    internal static double PlateFeatShortening_getStraightCutOffset(ASAPI.PlateFeatShortening* p) => K.Get<double>(p, "StraightCutOffset");
+    internal static void PlateFeatShortening_setStraightCutOffset(ASAPI.PlateFeatShortening* p, double a) => K.Set(p, "StraightCutOffset", a);
+    internal static bool PlateFeatShortening_isCutStraight(ASAPI.PlateFeatShortening* p) => K.Get<bool>(p, "IsCutStraight");
+    internal static void PlateFeatShortening_setIsCutStraight(ASAPI.PlateFeatShortening* p, bool a) => K.Set(p, "IsCutStraight", a);
+    internal static int PlateFeatVertex_getContourIndex(ASAPI.PlateFeatVertex* p) => K.Get<int>(p, "ContourIndex");
+    internal static void PlateFeatVertex_setContourIndex(ASAPI.PlateFeatVertex* p, short a) => K.Set(p, "ContourIndex", a);
+    internal static int PlateFeatVertex_getVertexIndex(ASAPI.PlateFeatVertex* p) => K.Get<int>(p, "VertexIndex");
+    internal static void PlateFeatVertex_setVertexIndex(ASAPI.PlateFeatVertex* p, short a) => K.Set(p, "VertexIndex", a);
+    internal static double PlateFeatVertFillet_getRadius(ASAPI.PlateFeatVertFillet* p) => K.Get<double>(p, "Radius");
+    internal static void PlateFeatVertFillet_setRadius(ASAPI.PlateFeatVertFillet* p, double a) => K.Set(p, "Radius", a);
+    internal static double PlateFeatVertFillet_getRadiusIncrement(ASAPI.PlateFeatVertFillet* p) => K.Get<double>(p, "RadiusIncrement");
+    internal static void PlateFeatVertFillet_setRadiusIncrement(ASAPI.PlateFeatVertFillet* p, double a) => K.Set(p, "RadiusIncrement", a);
+    internal static double PlateFeatVertFillet_getLength1(ASAPI.PlateFeatVertFillet* p) => K.Get<double>(p, "Length1");
+    internal static void PlateFeatVertFillet_setLength1(ASAPI.PlateFeatVertFillet* p, double a) => K.Set(p, "Length1", a);
+    internal static double PlateFeatVertFillet_getLength2(ASAPI.PlateFeatVertFillet* p) => K.Get<double>(p, "Length2");
+    internal static void PlateFeatVertFillet_setLength2(ASAPI.PlateFeatVertFillet* p, double a) => K.Set(p, "Length2", a);
+    internal static int PlateFeatVertFillet_getFilletType(ASAPI.PlateFeatVertFillet* p) => K.Get<int>(p, "FilletType");
+    internal static void PlateFeatVertFillet_setFilletType(ASAPI.PlateFeatVertFillet* p, ASAPI.FilerObject.eFilletTypes a) => K.Set(p, "FilletType", a);
+    internal static int PlateFold_getId(ASAPI.PlateFold* p) => K.Get<int>(p, "Id");
+    internal static void PlateFold_setId(ASAPI.PlateFold* p, int a) => K.Set(p, "Id", a);
+    internal static ASAPI.FilerObject* PlateFold_getParent(ASAPI.PlateFold* p) => (ASAPI.FilerObject*)K.Ref(p, "Parent");
+    internal static void PlateFold_setParent(ASAPI.PlateFold* p, ASAPI.FoldedPlate* a) => K.Set(p, "Parent", K.Obj(a));
+    internal static ASAPI.FilerObject* PlateFold_getDriver(ASAPI.PlateFold* p) => (ASAPI.FilerObject*)K.Ref(p, "Driver");
+    internal static ASAPI.FilerObject* PlateFold_getMainPlate(ASAPI.PlateFold* p) => (ASAPI.FilerObject*)K.Ref(p, "MainPlate");
     internal static void Wall_SetLinearEnds(ASAPI.Wall* p, AstGeomPoint3d* a, AstGeomPoint3d* b, bool c)
     {
         K.Set(p, "LinearStart", K.Pt(a));

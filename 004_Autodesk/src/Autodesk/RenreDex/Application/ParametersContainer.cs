@@ -11,7 +11,7 @@ namespace Autodesk.RenreDex.Application
     /// </summary>
     public unsafe ParametersContainer()
     {
-      this.m_pParams = Module1.bfu();
+      this.m_pParams = Module1.ParametersContainer_create();
     }
 
     public unsafe ASAPI.ParametersContainer* container()

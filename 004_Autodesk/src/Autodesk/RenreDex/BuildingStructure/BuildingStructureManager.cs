@@ -31,7 +31,7 @@ namespace Autodesk.RenreDex.BuildingStructure
     /// </summary>
     public static unsafe BuildingStructureManager getBuildingStructureManager()
     {
-      ASAPI.BuildingStructureManager* n = Module1.avu();
+      ASAPI.BuildingStructureManager* n = Module1.BuildingStructureManager_get();
       if ((IntPtr) n != IntPtr.Zero)
         return new BuildingStructureManager((ASAPI.FilerObject*) n);
       return (BuildingStructureManager) null;
@@ -43,7 +43,7 @@ namespace Autodesk.RenreDex.BuildingStructure
     /// </summary>
     public static unsafe void LinkObject(ConstructionTypes.ConstructionElement newObject, DocumentManagement.OpenDatabase database)
     {
-      Module1.avp((ASAPI.ConstructionElement*) newObject.GetFilerObject(), database.GetDatabase());
+      Module1.BuildingStructureManager_linkObject((ASAPI.ConstructionElement*) newObject.GetFilerObject(), database.GetDatabase());
     }
 
     /// <summary>

@@ -20,7 +20,7 @@ namespace Autodesk.RenreDex.BuildingStructure
     /// </summary>
     public static unsafe BuildingStructureTreeObjectData CreateNewNode()
     {
-      return new BuildingStructureTreeObjectData(Module1.axc());
+      return new BuildingStructureTreeObjectData(Module1.BuildingStructureTreeObjectData_createNewNode());
     }
 
     public unsafe ASAPI.BuildingStructureTreeObjectData* getAstTreeNode()

@@ -31,7 +31,7 @@ namespace Autodesk.RenreDex.BuildingStructure
       int num = 0;
       ASAPI.FilerObject* gwpFilerObject = this.m_pFilerObject;
       if (gwpFilerObject != null)
-        num = Module1.blb((ASAPI.WorkingPlane*) gwpFilerObject);
+        num = Module1.WorkingPlane_getLinkBehavior((ASAPI.WorkingPlane*) gwpFilerObject);
       return num;
     }
 
@@ -42,7 +42,7 @@ namespace Autodesk.RenreDex.BuildingStructure
     {
       ASAPI.FilerObject* gwpFilerObject = this.m_pFilerObject;
       if (gwpFilerObject != null)
-        Module1.bla((ASAPI.WorkingPlane*) gwpFilerObject, nBehavior);
+        Module1.WorkingPlane_setLinkBehavior((ASAPI.WorkingPlane*) gwpFilerObject, nBehavior);
     }
 
     protected override void Dispose(bool n)

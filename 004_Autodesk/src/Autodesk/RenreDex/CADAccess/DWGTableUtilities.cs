@@ -7,7 +7,7 @@ namespace Autodesk.RenreDex.CADAccess
     /// </summary>
     public static bool isActiveLayoutModel()
     {
-      return Module1.bbd();
+      return Module1.DWGTableUtilities_isActiveLayoutModel();
     }
   }
 }

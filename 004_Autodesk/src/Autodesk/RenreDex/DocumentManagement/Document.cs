@@ -19,7 +19,7 @@ namespace Autodesk.RenreDex.DocumentManagement
       ASAPI.Document* documentPtr = this.m_pDocument;
       if (documentPtr == null)
         return;
-      Module1.bba(documentPtr);
+      Module1.Document_release(documentPtr);
       this.m_pDocument = (ASAPI.Document*) 0L;
     }
 
@@ -33,7 +33,7 @@ namespace Autodesk.RenreDex.DocumentManagement
         if (this.m_pDocument != null)
         {
           OpenDatabase openDatabase = new OpenDatabase();
-          ASAPI.OpenDatabase* ppDb = Module1.baz(this.m_pDocument);
+          ASAPI.OpenDatabase* ppDb = Module1.Document_getDatabase(this.m_pDocument);
           openDatabase.setDatabase(ppDb);
           return openDatabase;
         }
@@ -67,12 +67,12 @@ namespace Autodesk.RenreDex.DocumentManagement
     /// </summary>
     public unsafe void setContextIsExport(bool isExport)
     {
-      Module1.bas(this.m_pDocument, isExport);
+      Module1.Document_setContextIsExport(this.m_pDocument, isExport);
     }
 
     public unsafe bool getContextIsExport()
     {
-      return Module1.bat(this.m_pDocument);
+      return Module1.Document_getContextIsExport(this.m_pDocument);
     }
 
     /// <summary>
@@ -88,7 +88,7 @@ namespace Autodesk.RenreDex.DocumentManagement
       if ((IntPtr) doc.m_pDocument != IntPtr.Zero)
       {
         openDatabase2 = new OpenDatabase();
-        ASAPI.OpenDatabase* ppDb = Module1.baz(doc.m_pDocument);
+        ASAPI.OpenDatabase* ppDb = Module1.Document_getDatabase(doc.m_pDocument);
         openDatabase2.setDatabase(ppDb);
         openDatabase1 = openDatabase2;
       }
@@ -98,7 +98,7 @@ namespace Autodesk.RenreDex.DocumentManagement
       if ((IntPtr) this.m_pDocument != IntPtr.Zero)
       {
         openDatabase2 = new OpenDatabase();
-        ASAPI.OpenDatabase* ppDb = Module1.baz(this.m_pDocument);
+        ASAPI.OpenDatabase* ppDb = Module1.Document_getDatabase(this.m_pDocument);
         openDatabase2.setDatabase(ppDb);
         openDatabase3 = openDatabase2;
       }
@@ -131,11 +131,11 @@ namespace Autodesk.RenreDex.DocumentManagement
     /// </summary>
     public unsafe long getBuildingManagerObjectIdAsOldId()
     {
-      Module1.bay(this.m_pDocument);
-      Module1.bax(this.m_pDocument);
-      long num = Module1.baw(this.m_pDocument);
-      Module1.bav(this.m_pDocument);
-      Module1.bau(this.m_pDocument);
+      Module1.Document_startTransaction(this.m_pDocument);
+      Module1.Document_lock(this.m_pDocument);
+      long num = Module1.Document_getBuildingManagerObjectId(this.m_pDocument);
+      Module1.Document_unlock(this.m_pDocument);
+      Module1.Document_endTransaction(this.m_pDocument);
       return num;
     }
 

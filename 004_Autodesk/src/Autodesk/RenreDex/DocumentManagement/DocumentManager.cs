@@ -8,13 +8,13 @@ namespace Autodesk.RenreDex.DocumentManagement
     /// </summary>
     public static unsafe bool lockCurrentDocument()
     {
-      int num = 0 != Module1.bax((ASAPI.Document*) 0L) ? 1 : 0;
+      int num = 0 != Module1.Document_lock((ASAPI.Document*) 0L) ? 1 : 0;
       return (byte) num != 0;
     }
 
     public static unsafe bool unlockCurrentDocument()
     {
-      int num = 0 != Module1.bav((ASAPI.Document*) 0L) ? 1 : 0;
+      int num = 0 != Module1.Document_unlock((ASAPI.Document*) 0L) ? 1 : 0;
       return (byte) num != 0;
     }
 
@@ -25,14 +25,14 @@ namespace Autodesk.RenreDex.DocumentManagement
     public static unsafe Document getCurrentDocument()
     {
       Document document = new Document();
-      ASAPI.Document* documentPtr = Module1.bbc();
+      ASAPI.Document* documentPtr = Module1.DocumentManager_getCurrentDocument();
       document.setDocument(documentPtr);
       return document;
     }
 
     public static unsafe void markUndo()
     {
-      Module1.bbb((ASAPI.Document*) 0L);
+      Module1.Document_markUndo((ASAPI.Document*) 0L);
     }
   }
 }

@@ -33,7 +33,7 @@ namespace Autodesk.RenreDex.Modelling
         double num = 0.0;
         ASAPI.FilerObject* gbFilerObject = this.m_pFilerObject;
         if (gbFilerObject != null)
-          num = Module1.axn((ASAPI.CircleScrewBoltPattern*) gbFilerObject);
+          num = Module1.CircleScrewBoltPattern_getRadius((ASAPI.CircleScrewBoltPattern*) gbFilerObject);
         return num;
       }
       set
@@ -41,7 +41,7 @@ namespace Autodesk.RenreDex.Modelling
         ASAPI.FilerObject* gbFilerObject = this.m_pFilerObject;
         if (gbFilerObject == null)
           return;
-        Module1.axm((ASAPI.CircleScrewBoltPattern*) gbFilerObject, value);
+        Module1.CircleScrewBoltPattern_setRadius((ASAPI.CircleScrewBoltPattern*) gbFilerObject, value);
       }
     }
 
@@ -55,7 +55,7 @@ namespace Autodesk.RenreDex.Modelling
         int num = -1;
         ASAPI.FilerObject* gbFilerObject = this.m_pFilerObject;
         if (gbFilerObject != null)
-          num = Module1.axl((ASAPI.CircleScrewBoltPattern*) gbFilerObject);
+          num = Module1.CircleScrewBoltPattern_getNumberOfScrews((ASAPI.CircleScrewBoltPattern*) gbFilerObject);
         return num;
       }
       set
@@ -63,7 +63,7 @@ namespace Autodesk.RenreDex.Modelling
         ASAPI.FilerObject* gbFilerObject = this.m_pFilerObject;
         if (gbFilerObject == null)
           return;
-        Module1.axk((ASAPI.CircleScrewBoltPattern*) gbFilerObject, value);
+        Module1.CircleScrewBoltPattern_setNumberOfScrews((ASAPI.CircleScrewBoltPattern*) gbFilerObject, value);
       }
     }
 

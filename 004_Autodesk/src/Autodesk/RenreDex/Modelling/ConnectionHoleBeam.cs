@@ -31,7 +31,7 @@ namespace Autodesk.RenreDex.Modelling
       int num = 3;
       ASAPI.FilerObject* holeBeamFilerObject = this.m_pFilerObject;
       if (holeBeamFilerObject != null)
-        num = (int) Module1.axq((ASAPI.ConnectionHoleBeam*) holeBeamFilerObject);
+        num = (int) Module1.ConnectionHoleBeam_getEnd((ASAPI.ConnectionHoleBeam*) holeBeamFilerObject);
       return (Beam.eEnd) num;
     }
 
@@ -43,7 +43,7 @@ namespace Autodesk.RenreDex.Modelling
       Beam beam = (Beam) null;
       ASAPI.FilerObject* holeBeamFilerObject = this.m_pFilerObject;
       if (holeBeamFilerObject != null)
-        beam = (Beam) CADAccess.FilerObject.GetFilerObject((ASAPI.FilerObject*) Module1.axp((ASAPI.ConnectionHoleBeam*) holeBeamFilerObject));
+        beam = (Beam) CADAccess.FilerObject.GetFilerObject((ASAPI.FilerObject*) Module1.ConnectionHoleBeam_getBeam((ASAPI.ConnectionHoleBeam*) holeBeamFilerObject));
       return beam;
     }
 

@@ -37,7 +37,7 @@ namespace Autodesk.RenreDex.Modelling
         int num = -1;
         ASAPI.FilerObject* gbFilerObject = this.m_pFilerObject;
         if (gbFilerObject != null)
-          num = Module1.bad((ASAPI.CountableScrewBoltPattern*) gbFilerObject);
+          num = Module1.CountableScrewBoltPattern_getCountX((ASAPI.CountableScrewBoltPattern*) gbFilerObject);
         return num;
       }
       set
@@ -45,7 +45,7 @@ namespace Autodesk.RenreDex.Modelling
         ASAPI.FilerObject* gbFilerObject = this.m_pFilerObject;
         if (gbFilerObject == null)
           return;
-        Module1.bac((ASAPI.CountableScrewBoltPattern*) gbFilerObject, value);
+        Module1.CountableScrewBoltPattern_setCountX((ASAPI.CountableScrewBoltPattern*) gbFilerObject, value);
       }
     }
 
@@ -59,7 +59,7 @@ namespace Autodesk.RenreDex.Modelling
         int num = -1;
         ASAPI.FilerObject* gbFilerObject = this.m_pFilerObject;
         if (gbFilerObject != null)
-          num = Module1.bab((ASAPI.CountableScrewBoltPattern*) gbFilerObject);
+          num = Module1.CountableScrewBoltPattern_getCountY((ASAPI.CountableScrewBoltPattern*) gbFilerObject);
         return num;
       }
       set
@@ -67,7 +67,7 @@ namespace Autodesk.RenreDex.Modelling
         ASAPI.FilerObject* gbFilerObject = this.m_pFilerObject;
         if (gbFilerObject == null)
           return;
-        Module1.baa((ASAPI.CountableScrewBoltPattern*) gbFilerObject, value);
+        Module1.CountableScrewBoltPattern_setCountY((ASAPI.CountableScrewBoltPattern*) gbFilerObject, value);
       }
     }
 
@@ -81,7 +81,7 @@ namespace Autodesk.RenreDex.Modelling
         double num = 0.0;
         ASAPI.FilerObject* gbFilerObject = this.m_pFilerObject;
         if (gbFilerObject != null)
-          num = Module1.azz((ASAPI.CountableScrewBoltPattern*) gbFilerObject);
+          num = Module1.CountableScrewBoltPattern_getSpacingX((ASAPI.CountableScrewBoltPattern*) gbFilerObject);
         return num;
       }
       set
@@ -89,7 +89,7 @@ namespace Autodesk.RenreDex.Modelling
         ASAPI.FilerObject* gbFilerObject = this.m_pFilerObject;
         if (gbFilerObject == null)
           return;
-        Module1.azy((ASAPI.CountableScrewBoltPattern*) gbFilerObject, value);
+        Module1.CountableScrewBoltPattern_setSpacingX((ASAPI.CountableScrewBoltPattern*) gbFilerObject, value);
       }
     }
 
@@ -100,7 +100,7 @@ namespace Autodesk.RenreDex.Modelling
         double num = 0.0;
         ASAPI.FilerObject* gbFilerObject = this.m_pFilerObject;
         if (gbFilerObject != null)
-          num = Module1.azx((ASAPI.CountableScrewBoltPattern*) gbFilerObject);
+          num = Module1.CountableScrewBoltPattern_getSpacingY((ASAPI.CountableScrewBoltPattern*) gbFilerObject);
         return num;
       }
       set
@@ -108,7 +108,7 @@ namespace Autodesk.RenreDex.Modelling
         ASAPI.FilerObject* gbFilerObject = this.m_pFilerObject;
         if (gbFilerObject == null)
           return;
-        Module1.azw((ASAPI.CountableScrewBoltPattern*) gbFilerObject, value);
+        Module1.CountableScrewBoltPattern_setSpacingY((ASAPI.CountableScrewBoltPattern*) gbFilerObject, value);
       }
     }
 
@@ -122,7 +122,7 @@ namespace Autodesk.RenreDex.Modelling
         double num = 0.0;
         ASAPI.FilerObject* gbFilerObject = this.m_pFilerObject;
         if (gbFilerObject != null)
-          num = Module1.azv((ASAPI.CountableScrewBoltPattern*) gbFilerObject);
+          num = Module1.CountableScrewBoltPattern_getLength((ASAPI.CountableScrewBoltPattern*) gbFilerObject);
         return num;
       }
     }
@@ -137,7 +137,7 @@ namespace Autodesk.RenreDex.Modelling
         double num = 0.0;
         ASAPI.FilerObject* gbFilerObject = this.m_pFilerObject;
         if (gbFilerObject != null)
-          num = Module1.azu((ASAPI.CountableScrewBoltPattern*) gbFilerObject);
+          num = Module1.CountableScrewBoltPattern_getHeight((ASAPI.CountableScrewBoltPattern*) gbFilerObject);
         return num;
       }
     }

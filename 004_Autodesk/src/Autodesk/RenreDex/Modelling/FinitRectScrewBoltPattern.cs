@@ -71,7 +71,7 @@ namespace Autodesk.RenreDex.Modelling
 				double result = 0.0;
 				if (mPFilerObject != null)
 				{
-					result = Module1.bcg((ASAPI.FinitRectScrewBoltPattern*)mPFilerObject);
+					result = Module1.FinitRectScrewBoltPattern_getWx((ASAPI.FinitRectScrewBoltPattern*)mPFilerObject);
 				}
 				return result;
 			}
@@ -81,7 +81,7 @@ namespace Autodesk.RenreDex.Modelling
 				// Setting a value on a wrapper with no object is silently ignored.
 				if (mPFilerObject != null)
 				{
-					Module1.bcf((ASAPI.FinitRectScrewBoltPattern*)mPFilerObject, value);
+					Module1.FinitRectScrewBoltPattern_setWx((ASAPI.FinitRectScrewBoltPattern*)mPFilerObject, value);
 				}
 			}
 		}
@@ -94,7 +94,7 @@ namespace Autodesk.RenreDex.Modelling
 				double result = 0.0;
 				if (mPFilerObject != null)
 				{
-					result = Module1.bce((ASAPI.FinitRectScrewBoltPattern*)mPFilerObject);
+					result = Module1.FinitRectScrewBoltPattern_getWy((ASAPI.FinitRectScrewBoltPattern*)mPFilerObject);
 				}
 				return result;
 			}
@@ -103,7 +103,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI.FilerObject* mPFilerObject = base.m_pFilerObject;
 				if (mPFilerObject != null)
 				{
-					Module1.bcd((ASAPI.FinitRectScrewBoltPattern*)mPFilerObject, value);
+					Module1.FinitRectScrewBoltPattern_setWy((ASAPI.FinitRectScrewBoltPattern*)mPFilerObject, value);
 				}
 			}
 		}
@@ -116,7 +116,7 @@ namespace Autodesk.RenreDex.Modelling
 				double result = 0.0;
 				if (mPFilerObject != null)
 				{
-					result = Module1.bcc((ASAPI.FinitRectScrewBoltPattern*)mPFilerObject);
+					result = Module1.FinitRectScrewBoltPattern_getLength((ASAPI.FinitRectScrewBoltPattern*)mPFilerObject);
 				}
 				return result;
 			}
@@ -125,7 +125,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI.FilerObject* mPFilerObject = base.m_pFilerObject;
 				if (mPFilerObject != null)
 				{
-					Module1.bcb((ASAPI.FinitRectScrewBoltPattern*)mPFilerObject, value);
+					Module1.FinitRectScrewBoltPattern_setLength((ASAPI.FinitRectScrewBoltPattern*)mPFilerObject, value);
 				}
 			}
 		}
@@ -139,7 +139,7 @@ namespace Autodesk.RenreDex.Modelling
 			ASAPI.FilerObject* mPFilerObject = base.m_pFilerObject;
 			if (mPFilerObject != null)
 			{
-				Module1.bcb((ASAPI.FinitRectScrewBoltPattern*)mPFilerObject, dLength, nDirection);
+				Module1.FinitRectScrewBoltPattern_setLength((ASAPI.FinitRectScrewBoltPattern*)mPFilerObject, dLength, nDirection);
 			}
 		}
 
@@ -152,7 +152,7 @@ namespace Autodesk.RenreDex.Modelling
 				double result = 0.0;
 				if (mPFilerObject != null)
 				{
-					result = Module1.bca((ASAPI.FinitRectScrewBoltPattern*)mPFilerObject);
+					result = Module1.FinitRectScrewBoltPattern_getHeight((ASAPI.FinitRectScrewBoltPattern*)mPFilerObject);
 				}
 				return result;
 			}
@@ -161,7 +161,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI.FilerObject* mPFilerObject = base.m_pFilerObject;
 				if (mPFilerObject != null)
 				{
-					Module1.bbz((ASAPI.FinitRectScrewBoltPattern*)mPFilerObject, value);
+					Module1.FinitRectScrewBoltPattern_setHeight((ASAPI.FinitRectScrewBoltPattern*)mPFilerObject, value);
 				}
 			}
 		}
@@ -174,7 +174,7 @@ namespace Autodesk.RenreDex.Modelling
 			ASAPI.FilerObject* mPFilerObject = base.m_pFilerObject;
 			if (mPFilerObject != null)
 			{
-				Module1.bbz((ASAPI.FinitRectScrewBoltPattern*)mPFilerObject, dLength, nDirection);
+				Module1.FinitRectScrewBoltPattern_setHeight((ASAPI.FinitRectScrewBoltPattern*)mPFilerObject, dLength, nDirection);
 			}
 		}
 	}

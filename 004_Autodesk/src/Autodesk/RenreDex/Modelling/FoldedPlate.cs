@@ -56,7 +56,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_FoldedPlate* ptr = (ASAPI_FoldedPlate*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					result = Module1.afr(ptr);
+					result = Module1.FoldedPlate_getMainFoldId(ptr);
 				}
 				return result;
 			}
@@ -65,7 +65,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_FoldedPlate* ptr = (ASAPI_FoldedPlate*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					Module1.afq(ptr, value);
+					Module1.FoldedPlate_setMainFoldId(ptr, value);
 				}
 			}
 		}
@@ -82,7 +82,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_FoldedPlate* ptr = (ASAPI_FoldedPlate*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					result = new PlateFold((ASAPI_FilerObject*)Module1.afp(ptr));
+					result = new PlateFold((ASAPI_FilerObject*)Module1.FoldedPlate_getMainFold(ptr));
 				}
 				return result;
 			}
@@ -93,7 +93,7 @@ namespace Autodesk.RenreDex.Modelling
 				{
 					// value is dereferenced without a null check, so assigning null throws before
 					// any native call.
-					Module1.afq(ptr, (ASAPI_PlateFold*)value.GetFilerObject());
+					Module1.FoldedPlate_setMainFold(ptr, (ASAPI_PlateFold*)value.GetFilerObject());
 				}
 			}
 		}
@@ -108,7 +108,7 @@ namespace Autodesk.RenreDex.Modelling
 			ASAPI_FoldedPlate* ptr = (ASAPI_FoldedPlate*)((void*)m_pFilerObject);
 			if (ptr != null)
 			{
-				result = new PlateFold((ASAPI_FilerObject*)Module1.afo(ptr, (AstGeomPoint3d*)pt.Native));
+				result = new PlateFold((ASAPI_FilerObject*)Module1.FoldedPlate_getFold(ptr, (AstGeomPoint3d*)pt.Native));
 			}
 			return result;
 		}
@@ -119,7 +119,7 @@ namespace Autodesk.RenreDex.Modelling
 			ASAPI_FoldedPlate* ptr = (ASAPI_FoldedPlate*)((void*)m_pFilerObject);
 			if (ptr != null)
 			{
-				result = new PlateFold((ASAPI_FilerObject*)Module1.afo(ptr, nId));
+				result = new PlateFold((ASAPI_FilerObject*)Module1.FoldedPlate_getFold(ptr, nId));
 			}
 			return result;
 		}
@@ -133,7 +133,7 @@ namespace Autodesk.RenreDex.Modelling
 			ASAPI_FoldedPlate* ptr = (ASAPI_FoldedPlate*)((void*)m_pFilerObject);
 			if (ptr != null)
 			{
-				Module1.afm(ptr, (ASAPI_PlateFold*)pPlateFold.GetFilerObject());
+				Module1.FoldedPlate_addFold(ptr, (ASAPI_PlateFold*)pPlateFold.GetFilerObject());
 			}
 		}
 
@@ -142,7 +142,7 @@ namespace Autodesk.RenreDex.Modelling
 			ASAPI_FoldedPlate* ptr = (ASAPI_FoldedPlate*)((void*)m_pFilerObject);
 			if (ptr != null)
 			{
-				Module1.afl(ptr, (ASAPI_PlateFold*)pFold.GetFilerObject());
+				Module1.FoldedPlate_removeFold(ptr, (ASAPI_PlateFold*)pFold.GetFilerObject());
 			}
 		}
 
@@ -154,7 +154,7 @@ namespace Autodesk.RenreDex.Modelling
 			ASAPI_FoldedPlate* ptr = (ASAPI_FoldedPlate*)((void*)m_pFilerObject);
 			if (ptr != null)
 			{
-				Module1.afj(ptr);
+				Module1.FoldedPlate_update(ptr);
 			}
 		}
 

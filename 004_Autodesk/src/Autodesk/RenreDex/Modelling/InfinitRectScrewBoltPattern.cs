@@ -70,7 +70,7 @@ namespace Autodesk.RenreDex.Modelling
 				double result = 0.0;
 				if (mPFilerObject != null)
 				{
-					result = Module1.bet((ASAPI.InfinitRectScrewBoltPattern*)mPFilerObject);
+					result = Module1.InfinitRectScrewBoltPattern_getWx((ASAPI.InfinitRectScrewBoltPattern*)mPFilerObject);
 				}
 				return result;
 			}
@@ -80,7 +80,7 @@ namespace Autodesk.RenreDex.Modelling
 				// Writes are dropped without notice when the wrapper holds no object.
 				if (mPFilerObject != null)
 				{
-					Module1.bes((ASAPI.InfinitRectScrewBoltPattern*)mPFilerObject, value);
+					Module1.InfinitRectScrewBoltPattern_setWx((ASAPI.InfinitRectScrewBoltPattern*)mPFilerObject, value);
 				}
 			}
 		}
@@ -94,7 +94,7 @@ namespace Autodesk.RenreDex.Modelling
 				double result = 0.0;
 				if (mPFilerObject != null)
 				{
-					result = Module1.ber((ASAPI.InfinitRectScrewBoltPattern*)mPFilerObject);
+					result = Module1.InfinitRectScrewBoltPattern_getWy((ASAPI.InfinitRectScrewBoltPattern*)mPFilerObject);
 				}
 				return result;
 			}
@@ -103,7 +103,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI.FilerObject* mPFilerObject = base.m_pFilerObject;
 				if (mPFilerObject != null)
 				{
-					Module1.beq((ASAPI.InfinitRectScrewBoltPattern*)mPFilerObject, value);
+					Module1.InfinitRectScrewBoltPattern_setWy((ASAPI.InfinitRectScrewBoltPattern*)mPFilerObject, value);
 				}
 			}
 		}

@@ -52,7 +52,7 @@ namespace Autodesk.RenreDex.Modelling
 			{
 				// GetFilerObject picks the managed wrapper for the native object; the cast throws
 				// if it is not a PlateBase.
-				result = (PlateBase)FilerObject.GetFilerObject((ASAPI_FilerObject*)Module1.aft(ptr, false));
+				result = (PlateBase)FilerObject.GetFilerObject((ASAPI_FilerObject*)Module1.PlateFeat_getPlate(ptr, false));
 			}
 			return result;
 		}
@@ -67,7 +67,7 @@ namespace Autodesk.RenreDex.Modelling
 			ASAPI_PlateFeat* ptr = (ASAPI_PlateFeat*)((void*)m_pFilerObject);
 			if (ptr != null)
 			{
-				result = (PlateBase)FilerObject.GetFilerObject((ASAPI_FilerObject*)Module1.aft(ptr, bGetFoldedPlate));
+				result = (PlateBase)FilerObject.GetFilerObject((ASAPI_FilerObject*)Module1.PlateFeat_getPlate(ptr, bGetFoldedPlate));
 			}
 			return result;
 		}

@@ -51,7 +51,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFeatContour* ptr = (ASAPI_PlateFeatContour*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					result = Module1.agm(ptr);
+					result = Module1.PlateFeatContour_getGap(ptr);
 				}
 				else
 				{
@@ -64,7 +64,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFeatContour* ptr = (ASAPI_PlateFeatContour*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					Module1.agn(ptr, value);
+					Module1.PlateFeatContour_setGap(ptr, value);
 				}
 			}
 		}
@@ -77,7 +77,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFeatContour* ptr = (ASAPI_PlateFeatContour*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					result = Module1.agk(ptr);
+					result = Module1.PlateFeatContour_getWidth(ptr);
 				}
 				else
 				{
@@ -90,7 +90,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFeatContour* ptr = (ASAPI_PlateFeatContour*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					Module1.agl(ptr, value);
+					Module1.PlateFeatContour_setWidth(ptr, value);
 				}
 			}
 		}
@@ -103,7 +103,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFeatContour* ptr = (ASAPI_PlateFeatContour*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					result = Module1.agi(ptr);
+					result = Module1.PlateFeatContour_getLength(ptr);
 				}
 				else
 				{
@@ -116,7 +116,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFeatContour* ptr = (ASAPI_PlateFeatContour*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					Module1.agj(ptr, value);
+					Module1.PlateFeatContour_setLength(ptr, value);
 				}
 			}
 		}
@@ -132,7 +132,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFeatContour* ptr = (ASAPI_PlateFeatContour*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					result = Module1.agg(ptr);
+					result = Module1.PlateFeatContour_getLengthIncrement(ptr);
 				}
 				else
 				{
@@ -145,7 +145,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFeatContour* ptr = (ASAPI_PlateFeatContour*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					Module1.agh(ptr, value);
+					Module1.PlateFeatContour_setLengthIncrement(ptr, value);
 				}
 			}
 		}
@@ -158,7 +158,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFeatContour* ptr = (ASAPI_PlateFeatContour*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					result = Module1.age(ptr);
+					result = Module1.PlateFeatContour_getRadius(ptr);
 				}
 				else
 				{
@@ -171,7 +171,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFeatContour* ptr = (ASAPI_PlateFeatContour*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					Module1.agf(ptr, value);
+					Module1.PlateFeatContour_setRadius(ptr, value);
 				}
 			}
 		}
@@ -184,7 +184,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFeatContour* ptr = (ASAPI_PlateFeatContour*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					result = Module1.agc(ptr);
+					result = Module1.PlateFeatContour_getRadIncrement(ptr);
 				}
 				else
 				{
@@ -197,7 +197,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFeatContour* ptr = (ASAPI_PlateFeatContour*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					Module1.agd(ptr, value);
+					Module1.PlateFeatContour_setRadIncrement(ptr, value);
 				}
 			}
 		}
@@ -213,7 +213,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFeatContour* ptr = (ASAPI_PlateFeatContour*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					Module1.afx(ptr, (ASAPI_FilerObject.eContourTypes)value);
+					Module1.PlateFeatContour_setContourType(ptr, (ASAPI_FilerObject.eContourTypes)value);
 				}
 			}
 		}
@@ -228,7 +228,7 @@ namespace Autodesk.RenreDex.Modelling
 			ASAPI_PlateFeatContour* ptr = (ASAPI_PlateFeatContour*)((void*)m_pFilerObject);
 			if (ptr != null)
 			{
-				result = Module1.afw(ptr);
+				result = Module1.PlateFeatContour_getNumberOfEcs(ptr);
 			}
 			else
 			{

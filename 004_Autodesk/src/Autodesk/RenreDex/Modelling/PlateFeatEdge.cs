@@ -51,7 +51,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFeatEdge* ptr = (ASAPI_PlateFeatEdge*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					result = Module1.ags(ptr);
+					result = Module1.PlateFeatEdge_getContourIndex(ptr);
 				}
 				return result;
 			}
@@ -60,7 +60,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFeatEdge* ptr = (ASAPI_PlateFeatEdge*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					Module1.agt(ptr, (short)value);
+					Module1.PlateFeatEdge_setContourIndex(ptr, (short)value);
 				}
 			}
 		}
@@ -76,7 +76,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFeatEdge* ptr = (ASAPI_PlateFeatEdge*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					result = Module1.agq(ptr);
+					result = Module1.PlateFeatEdge_getEdgeIndex(ptr);
 				}
 				return result;
 			}
@@ -85,7 +85,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFeatEdge* ptr = (ASAPI_PlateFeatEdge*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					Module1.agr(ptr, (short)value);
+					Module1.PlateFeatEdge_setEdgeIndex(ptr, (short)value);
 				}
 			}
 		}

@@ -48,7 +48,7 @@ namespace Autodesk.RenreDex.Modelling
 				double result;
 				if (ptr != null)
 				{
-					result = Module1.ahf(ptr);
+					result = Module1.PlateFeatShortening_getSuctionDistance(ptr);
 				}
 				else
 				{
@@ -61,7 +61,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFeatShortening* ptr = (ASAPI_PlateFeatShortening*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					Module1.ahg(ptr, value);
+					Module1.PlateFeatShortening_setSuctionDistance(ptr, value);
 				}
 			}
 		}
@@ -74,7 +74,7 @@ namespace Autodesk.RenreDex.Modelling
 				double result;
 				if (ptr != null)
 				{
-					result = Module1.ahd(ptr);
+					result = Module1.PlateFeatShortening_getDistance(ptr);
 				}
 				else
 				{
@@ -87,7 +87,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFeatShortening* ptr = (ASAPI_PlateFeatShortening*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					Module1.ahe(ptr, value);
+					Module1.PlateFeatShortening_setDistance(ptr, value);
 				}
 			}
 		}
@@ -100,7 +100,7 @@ namespace Autodesk.RenreDex.Modelling
 				double result;
 				if (ptr != null)
 				{
-					result = Module1.ahb(ptr);
+					result = Module1.PlateFeatShortening_getAngle(ptr);
 				}
 				else
 				{
@@ -113,7 +113,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFeatShortening* ptr = (ASAPI_PlateFeatShortening*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					Module1.ahc(ptr, value);
+					Module1.PlateFeatShortening_setAngle(ptr, value);
 				}
 			}
 		}
@@ -126,7 +126,7 @@ namespace Autodesk.RenreDex.Modelling
 				double result;
 				if (ptr != null)
 				{
-					result = Module1.agz(ptr);
+					result = Module1.PlateFeatShortening_getStraightCutOffset(ptr);
 				}
 				else
 				{
@@ -139,7 +139,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFeatShortening* ptr = (ASAPI_PlateFeatShortening*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					Module1.aha(ptr, value);
+					Module1.PlateFeatShortening_setStraightCutOffset(ptr, value);
 				}
 			}
 		}
@@ -156,7 +156,7 @@ namespace Autodesk.RenreDex.Modelling
 				bool result;
 				if (ptr != null)
 				{
-					result = Module1.agx(ptr);
+					result = Module1.PlateFeatShortening_isCutStraight(ptr);
 				}
 				else
 				{
@@ -170,7 +170,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFeatShortening* ptr = (ASAPI_PlateFeatShortening*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					Module1.agy(ptr, value);
+					Module1.PlateFeatShortening_setIsCutStraight(ptr, value);
 				}
 			}
 		}

@@ -50,7 +50,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFeatVertFillet* ptr = (ASAPI_PlateFeatVertFillet*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					result = Module1.ahr(ptr);
+					result = Module1.PlateFeatVertFillet_getRadius(ptr);
 				}
 				else
 				{
@@ -63,7 +63,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFeatVertFillet* ptr = (ASAPI_PlateFeatVertFillet*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					Module1.ahs(ptr, value);
+					Module1.PlateFeatVertFillet_setRadius(ptr, value);
 				}
 			}
 		}
@@ -76,7 +76,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFeatVertFillet* ptr = (ASAPI_PlateFeatVertFillet*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					result = Module1.ahp(ptr);
+					result = Module1.PlateFeatVertFillet_getRadiusIncrement(ptr);
 				}
 				else
 				{
@@ -89,7 +89,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFeatVertFillet* ptr = (ASAPI_PlateFeatVertFillet*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					Module1.ahq(ptr, value);
+					Module1.PlateFeatVertFillet_setRadiusIncrement(ptr, value);
 				}
 			}
 		}
@@ -105,7 +105,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFeatVertFillet* ptr = (ASAPI_PlateFeatVertFillet*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					result = Module1.ahn(ptr);
+					result = Module1.PlateFeatVertFillet_getLength1(ptr);
 				}
 				else
 				{
@@ -118,7 +118,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFeatVertFillet* ptr = (ASAPI_PlateFeatVertFillet*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					Module1.aho(ptr, value);
+					Module1.PlateFeatVertFillet_setLength1(ptr, value);
 				}
 			}
 		}
@@ -131,7 +131,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFeatVertFillet* ptr = (ASAPI_PlateFeatVertFillet*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					result = Module1.ahl(ptr);
+					result = Module1.PlateFeatVertFillet_getLength2(ptr);
 				}
 				else
 				{
@@ -144,7 +144,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFeatVertFillet* ptr = (ASAPI_PlateFeatVertFillet*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					Module1.ahm(ptr, value);
+					Module1.PlateFeatVertFillet_setLength2(ptr, value);
 				}
 			}
 		}
@@ -160,7 +160,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFeatVertFillet* ptr = (ASAPI_PlateFeatVertFillet*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					result = (int)Module1.ahj(ptr);
+					result = (int)Module1.PlateFeatVertFillet_getFilletType(ptr);
 				}
 				return (FilerObject.eFilletTypes)result;
 			}
@@ -171,7 +171,7 @@ namespace Autodesk.RenreDex.Modelling
 				{
 					// Managed and native fillet enums are cast by number, so their values must
 					// stay aligned.
-					Module1.ahk(ptr, (ASAPI_FilerObject.eFilletTypes)value);
+					Module1.PlateFeatVertFillet_setFilletType(ptr, (ASAPI_FilerObject.eFilletTypes)value);
 				}
 			}
 		}

@@ -51,7 +51,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFeatVertex* ptr = (ASAPI_PlateFeatVertex*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					result = Module1.bmu(ptr);
+					result = Module1.PlateFeatVertex_getContourIndex(ptr);
 				}
 				return result;
 			}
@@ -60,7 +60,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFeatVertex* ptr = (ASAPI_PlateFeatVertex*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					Module1.bmv(ptr, (short)value);
+					Module1.PlateFeatVertex_setContourIndex(ptr, (short)value);
 				}
 			}
 		}
@@ -76,7 +76,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFeatVertex* ptr = (ASAPI_PlateFeatVertex*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					result = Module1.bms(ptr);
+					result = Module1.PlateFeatVertex_getVertexIndex(ptr);
 				}
 				return result;
 			}
@@ -85,7 +85,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFeatVertex* ptr = (ASAPI_PlateFeatVertex*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					Module1.bmt(ptr, (short)value);
+					Module1.PlateFeatVertex_setVertexIndex(ptr, (short)value);
 				}
 			}
 		}

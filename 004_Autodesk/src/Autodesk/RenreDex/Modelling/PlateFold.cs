@@ -52,7 +52,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFold* ptr = (ASAPI_PlateFold*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					result = Module1.aix(ptr);
+					result = Module1.PlateFold_getId(ptr);
 				}
 				return result;
 			}
@@ -61,7 +61,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFold* ptr = (ASAPI_PlateFold*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					Module1.aiy(ptr, value);
+					Module1.PlateFold_setId(ptr, value);
 				}
 			}
 		}
@@ -74,7 +74,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFold* ptr = (ASAPI_PlateFold*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					result = new FoldedPlate((ASAPI_FilerObject*)Module1.aiv(ptr));
+					result = new FoldedPlate((ASAPI_FilerObject*)Module1.PlateFold_getParent(ptr));
 				}
 				return result;
 			}
@@ -84,7 +84,7 @@ namespace Autodesk.RenreDex.Modelling
 				// Unlike FoldedPlate.MainFold, a null value is ignored here rather than throwing.
 				if (ptr != null && (object)value != null)
 				{
-					Module1.aiw(ptr, (ASAPI_FoldedPlate*)value.GetFilerObject());
+					Module1.PlateFold_setParent(ptr, (ASAPI_FoldedPlate*)value.GetFilerObject());
 				}
 			}
 		}
@@ -100,7 +100,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFold* ptr = (ASAPI_PlateFold*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					result = new PlateFold((ASAPI_FilerObject*)Module1.aiu(ptr));
+					result = new PlateFold((ASAPI_FilerObject*)Module1.PlateFold_getDriver(ptr));
 				}
 				return result;
 			}
@@ -114,7 +114,7 @@ namespace Autodesk.RenreDex.Modelling
 				ASAPI_PlateFold* ptr = (ASAPI_PlateFold*)((void*)m_pFilerObject);
 				if (ptr != null)
 				{
-					result = new PlateFold((ASAPI_FilerObject*)Module1.ait(ptr));
+					result = new PlateFold((ASAPI_FilerObject*)Module1.PlateFold_getMainPlate(ptr));
 				}
 				return result;
 			}
