@@ -25,7 +25,7 @@ namespace Autodesk.RenreDex.Modeler
             return vertex;
         }
 
-        private unsafe void ev()
+        private unsafe void DestroyNative()
         {
             AstModelerKernel.Destroy(m_pNative);
             m_pNative = null;

@@ -18,7 +18,7 @@ namespace Autodesk.RenreDex.Modeler
             // This cleanup runs only when disposing is true, as when called from Dispose().
             if (disposing)
             {
-                ev();
+                DestroyNative();
             }
         }
 

@@ -5,7 +5,7 @@ namespace Autodesk.RenreDex.Application
     /// <summary>
     /// Releases the native container.
     /// </summary>
-    private unsafe void bvh()
+    private unsafe void ReleaseContainer()
     {
       if (this.m_pParams != null)
         Module1.adui_release(this.m_pParams);

@@ -25,7 +25,7 @@ namespace Autodesk.RenreDex.Application
     protected virtual void Dispose(bool n)
     {
       if (n)
-        this.bvh();
+        this.ReleaseContainer();
     }
 
     public void Dispose()

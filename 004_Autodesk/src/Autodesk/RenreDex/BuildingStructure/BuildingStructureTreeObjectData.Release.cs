@@ -5,7 +5,7 @@ namespace Autodesk.RenreDex.BuildingStructure
     /// <summary>
     /// Releases the native tree node data.
     /// </summary>
-    private unsafe void bvd()
+    private unsafe void ReleaseTreeNode()
     {
       if (this.m_pTrueObj != null)
         Module1.adui_release(this.m_pTrueObj);

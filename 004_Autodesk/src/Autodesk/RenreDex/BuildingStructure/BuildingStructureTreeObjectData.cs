@@ -35,7 +35,7 @@ namespace Autodesk.RenreDex.BuildingStructure
     protected virtual void Dispose(bool n)
     {
       if (n)
-        this.bvd();
+        this.ReleaseTreeNode();
     }
 
     public void Dispose()
