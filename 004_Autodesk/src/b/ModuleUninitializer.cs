@@ -36,7 +36,7 @@ namespace b
 
 		{
 
-			bool flag = false;
+			bool lockTaken = false;
 
 			RuntimeHelpers.PrepareConstrainedRegions();
 
@@ -48,7 +48,7 @@ namespace b
 
 				// The lock is shared with the unload handler, so no handler can be added while the
 				// stored ones are running.
-				Monitor.Enter(@lock, ref flag);
+				Monitor.Enter(@lock, ref lockTaken);
 
 				// Prepares the handler ahead of time so that invoking it during shutdown does not
 				// need to compile it first.
@@ -62,7 +62,7 @@ namespace b
 
 			{
 
-				if (flag)
+				if (lockTaken)
 
 				{
 
@@ -116,7 +116,7 @@ namespace b
 
 		{
 
-			bool flag = false;
+			bool lockTaken = false;
 
 			RuntimeHelpers.PrepareConstrainedRegions();
 
@@ -126,7 +126,7 @@ namespace b
 
 				RuntimeHelpers.PrepareConstrainedRegions();
 
-				Monitor.Enter(@lock, ref flag);
+				Monitor.Enter(@lock, ref lockTaken);
 
 				IEnumerator enumerator = GetEnumerator();
 
@@ -168,7 +168,7 @@ namespace b
 
 			{
 
-				if (flag)
+				if (lockTaken)
 
 				{
 

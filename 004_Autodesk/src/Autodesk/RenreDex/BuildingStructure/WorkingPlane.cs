@@ -28,11 +28,11 @@ namespace Autodesk.RenreDex.BuildingStructure
     /// </summary>
     public unsafe int WorkingPlaneLinkBehavior()
     {
-      int num = 0;
+      int behavior = 0;
       ASAPI.FilerObject* gwpFilerObject = this.m_pFilerObject;
       if (gwpFilerObject != null)
-        num = Module1.WorkingPlane_getLinkBehavior((ASAPI.WorkingPlane*) gwpFilerObject);
-      return num;
+        behavior = Module1.WorkingPlane_getLinkBehavior((ASAPI.WorkingPlane*) gwpFilerObject);
+      return behavior;
     }
 
     /// <summary>

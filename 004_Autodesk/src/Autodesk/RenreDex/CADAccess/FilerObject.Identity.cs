@@ -22,9 +22,9 @@ namespace Autodesk.RenreDex.CADAccess
             return objType == eObjectType.kFilerObject;
         }
 
-        public static bool operator !=(FilerObject obj1, FilerObject obj2)
+        public static bool operator !=(FilerObject left, FilerObject right)
         {
-            return !(obj1 == obj2);
+            return !(left == right);
         }
 
         /// <summary>

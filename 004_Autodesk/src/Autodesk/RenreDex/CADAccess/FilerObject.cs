@@ -83,25 +83,25 @@ namespace Autodesk.RenreDex.CADAccess
         /// <summary>
         /// Check for equality between two FilerObjects.
         /// </summary>
-        /// <param name="obj1">one FilerObject.</param>
-        /// <param name="obj2">other FilerObject.</param>
-        public static bool operator ==(FilerObject obj1, FilerObject obj2)
+        /// <param name="left">one FilerObject.</param>
+        /// <param name="right">other FilerObject.</param>
+        public static bool operator ==(FilerObject left, FilerObject right)
         {
             // This also covers both operands being null, which counts as equal.
-            if(object.ReferenceEquals(obj1, obj2))
+            if(object.ReferenceEquals(left, right))
             {
                 return true;
             }
 
             // A null left operand with a non-null right one is unequal; this check keeps Equals
             // from being called on null.
-            if(object.ReferenceEquals(obj1, null))
+            if(object.ReferenceEquals(left, null))
             {
                 return false;
             }
 
             // Any other case is decided by Equals, so a null right operand is handled there.
-            return obj1.Equals(obj2);
+            return left.Equals(right);
         }
 
 

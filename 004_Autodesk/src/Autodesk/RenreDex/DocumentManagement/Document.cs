@@ -83,28 +83,28 @@ namespace Autodesk.RenreDex.DocumentManagement
     {
       if ((object) null == (object) doc)
         return false;
-      OpenDatabase openDatabase1;
-      OpenDatabase openDatabase2;
+      OpenDatabase otherDatabase;
+      OpenDatabase database;
       if ((IntPtr) doc.m_pDocument != IntPtr.Zero)
       {
-        openDatabase2 = new OpenDatabase();
+        database = new OpenDatabase();
         ASAPI.OpenDatabase* ppDb = Module1.Document_getDatabase(doc.m_pDocument);
-        openDatabase2.setDatabase(ppDb);
-        openDatabase1 = openDatabase2;
+        database.setDatabase(ppDb);
+        otherDatabase = database;
       }
       else
-        openDatabase1 = (OpenDatabase) null;
-      OpenDatabase openDatabase3;
+        otherDatabase = (OpenDatabase) null;
+      OpenDatabase thisDatabase;
       if ((IntPtr) this.m_pDocument != IntPtr.Zero)
       {
-        openDatabase2 = new OpenDatabase();
+        database = new OpenDatabase();
         ASAPI.OpenDatabase* ppDb = Module1.Document_getDatabase(this.m_pDocument);
-        openDatabase2.setDatabase(ppDb);
-        openDatabase3 = openDatabase2;
+        database.setDatabase(ppDb);
+        thisDatabase = database;
       }
       else
-        openDatabase3 = (OpenDatabase) null;
-      return openDatabase3.getFileName().Equals(openDatabase1.getFileName());
+        thisDatabase = (OpenDatabase) null;
+      return thisDatabase.getFileName().Equals(otherDatabase.getFileName());
     }
 
     /// <summary>
@@ -133,10 +133,10 @@ namespace Autodesk.RenreDex.DocumentManagement
     {
       Module1.Document_startTransaction(this.m_pDocument);
       Module1.Document_lock(this.m_pDocument);
-      long num = Module1.Document_getBuildingManagerObjectId(this.m_pDocument);
+      long buildingManagerId = Module1.Document_getBuildingManagerObjectId(this.m_pDocument);
       Module1.Document_unlock(this.m_pDocument);
       Module1.Document_endTransaction(this.m_pDocument);
-      return num;
+      return buildingManagerId;
     }
 
     /// <summary>

@@ -8,14 +8,14 @@ namespace Autodesk.RenreDex.DocumentManagement
     /// </summary>
     public static unsafe bool lockCurrentDocument()
     {
-      int num = 0 != Module1.Document_lock((ASAPI.Document*) 0L) ? 1 : 0;
-      return (byte) num != 0;
+      int locked = 0 != Module1.Document_lock((ASAPI.Document*) 0L) ? 1 : 0;
+      return locked != 0;
     }
 
     public static unsafe bool unlockCurrentDocument()
     {
-      int num = 0 != Module1.Document_unlock((ASAPI.Document*) 0L) ? 1 : 0;
-      return (byte) num != 0;
+      int unlocked = 0 != Module1.Document_unlock((ASAPI.Document*) 0L) ? 1 : 0;
+      return unlocked != 0;
     }
 
     /// <summary>

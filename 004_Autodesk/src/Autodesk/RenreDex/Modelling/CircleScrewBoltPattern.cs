@@ -30,11 +30,11 @@ namespace Autodesk.RenreDex.Modelling
     {
       get
       {
-        double num = 0.0;
+        double radius = 0.0;
         ASAPI.FilerObject* gbFilerObject = this.m_pFilerObject;
         if (gbFilerObject != null)
-          num = Module1.CircleScrewBoltPattern_getRadius((ASAPI.CircleScrewBoltPattern*) gbFilerObject);
-        return num;
+          radius = Module1.CircleScrewBoltPattern_getRadius((ASAPI.CircleScrewBoltPattern*) gbFilerObject);
+        return radius;
       }
       set
       {
@@ -52,11 +52,11 @@ namespace Autodesk.RenreDex.Modelling
     {
       get
       {
-        int num = -1;
+        int numberOfScrews = -1;
         ASAPI.FilerObject* gbFilerObject = this.m_pFilerObject;
         if (gbFilerObject != null)
-          num = Module1.CircleScrewBoltPattern_getNumberOfScrews((ASAPI.CircleScrewBoltPattern*) gbFilerObject);
-        return num;
+          numberOfScrews = Module1.CircleScrewBoltPattern_getNumberOfScrews((ASAPI.CircleScrewBoltPattern*) gbFilerObject);
+        return numberOfScrews;
       }
       set
       {

@@ -28,11 +28,11 @@ namespace Autodesk.RenreDex.Modelling
     /// </summary>
     public unsafe Beam.eEnd GetEnd()
     {
-      int num = 3;
+      int end = 3;
       ASAPI.FilerObject* holeBeamFilerObject = this.m_pFilerObject;
       if (holeBeamFilerObject != null)
-        num = (int) Module1.ConnectionHoleBeam_getEnd((ASAPI.ConnectionHoleBeam*) holeBeamFilerObject);
-      return (Beam.eEnd) num;
+        end = Module1.ConnectionHoleBeam_getEnd((ASAPI.ConnectionHoleBeam*) holeBeamFilerObject);
+      return (Beam.eEnd) end;
     }
 
     /// <summary>

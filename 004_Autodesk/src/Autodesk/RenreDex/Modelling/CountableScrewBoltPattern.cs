@@ -34,11 +34,11 @@ namespace Autodesk.RenreDex.Modelling
     {
       get
       {
-        int num = -1;
+        int countX = -1;
         ASAPI.FilerObject* gbFilerObject = this.m_pFilerObject;
         if (gbFilerObject != null)
-          num = Module1.CountableScrewBoltPattern_getCountX((ASAPI.CountableScrewBoltPattern*) gbFilerObject);
-        return num;
+          countX = Module1.CountableScrewBoltPattern_getCountX((ASAPI.CountableScrewBoltPattern*) gbFilerObject);
+        return countX;
       }
       set
       {
@@ -56,11 +56,11 @@ namespace Autodesk.RenreDex.Modelling
     {
       get
       {
-        int num = -1;
+        int countY = -1;
         ASAPI.FilerObject* gbFilerObject = this.m_pFilerObject;
         if (gbFilerObject != null)
-          num = Module1.CountableScrewBoltPattern_getCountY((ASAPI.CountableScrewBoltPattern*) gbFilerObject);
-        return num;
+          countY = Module1.CountableScrewBoltPattern_getCountY((ASAPI.CountableScrewBoltPattern*) gbFilerObject);
+        return countY;
       }
       set
       {
@@ -78,11 +78,11 @@ namespace Autodesk.RenreDex.Modelling
     {
       get
       {
-        double num = 0.0;
+        double spacingX = 0.0;
         ASAPI.FilerObject* gbFilerObject = this.m_pFilerObject;
         if (gbFilerObject != null)
-          num = Module1.CountableScrewBoltPattern_getSpacingX((ASAPI.CountableScrewBoltPattern*) gbFilerObject);
-        return num;
+          spacingX = Module1.CountableScrewBoltPattern_getSpacingX((ASAPI.CountableScrewBoltPattern*) gbFilerObject);
+        return spacingX;
       }
       set
       {
@@ -97,11 +97,11 @@ namespace Autodesk.RenreDex.Modelling
     {
       get
       {
-        double num = 0.0;
+        double spacingY = 0.0;
         ASAPI.FilerObject* gbFilerObject = this.m_pFilerObject;
         if (gbFilerObject != null)
-          num = Module1.CountableScrewBoltPattern_getSpacingY((ASAPI.CountableScrewBoltPattern*) gbFilerObject);
-        return num;
+          spacingY = Module1.CountableScrewBoltPattern_getSpacingY((ASAPI.CountableScrewBoltPattern*) gbFilerObject);
+        return spacingY;
       }
       set
       {
@@ -119,11 +119,11 @@ namespace Autodesk.RenreDex.Modelling
     {
       get
       {
-        double num = 0.0;
+        double length = 0.0;
         ASAPI.FilerObject* gbFilerObject = this.m_pFilerObject;
         if (gbFilerObject != null)
-          num = Module1.CountableScrewBoltPattern_getLength((ASAPI.CountableScrewBoltPattern*) gbFilerObject);
-        return num;
+          length = Module1.CountableScrewBoltPattern_getLength((ASAPI.CountableScrewBoltPattern*) gbFilerObject);
+        return length;
       }
     }
 
@@ -134,11 +134,11 @@ namespace Autodesk.RenreDex.Modelling
     {
       get
       {
-        double num = 0.0;
+        double height = 0.0;
         ASAPI.FilerObject* gbFilerObject = this.m_pFilerObject;
         if (gbFilerObject != null)
-          num = Module1.CountableScrewBoltPattern_getHeight((ASAPI.CountableScrewBoltPattern*) gbFilerObject);
-        return num;
+          height = Module1.CountableScrewBoltPattern_getHeight((ASAPI.CountableScrewBoltPattern*) gbFilerObject);
+        return height;
       }
     }
 

@@ -159,11 +159,11 @@ namespace Autodesk.RenreDex.Modelling
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			// The disposing path runs the base disposal inside finally so it happens even if the
 			// empty try block is later filled and throws.
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

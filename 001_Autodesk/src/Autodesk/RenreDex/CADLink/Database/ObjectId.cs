@@ -61,17 +61,17 @@ namespace Autodesk.RenreDex.CADLink.Database
     /// </summary>
     [SpecialName]
     [return: MarshalAs(UnmanagedType.U1)]
-    public static bool op_Equality(ObjectId obj1, ObjectId obj2)
+    public static bool op_Equality(ObjectId left, ObjectId right)
     {
-      if (object.ReferenceEquals(obj1, obj2))
+      if (object.ReferenceEquals(left, right))
       {
         return true;
       }
-      if (object.ReferenceEquals(obj1, null))
+      if (object.ReferenceEquals(left, null))
       {
         return false;
       }
-      return obj1.Equals(obj2);
+      return left.Equals(right);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
