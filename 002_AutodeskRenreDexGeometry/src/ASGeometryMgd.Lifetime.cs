@@ -29,7 +29,7 @@ namespace Autodesk.RenreDex.Geometry
 
         public unsafe Point2d(AstGeomPoint2d* pt) : this()
         {
-            XG.xz(m_pNative, pt);
+            XG.AstGeomPoint2d_assign(m_pNative, pt);
         }
 
         private unsafe void ReleaseNative()
@@ -48,12 +48,12 @@ namespace Autodesk.RenreDex.Geometry
 
         public unsafe Vector2d(Double x, Double y) : this()
         {
-            XG.agw(m_pNative, x, y);
+            XG.AstGeomVector2d_set(m_pNative, x, y);
         }
 
         public unsafe Vector2d(AstGeomVector2d* vec) : this()
         {
-            XG.xw(m_pNative, vec);
+            XG.AstGeomVector2d_assign(m_pNative, vec);
         }
 
         /// <summary>
@@ -80,7 +80,7 @@ namespace Autodesk.RenreDex.Geometry
 
         public unsafe Vector3d(AstGeomVector3d* vec) : this()
         {
-            Module1.vq(m_pNative, vec);
+            Module1.AstGeomVector3d_assign(m_pNative, vec);
         }
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace Autodesk.RenreDex.Geometry
                         AstGeomPoint2d* native = points[i].Native;
                         // Each call passes the int that astPoints begins with, which is read again
                         // on every pass.
-                        XG.pp((OpaqueLongBlock32B*)astPoints, *((int*)astPoints), native);
+                        XG.Point2dArray_setAt((OpaqueLongBlock32B*)astPoints, *((int*)astPoints), native);
                     }
                     i++;
                 }
@@ -45,7 +45,7 @@ namespace Autodesk.RenreDex.Geometry
                     unsafe
                     {
                         AstGeomPoint3d* native = points[i].Native;
-                        XG.pq((OpaqueLongBlock32C*)astPoints, *((int*)astPoints), native);
+                        XG.Point3dArray_setAt((OpaqueLongBlock32C*)astPoints, *((int*)astPoints), native);
                     }
                     i++;
                 }

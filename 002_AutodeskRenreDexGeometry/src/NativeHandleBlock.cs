@@ -18,6 +18,6 @@ public struct NativeHandleBlock
     [SpecialName]
     public static unsafe void Initialize(NativeHandleBlock* block)
     {
-        XG.nm(block);
+        XG.NativeHandleBlock_initialize(block);
     }
 }

@@ -14,6 +14,6 @@ public struct NativeStateBlock
     [SpecialName]
     public static unsafe void Initialize(NativeStateBlock* block)
     {
-        XG.nz(block);
+        XG.NativeStateBlock_initialize(block);
     }
 }

@@ -12,7 +12,7 @@ namespace Autodesk.RenreDex.Geometry
         /// </summary>
         public double GetSignedDistanceTo(Point3d ptTo)
         {
-            unsafe { return XG.aev(m_pNative, ptTo.Native); }
+            unsafe { return XG.AstGeomPlane_signedDistanceTo(m_pNative, ptTo.Native); }
         }
 
         /// <summary>
@@ -23,17 +23,17 @@ namespace Autodesk.RenreDex.Geometry
         {
             unsafe
             {
-                *XG.aet(m_pNative) = a;
-                *XG.aes(m_pNative) = b;
-                *XG.aer(m_pNative) = c;
-                *XG.aeq(m_pNative) = d;
+                *XG.AstGeomPlane_coefficientA(m_pNative) = a;
+                *XG.AstGeomPlane_coefficientB(m_pNative) = b;
+                *XG.AstGeomPlane_coefficientC(m_pNative) = c;
+                *XG.AstGeomPlane_coefficientD(m_pNative) = d;
             }
             return this;
         }
 
         public Plane Set(Point3d ptOrigin, Vector3d vAxisU, Vector3d vAxisV)
         {
-            unsafe { XG.aeu(m_pNative, ptOrigin.Native, vAxisU.Native, vAxisV.Native); }
+            unsafe { XG.AstGeomPlane_set(m_pNative, ptOrigin.Native, vAxisU.Native, vAxisV.Native); }
             return this;
         }
 
@@ -43,7 +43,7 @@ namespace Autodesk.RenreDex.Geometry
         /// </summary>
         public Plane Set(Point3d ptU, Point3d ptOrigin, Point3d ptV)
         {
-            unsafe { XG.aeu(m_pNative, ptU.Native, ptOrigin.Native, ptV.Native); }
+            unsafe { XG.AstGeomPlane_set(m_pNative, ptU.Native, ptOrigin.Native, ptV.Native); }
             return this;
         }
 
@@ -52,13 +52,13 @@ namespace Autodesk.RenreDex.Geometry
         /// </summary>
         public Plane Set(Point3d ptOrigin, Vector3d vNormal)
         {
-            unsafe { XG.aeu(m_pNative, ptOrigin.Native, vNormal.Native); }
+            unsafe { XG.AstGeomPlane_set(m_pNative, ptOrigin.Native, vNormal.Native); }
             return this;
         }
 
         public double DistanceTo(Point3d point)
         {
-            unsafe { return XG.ael(m_pNative, point.Native); }
+            unsafe { return XG.AstGeomPlane_distanceTo(m_pNative, point.Native); }
         }
 
         /// <summary>
@@ -67,12 +67,12 @@ namespace Autodesk.RenreDex.Geometry
         /// </summary>
         public bool IsOn(Line3d line, Tol tol)
         {
-            unsafe { return XG.aei(m_pNative, line.Native, tol.Native); }
+            unsafe { return XG.AstGeomPlane_isOn(m_pNative, line.Native, tol.Native); }
         }
 
         public bool IsOn(Point3d pt, Tol tol)
         {
-            unsafe { return XG.aei(m_pNative, pt.Native, tol.Native); }
+            unsafe { return XG.AstGeomPlane_isOn(m_pNative, pt.Native, tol.Native); }
         }
 
         public bool IsParallel(Plane plane, Tol tol)
@@ -80,7 +80,7 @@ namespace Autodesk.RenreDex.Geometry
             unsafe
             {
                 AstGeomPlane* pNativeOther = plane.m_pNative;
-                return XG.aeh(m_pNative, pNativeOther, tol.Native);
+                return XG.AstGeomPlane_isParallelTo(m_pNative, pNativeOther, tol.Native);
             }
         }
 
@@ -89,13 +89,13 @@ namespace Autodesk.RenreDex.Geometry
             unsafe
             {
                 AstGeomPlane* pNative = other.m_pNative;
-                return XG.aeg(m_pNative, pNative, tol.Native);
+                return XG.AstGeomPlane_isCoplanarTo(m_pNative, pNative, tol.Native);
             }
         }
 
         public Plane TransformBy(Matrix3d matrix)
         {
-            unsafe { XG.aef(m_pNative, matrix.Native); }
+            unsafe { XG.AstGeomPlane_transformBy(m_pNative, matrix.Native); }
             return this;
         }
 
@@ -108,7 +108,7 @@ namespace Autodesk.RenreDex.Geometry
             {
                 unsafe
                 {
-                    return new Point3d(XG.aew(m_pNative));
+                    return new Point3d(XG.AstGeomPlane_origin(m_pNative));
                 }
             }
         }
@@ -120,7 +120,7 @@ namespace Autodesk.RenreDex.Geometry
             }
             set
             {
-                unsafe {XG.xx(m_pNative, value);}
+                unsafe {XG.AstGeomPlane_assign(m_pNative, value);}
             }
         }
         protected virtual void Dispose(bool disposing)

@@ -22,7 +22,7 @@ namespace Autodesk.RenreDex.Geometry
             unsafe
             {
                 AstGeomPoint2d* pNativeOther = ptOther.m_pNative;
-                return XG.afd(ptThis.m_pNative, pNativeOther);
+                return XG.AstGeomPoint2d_operatorEquals(ptThis.m_pNative, pNativeOther);
             }
         }
         /// <summary>
@@ -38,7 +38,7 @@ namespace Autodesk.RenreDex.Geometry
             unsafe
             {
                 AstGeomPoint2d* pNativeOther = ptOther.m_pNative;
-                return XG.afc(ptThis.m_pNative, pNativeOther);
+                return XG.AstGeomPoint2d_operatorNotEquals(ptThis.m_pNative, pNativeOther);
             }
         }
         #endregion
@@ -54,7 +54,7 @@ namespace Autodesk.RenreDex.Geometry
             unsafe
             {
                 AstGeomPoint2d* pNativeOther = ptOther.m_pNative;
-                return XG.afa(m_pNative, pNativeOther);
+                return XG.AstGeomPoint2d_distanceTo(m_pNative, pNativeOther);
             }
         }
 
@@ -68,7 +68,7 @@ namespace Autodesk.RenreDex.Geometry
             {
                 AstGeomPoint2d* pNativeOther = ptOther.m_pNative;
                 Tol tol = Tol.globalTol;
-                return XG.aez(m_pNative, pNativeOther, tol.Native);
+                return XG.AstGeomPoint2d_isEqualTo(m_pNative, pNativeOther, tol.Native);
             }
         }
 
@@ -77,13 +77,13 @@ namespace Autodesk.RenreDex.Geometry
             unsafe
             {
                 AstGeomPoint2d* pNativeOther = ptOther.m_pNative;
-                return XG.aez(m_pNative, pNativeOther, tol.Native);
+                return XG.AstGeomPoint2d_isEqualTo(m_pNative, pNativeOther, tol.Native);
             }
         }
 
         public Point2d Set(Double x, Double y)
         {
-            unsafe { XG.aey(m_pNative, x, y); }
+            unsafe { XG.AstGeomPoint2d_set(m_pNative, x, y); }
             return this;
         }
 
@@ -96,7 +96,7 @@ namespace Autodesk.RenreDex.Geometry
             unsafe
             {
                 AstGeomPoint2d* pNativeOther = pnt.m_pNative;
-                XG.afm(m_pNative, pNativeOther, vec.Native);
+                XG.AstGeomPoint2d_setToSum(m_pNative, pNativeOther, vec.Native);
             }
             return this;
         }
@@ -106,14 +106,14 @@ namespace Autodesk.RenreDex.Geometry
             unsafe
             {
                 AstGeomPoint2d* pNativeOther = pnt.m_pNative;
-                XG.afl(m_pNative, mat.Native, pNativeOther);
+                XG.AstGeomPoint2d_setToProduct(m_pNative, mat.Native, pNativeOther);
             }
             return this;
         }
 
         public Point2d TransformBy(Matrix2d matLeftSide)
         {
-            unsafe { XG.afk(m_pNative, matLeftSide.Native); }
+            unsafe { XG.AstGeomPoint2d_transformBy(m_pNative, matLeftSide.Native); }
             return this;
         }
 
@@ -126,14 +126,14 @@ namespace Autodesk.RenreDex.Geometry
             unsafe
             {
                 Point2d ptOrg = new Point2d();
-                XG.afj(m_pNative, angle, ptOrg.m_pNative);
+                XG.AstGeomPoint2d_rotateBy(m_pNative, angle, ptOrg.m_pNative);
             }
             return this;
         }
 
         public Point2d RotateBy(Double angle, Point2d ptWrt)
         {
-            unsafe { XG.afj(m_pNative, angle, ptWrt.m_pNative); }
+            unsafe { XG.AstGeomPoint2d_rotateBy(m_pNative, angle, ptWrt.m_pNative); }
             return this;
         }
 
@@ -146,14 +146,14 @@ namespace Autodesk.RenreDex.Geometry
             unsafe
             {
                 Point2d ptOrg = new Point2d();
-                XG.afi(m_pNative, scaleFactor, ptOrg.m_pNative);
+                XG.AstGeomPoint2d_scaleBy(m_pNative, scaleFactor, ptOrg.m_pNative);
             }
             return this;
         }
 
         public Point2d ScaleBy(Double scaleFactor, Point2d ptWrt)
         {
-            unsafe { XG.afi(m_pNative, scaleFactor, ptWrt.m_pNative); }
+            unsafe { XG.AstGeomPoint2d_scaleBy(m_pNative, scaleFactor, ptWrt.m_pNative); }
             return this;
         }
 
@@ -185,7 +185,7 @@ namespace Autodesk.RenreDex.Geometry
             }
             set
             {
-                unsafe { XG.xz(m_pNative, value); }
+                unsafe { XG.AstGeomPoint2d_assign(m_pNative, value); }
             }
         }
         #endregion

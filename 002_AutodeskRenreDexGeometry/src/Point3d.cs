@@ -26,7 +26,7 @@ namespace Autodesk.RenreDex.Geometry
                 bool flag2 = pointer != null;
                 if (flag2)
                 {
-                    result = global::Module1.sw(pointer, pt);
+                    result = global::Module1.AstGeomPoint3d_construct(pointer, pt);
                     flag = true;
                 }
                 else
@@ -37,7 +37,7 @@ namespace Autodesk.RenreDex.Geometry
             }
             finally
             {
-                // Runs only when sw threw; the raw block is released so it does not leak, and the
+                // Runs only when AstGeomPoint3d_construct threw; the raw block is released so it does not leak, and the
                 // exception still propagates.
                 bool flag3 = !flag;
                 if (flag3)
@@ -65,7 +65,7 @@ namespace Autodesk.RenreDex.Geometry
                     // Throws NullReferenceException on a null source before the finally frees the
                     // allocation.
                     AstGeomPoint3d* pt = source.m_pNative;
-                    result = global::Module1.sw(pointer, pt);
+                    result = global::Module1.AstGeomPoint3d_construct(pointer, pt);
                     flag = true;
                 }
                 else
@@ -95,7 +95,7 @@ namespace Autodesk.RenreDex.Geometry
                 bool flag2 = pointer != null;
                 if (flag2)
                 {
-                    result = global::Module1.sw(pointer, x, y, z);
+                    result = global::Module1.AstGeomPoint3d_construct(pointer, x, y, z);
                     flag = true;
                 }
                 else
@@ -116,7 +116,7 @@ namespace Autodesk.RenreDex.Geometry
         }
 
         /// <summary>
-        /// Default construction leaves the coordinate values to the native sw overload.
+        /// Default construction leaves the coordinate values to the native AstGeomPoint3d_construct overload.
         /// </summary>
         public unsafe Point3d()
         {
@@ -128,7 +128,7 @@ namespace Autodesk.RenreDex.Geometry
                 bool flag2 = pointer != null;
                 if (flag2)
                 {
-                    result = global::Module1.sw(pointer);
+                    result = global::Module1.AstGeomPoint3d_construct(pointer);
                     flag = true;
                 }
                 else
@@ -150,7 +150,7 @@ namespace Autodesk.RenreDex.Geometry
 
         public unsafe double DotProduct(Vector3d vector3d)
         {
-            double result = global::Module1.agd(m_pNative, vector3d.Native);
+            double result = global::Module1.AstGeomPoint3d_dotProduct(m_pNative, vector3d.Native);
             return result;
         }
 
@@ -160,27 +160,27 @@ namespace Autodesk.RenreDex.Geometry
         /// </summary>
         public unsafe Point3d TransformBy(Matrix3d matrix3d)
         {
-            global::Module1.agc(m_pNative, matrix3d.Native);
+            global::Module1.AstGeomPoint3d_transformBy(m_pNative, matrix3d.Native);
             return this;
         }
 
         public unsafe Point3d RotateBy(double angle, Vector3d vRot, Point3d ptWrt)
         {
             AstGeomPoint3d* pt = ptWrt.m_pNative;
-            global::Module1.agb(m_pNative, angle, vRot.Native, pt);
+            global::Module1.AstGeomPoint3d_rotateBy(m_pNative, angle, vRot.Native, pt);
             return this;
         }
 
         public unsafe Point3d ScaleBy(double dScaleFactor, Point3d ptWrt)
         {
-            global::Module1.aga(m_pNative, dScaleFactor, ptWrt.m_pNative);
+            global::Module1.AstGeomPoint3d_scaleBy(m_pNative, dScaleFactor, ptWrt.m_pNative);
             return this;
         }
 
         public unsafe double DistanceTo(Point3d ptOther)
         {
             AstGeomPoint3d* pt = ptOther.m_pNative;
-            double result = global::Module1.afs(m_pNative, pt);
+            double result = global::Module1.AstGeomPoint3d_distanceTo(m_pNative, pt);
             return result;
         }
 
@@ -192,26 +192,26 @@ namespace Autodesk.RenreDex.Geometry
         {
             Tol tol = Tol.globalTol;
             AstGeomPoint3d* pt = ptOther.m_pNative;
-            bool result = global::Module1.afp(m_pNative, pt, tol.Native);
+            bool result = global::Module1.AstGeomPoint3d_isEqualTo(m_pNative, pt, tol.Native);
             return result;
         }
 
         public unsafe bool IsEqualTo(Point3d ptOther, Tol tol)
         {
             AstGeomPoint3d* pt = ptOther.m_pNative;
-            bool result = global::Module1.afp(m_pNative, pt, tol.Native);
+            bool result = global::Module1.AstGeomPoint3d_isEqualTo(m_pNative, pt, tol.Native);
             return result;
         }
 
         public unsafe Point3d Set(double x, double y, double z)
         {
-            global::Module1.afo(m_pNative, x, y, z);
+            global::Module1.AstGeomPoint3d_set(m_pNative, x, y, z);
             return this;
         }
 
         public unsafe Point3d Add(Vector3d addVector)
         {
-            global::Module1.afn(m_pNative, addVector.Native);
+            global::Module1.AstGeomPoint3d_add(m_pNative, addVector.Native);
             return this;
         }
 
@@ -248,7 +248,7 @@ namespace Autodesk.RenreDex.Geometry
                         // Unlike IsEqualTo, no tolerance is passed here; the native comparison
                         // decides equality on its own.
                         AstGeomPoint3d* pt = ptOther.m_pNative;
-                        result = (global::Module1.afw(ptThis.m_pNative, pt));
+                        result = (global::Module1.AstGeomPoint3d_operatorEquals(ptThis.m_pNative, pt));
                     }
                 }
             }
@@ -286,7 +286,7 @@ namespace Autodesk.RenreDex.Geometry
                     else
                     {
                         AstGeomPoint3d* pt = ptOther.m_pNative;
-                        result = (global::Module1.afv(ptThis.m_pNative, pt));
+                        result = (global::Module1.AstGeomPoint3d_operatorNotEquals(ptThis.m_pNative, pt));
                     }
                 }
             }
@@ -301,7 +301,7 @@ namespace Autodesk.RenreDex.Geometry
         /// The setter copies the value into the existing native object rather than replacing the
         /// owned pointer.
         /// </summary>
-        public unsafe AstGeomPoint3d* Native { get { return m_pNative; } set { Module1.xy(m_pNative, value); } }
+        public unsafe AstGeomPoint3d* Native { get { return m_pNative; } set { Module1.AstGeomPoint3d_assign(m_pNative, value); } }
 
         /// <summary>
         /// Native cleanup runs only on explicit Dispose; finalization passes false and releases

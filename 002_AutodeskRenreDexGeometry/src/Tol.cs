@@ -17,12 +17,12 @@ namespace Autodesk.RenreDex.Geometry
         {
             get
             {
-                double result = Module1.aas(m_pNative);
+                double result = Module1.AstGeomTol_equalPoint(m_pNative);
                 return result;
             }
             set
             {
-                Module1.aar(m_pNative, value);
+                Module1.AstGeomTol_setEqualPoint(m_pNative, value);
             }
         }
 
@@ -33,19 +33,19 @@ namespace Autodesk.RenreDex.Geometry
         {
             get
             {
-                double result = Module1.aaq(m_pNative);
+                double result = Module1.AstGeomTol_equalVector(m_pNative);
                 return result;
             }
             set
             {
-                Module1.aap(m_pNative, value);
+                Module1.AstGeomTol_setEqualVector(m_pNative, value);
             }
         }
 
         /// <summary>
         /// The setter copies the value into the existing native tolerance.
         /// </summary>
-        public unsafe AstGeomTol* Native { get { return m_pNative; } set { Module1.aao(m_pNative, value); } }
+        public unsafe AstGeomTol* Native { get { return m_pNative; } set { Module1.AstGeomTol_assign(m_pNative, value); } }
 
         protected virtual void Dispose(bool A_0)
         {

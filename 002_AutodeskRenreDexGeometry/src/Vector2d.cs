@@ -52,7 +52,7 @@ namespace Autodesk.RenreDex.Geometry
             unsafe
             {
                 AstGeomVector2d* pNativeOther = vOther.m_pNative;
-                return XG.aht(vThis.m_pNative, pNativeOther);
+                return XG.AstGeomVector2d_operatorEquals(vThis.m_pNative, pNativeOther);
             }
         }
         public static bool operator != (Vector2d vThis, Vector2d vOther)
@@ -64,7 +64,7 @@ namespace Autodesk.RenreDex.Geometry
             unsafe
             {
                 AstGeomVector2d* pNativeOther = vOther.m_pNative;
-                return XG.ahs(vThis.m_pNative, pNativeOther);
+                return XG.AstGeomVector2d_operatorNotEquals(vThis.m_pNative, pNativeOther);
             }
         }
         #endregion
@@ -78,7 +78,7 @@ namespace Autodesk.RenreDex.Geometry
         /// </summary>
         public Vector2d SetToProduct(Vector2d vec, Double dScale)
         {
-            unsafe { XG.ahm(m_pNative, vec.m_pNative, dScale); }
+            unsafe { XG.AstGeomVector2d_setToProduct(m_pNative, vec.m_pNative, dScale); }
             return this;
         }
 
@@ -87,20 +87,20 @@ namespace Autodesk.RenreDex.Geometry
             unsafe
             {
                 AstGeomVector2d* pNativeOther = vec.m_pNative;
-                XG.ahm(m_pNative, mat.Native, pNativeOther);
+                XG.AstGeomVector2d_setToProduct(m_pNative, mat.Native, pNativeOther);
             }
             return this;
         }
 
         public Vector2d TransformBy(Matrix2d leftSide)
         {
-            unsafe { XG.ahq(m_pNative, leftSide.Native); }
+            unsafe { XG.AstGeomVector2d_transformBy(m_pNative, leftSide.Native); }
             return this;
         }
 
         public Vector2d RotateBy(Double dAngle)
         {
-            unsafe { XG.ahp(m_pNative, dAngle); }
+            unsafe { XG.AstGeomVector2d_rotateBy(m_pNative, dAngle); }
             return this;
         }
 
@@ -110,7 +110,7 @@ namespace Autodesk.RenreDex.Geometry
         public Vector2d Mirror(Vector2d vLine)
         {
 
-            unsafe { XG.aho(m_pNative, vLine.m_pNative); }
+            unsafe { XG.AstGeomVector2d_mirror(m_pNative, vLine.m_pNative); }
             return this;
         }
 
@@ -120,7 +120,7 @@ namespace Autodesk.RenreDex.Geometry
             {
                 AstGeomVector2d* pNativeOther = vOther.m_pNative;
                 Tol tol = Tol.globalTol;
-                return XG.ahn(m_pNative, pNativeOther, tol.Native);
+                return XG.AstGeomVector2d_isEqualTo(m_pNative, pNativeOther, tol.Native);
             }
         }
 
@@ -129,19 +129,19 @@ namespace Autodesk.RenreDex.Geometry
             unsafe
             {
                 AstGeomVector2d* pNativeOther = vOther.m_pNative;
-                return XG.ahn(m_pNative, pNativeOther, tol.Native);
+                return XG.AstGeomVector2d_isEqualTo(m_pNative, pNativeOther, tol.Native);
             }
         }
 
         public Vector2d SetToSum(Vector2d vec1, Vector2d vec2)
         {
-            unsafe { XG.ahl(m_pNative, vec1.m_pNative, vec2.m_pNative); }
+            unsafe { XG.AstGeomVector2d_setToSum(m_pNative, vec1.m_pNative, vec2.m_pNative); }
             return this;
         }
 
         public Vector2d Negate()
         {
-            unsafe { XG.ahk(m_pNative); }
+            unsafe { XG.AstGeomVector2d_negate(m_pNative); }
             return this;
         }
 
@@ -150,7 +150,7 @@ namespace Autodesk.RenreDex.Geometry
         /// </summary>
         public double GetAngle()
         {
-            unsafe { return XG.ahi(m_pNative); }
+            unsafe { return XG.AstGeomVector2d_angle(m_pNative); }
         }
 
         /// <summary>
@@ -161,7 +161,7 @@ namespace Autodesk.RenreDex.Geometry
             unsafe
             {
                 AstGeomVector2d* pNativeOther = vec.m_pNative;
-                return XG.ahh(m_pNative, pNativeOther, true, false);
+                return XG.AstGeomVector2d_angleTo(m_pNative, pNativeOther, true, false);
             }
         }
 
@@ -183,20 +183,20 @@ namespace Autodesk.RenreDex.Geometry
             unsafe
             {
                 Tol tol = Tol.globalTol;
-                XG.ahf(m_pNative, tol.Native);
+                XG.AstGeomVector2d_normalize(m_pNative, tol.Native);
             }
             return this;
         }
 
         public Vector2d Normalize(Tol tol)
         {
-            unsafe { XG.ahf(m_pNative, tol.Native); }
+            unsafe { XG.AstGeomVector2d_normalize(m_pNative, tol.Native); }
             return this;
         }
 
         public double GetLength()
         {
-            unsafe { return XG.ahe(m_pNative); }
+            unsafe { return XG.AstGeomVector2d_length(m_pNative); }
         }
 
         /// <summary>
@@ -205,7 +205,7 @@ namespace Autodesk.RenreDex.Geometry
         /// </summary>
         public double GetLengthSqrd()
         {
-            unsafe { return XG.ahd(m_pNative); }
+            unsafe { return XG.AstGeomVector2d_lengthSqrd(m_pNative); }
         }
         /// <summary>
         /// Tests against the global tolerance. The Tol overload tests against the caller's
@@ -218,7 +218,7 @@ namespace Autodesk.RenreDex.Geometry
                 Tol tol = Tol.globalTol;
                 bool tmp;
                 
-                if (XG.ahc(m_pNative, tol.Native))
+                if (XG.AstGeomVector2d_isUnitLength(m_pNative, tol.Native))
                     tmp = true;
                 else
                     tmp = false;
@@ -233,7 +233,7 @@ namespace Autodesk.RenreDex.Geometry
             {
                 bool tmp;
                 
-                if (XG.ahc(m_pNative, tol.Native))
+                if (XG.AstGeomVector2d_isUnitLength(m_pNative, tol.Native))
                     tmp = true;
                 else
                     tmp = false;
@@ -253,7 +253,7 @@ namespace Autodesk.RenreDex.Geometry
                 Tol tol = Tol.globalTol;
                 bool tmp;
                 
-                if (XG.ahb(m_pNative, tol.Native))
+                if (XG.AstGeomVector2d_isZeroLength(m_pNative, tol.Native))
                     tmp = true;
                 else
                     tmp = false;
@@ -268,7 +268,7 @@ namespace Autodesk.RenreDex.Geometry
             {
                 bool tmp;
                 
-                if (XG.ahb(m_pNative, tol.Native))
+                if (XG.AstGeomVector2d_isZeroLength(m_pNative, tol.Native))
                     tmp = true;
                 else
                     tmp = false;
@@ -288,7 +288,7 @@ namespace Autodesk.RenreDex.Geometry
                 bool tmp;
                 
                 AstGeomVector2d* pNativeOther = vec.m_pNative;
-                if (XG.aha(m_pNative, pNativeOther, tol.Native))
+                if (XG.AstGeomVector2d_isParallelTo(m_pNative, pNativeOther, tol.Native))
                     tmp = true;
                 else
                     tmp = false;
@@ -312,7 +312,7 @@ namespace Autodesk.RenreDex.Geometry
                 bool tmp;
                 
                 AstGeomVector2d* pNativeOther = vec.m_pNative;
-                if (XG.agz(m_pNative, pNativeOther, tol.Native))
+                if (XG.AstGeomVector2d_isCodirectionalTo(m_pNative, pNativeOther, tol.Native))
                     tmp = true;
                 else
                     tmp = false;
@@ -333,7 +333,7 @@ namespace Autodesk.RenreDex.Geometry
                 bool tmp;
                 
                 AstGeomVector2d* pNativeOther = vec.m_pNative;
-                if (XG.agy(m_pNative, pNativeOther, tol.Native))
+                if (XG.AstGeomVector2d_isPerpendicularTo(m_pNative, pNativeOther, tol.Native))
                     tmp = true;
                 else
                     tmp = false;
@@ -347,7 +347,7 @@ namespace Autodesk.RenreDex.Geometry
             unsafe
             {
                 AstGeomVector2d* pNativeOther = vec.m_pNative;
-                return XG.agx(m_pNative, pNativeOther);
+                return XG.AstGeomVector2d_dotProduct(m_pNative, pNativeOther);
             }
         }
         
@@ -356,7 +356,7 @@ namespace Autodesk.RenreDex.Geometry
         /// </summary>
         public Vector2d Set(Double x, Double y)
         {
-            unsafe { XG.agw(m_pNative, x, y); }
+            unsafe { XG.AstGeomVector2d_set(m_pNative, x, y); }
             return this;
         }
         #endregion
@@ -375,7 +375,7 @@ namespace Autodesk.RenreDex.Geometry
             {
                 unsafe
                 {
-                    XG.xw(m_pNative, value);
+                    XG.AstGeomVector2d_assign(m_pNative, value);
                 }
             }
         }

@@ -40,7 +40,7 @@ namespace Autodesk.RenreDex.Geometry
                     else
                     {
                         AstGeomVector3d* vo = vOther.m_pNative;
-                        result = (Module1.aix(vThis.m_pNative, vo));
+                        result = (Module1.AstGeomVector3d_operatorEquals(vThis.m_pNative, vo));
                     }
                 }
             }
@@ -77,7 +77,7 @@ namespace Autodesk.RenreDex.Geometry
                     else
                     {
                         AstGeomVector3d* vo = vOther.m_pNative;
-                        result = (Module1.aiw(vThis.m_pNative, vo));
+                        result = (Module1.AstGeomVector3d_operatorNotEquals(vThis.m_pNative, vo));
                     }
                 }
             }
@@ -90,13 +90,13 @@ namespace Autodesk.RenreDex.Geometry
         /// </summary>
         public unsafe Vector3d TransformBy(Matrix3d matLeftSide)
         {
-            Module1.ait(m_pNative, matLeftSide.Native);
+            Module1.AstGeomVector3d_transformBy(m_pNative, matLeftSide.Native);
             return this;
         }
 
         public unsafe Vector3d RotateBy(double dAngle, Vector3d vAxis)
         {
-            Module1.ais(m_pNative, dAngle, vAxis.m_pNative);
+            Module1.AstGeomVector3d_rotateBy(m_pNative, dAngle, vAxis.m_pNative);
             return this;
         }
 
@@ -104,14 +104,14 @@ namespace Autodesk.RenreDex.Geometry
         {
             Tol tol = Tol.globalTol;
             AstGeomVector3d* vo = vOther.m_pNative;
-            bool result = Module1.aiq(m_pNative, vo, tol.Native);
+            bool result = Module1.AstGeomVector3d_isEqualTo(m_pNative, vo, tol.Native);
             return result;
         }
 
         public unsafe bool IsEqualTo(Vector3d vOther, Tol tol)
         {
             AstGeomVector3d* vo = vOther.m_pNative;
-            bool result = Module1.aiq(m_pNative, vo, tol.Native);
+            bool result = Module1.AstGeomVector3d_isEqualTo(m_pNative, vo, tol.Native);
             return result;
         }
 
@@ -120,19 +120,19 @@ namespace Autodesk.RenreDex.Geometry
         /// </summary>
         public unsafe uint GetLargestElement()
         {
-            uint result = (uint)Module1.aip(m_pNative);
+            uint result = (uint)Module1.AstGeomVector3d_largestElement(m_pNative);
             return result;
         }
 
         public unsafe Vector3d Negate()
         {
-            Module1.aio(m_pNative);
+            Module1.AstGeomVector3d_negate(m_pNative);
             return this;
         }
 
         public unsafe double GetAngleTo(Plane pPlane)
         {
-            double result = Module1.aim(m_pNative, pPlane.Native);
+            double result = Module1.AstGeomVector3d_angleTo(m_pNative, pPlane.Native);
             return result;
         }
 
@@ -143,20 +143,20 @@ namespace Autodesk.RenreDex.Geometry
         {
             AstGeomVector3d* vo = vReference.m_pNative;
             AstGeomVector3d* vo2 = vOther.m_pNative;
-            double result = Module1.aim(m_pNative, vo2, vo);
+            double result = Module1.AstGeomVector3d_angleTo(m_pNative, vo2, vo);
             return result;
         }
 
         public unsafe double GetAngleTo(Vector3d vOther)
         {
             AstGeomVector3d* vo = vOther.m_pNative;
-            double result = Module1.aim(m_pNative, vo);
+            double result = Module1.AstGeomVector3d_angleTo(m_pNative, vo);
             return result;
         }
 
         public unsafe double GetAngleOnPlane(Plane pPlane)
         {
-            double result = Module1.ail(m_pNative, pPlane.Native);
+            double result = Module1.AstGeomVector3d_angleOnPlane(m_pNative, pPlane.Native);
             return result;
         }
 
@@ -177,19 +177,19 @@ namespace Autodesk.RenreDex.Geometry
         public unsafe Vector3d Normalize()
         {
             Tol tol = Tol.globalTol;
-            Module1.aij(m_pNative, tol.Native);
+            Module1.AstGeomVector3d_normalize(m_pNative, tol.Native);
             return this;
         }
 
         public unsafe Vector3d Normalize(Tol tol)
         {
-            Module1.aij(m_pNative, tol.Native);
+            Module1.AstGeomVector3d_normalize(m_pNative, tol.Native);
             return this;
         }
 
         public unsafe double GetLength()
         {
-            double result = Module1.aii(m_pNative);
+            double result = Module1.AstGeomVector3d_length(m_pNative);
             return result;
         }
 
@@ -199,7 +199,7 @@ namespace Autodesk.RenreDex.Geometry
         /// </summary>
         public unsafe double GetLengthSqrd()
         {
-            double result = Module1.aih(m_pNative);
+            double result = Module1.AstGeomVector3d_lengthSqrd(m_pNative);
             return result;
         }
 
@@ -209,13 +209,13 @@ namespace Autodesk.RenreDex.Geometry
         public unsafe bool IsZeroLength()
         {
             Tol tol = Tol.globalTol;
-            bool result = Module1.aig(m_pNative, tol.Native);
+            bool result = Module1.AstGeomVector3d_isZeroLength(m_pNative, tol.Native);
             return result;
         }
 
         public unsafe bool IsZeroLength(Tol tol)
         {
-            bool result = Module1.aig(m_pNative, tol.Native);
+            bool result = Module1.AstGeomVector3d_isZeroLength(m_pNative, tol.Native);
             return result;
         }
 
@@ -223,14 +223,14 @@ namespace Autodesk.RenreDex.Geometry
         {
             Tol tol = Tol.globalTol;
             AstGeomVector3d* vo = vOther.m_pNative;
-            bool result = Module1.aif(m_pNative, vo, tol.Native);
+            bool result = Module1.AstGeomVector3d_isParallelTo(m_pNative, vo, tol.Native);
             return result;
         }
 
         public unsafe bool IsParallelTo(Vector3d vOther, Tol tol)
         {
             AstGeomVector3d* vo = vOther.m_pNative;
-            bool result = Module1.aif(m_pNative, vo, tol.Native);
+            bool result = Module1.AstGeomVector3d_isParallelTo(m_pNative, vo, tol.Native);
             return result;
         }
 
@@ -238,14 +238,14 @@ namespace Autodesk.RenreDex.Geometry
         {
             Tol tol = Tol.globalTol;
             AstGeomVector3d* vo = vOther.m_pNative;
-            bool result = Module1.aie(m_pNative, vo, tol.Native);
+            bool result = Module1.AstGeomVector3d_isCodirectionalTo(m_pNative, vo, tol.Native);
             return result;
         }
 
         public unsafe bool IsCodirectionalTo(Vector3d vOther, Tol tol)
         {
             AstGeomVector3d* vo = vOther.m_pNative;
-            bool result = Module1.aie(m_pNative, vo, tol.Native);
+            bool result = Module1.AstGeomVector3d_isCodirectionalTo(m_pNative, vo, tol.Native);
             return result;
         }
 
@@ -253,34 +253,34 @@ namespace Autodesk.RenreDex.Geometry
         {
             Tol tol = Tol.globalTol;
             AstGeomVector3d* vo = vOther.m_pNative;
-            bool result = Module1.aid(m_pNative, vo, tol.Native);
+            bool result = Module1.AstGeomVector3d_isPerpendicularTo(m_pNative, vo, tol.Native);
             return result;
         }
 
         public unsafe bool IsPerpendicularTo(Vector3d vOther, Tol tol)
         {
             AstGeomVector3d* vo = vOther.m_pNative;
-            bool result = Module1.aid(m_pNative, vo, tol.Native);
+            bool result = Module1.AstGeomVector3d_isPerpendicularTo(m_pNative, vo, tol.Native);
             return result;
         }
 
         public unsafe double DotProduct(Vector3d vOther)
         {
             AstGeomVector3d* vo = vOther.m_pNative;
-            double result = Module1.aic(m_pNative, vo);
+            double result = Module1.AstGeomVector3d_dotProduct(m_pNative, vo);
             return result;
         }
 
         public unsafe Vector3d Set(double x, double y, double z)
         {
-            Module1.ahy(m_pNative, x, y, z);
+            Module1.AstGeomVector3d_set(m_pNative, x, y, z);
             return this;
         }
 
         /// <summary>
         /// The setter copies into the existing native vector; the owned pointer does not change.
         /// </summary>
-        public unsafe AstGeomVector3d* Native { get { return m_pNative; } set { Module1.vq(m_pNative, value); } }
+        public unsafe AstGeomVector3d* Native { get { return m_pNative; } set { Module1.AstGeomVector3d_assign(m_pNative, value); } }
 
         /// <summary>
         /// Releases native state only when called through Dispose.

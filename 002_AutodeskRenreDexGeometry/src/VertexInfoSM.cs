@@ -260,7 +260,7 @@ namespace Autodesk.RenreDex.Geometry
             // When the allocation yields null, construction is skipped and m_pNative stays null;
             // later calls then receive a null native pointer.
             if (pMemory != null)
-               pMatrix = Module1.acv(pMemory, ntvMatrix);
+               pMatrix = Module1.AstGeomMatrix2d_construct(pMemory, ntvMatrix);
             bConstructed = true;
          }
          finally
@@ -286,7 +286,7 @@ namespace Autodesk.RenreDex.Geometry
          try
          {
             if (pMemory != null)
-               pMatrix = Module1.acv(pMemory, source.m_pNative);
+               pMatrix = Module1.AstGeomMatrix2d_construct(pMemory, source.m_pNative);
             bConstructed = true;
          }
          finally
@@ -308,7 +308,7 @@ namespace Autodesk.RenreDex.Geometry
          try
          {
             if (pMemory != null)
-               pMatrix = Module1.acv(pMemory);
+               pMatrix = Module1.AstGeomMatrix2d_construct(pMemory);
             bConstructed = true;
          }
          finally
@@ -324,7 +324,7 @@ namespace Autodesk.RenreDex.Geometry
       /// </summary>
       public unsafe Matrix2d SetToIdentity()
       {
-         Module1.act(m_pNative);
+         Module1.AstGeomMatrix2d_setToIdentity(m_pNative);
          return this;
       }
       /// <summary>
@@ -332,22 +332,22 @@ namespace Autodesk.RenreDex.Geometry
       /// </summary>
       public unsafe Matrix2d PreMultBy(Matrix2d matLeftSide)
       {
-         Module1.acr(m_pNative, matLeftSide.m_pNative);
+         Module1.AstGeomMatrix2d_preMultBy(m_pNative, matLeftSide.m_pNative);
          return this;
       }
       public unsafe Matrix2d PostMultBy(Matrix2d matRightSide)
       {
-         Module1.acq(m_pNative, matRightSide.m_pNative);
+         Module1.AstGeomMatrix2d_postMultBy(m_pNative, matRightSide.m_pNative);
          return this;
       }
       public unsafe Matrix2d SetToProduct(Matrix2d mat1, Matrix2d mat2)
       {
-         Module1.acp(m_pNative, mat1.m_pNative, mat2.m_pNative);
+         Module1.AstGeomMatrix2d_setToProduct(m_pNative, mat1.m_pNative, mat2.m_pNative);
          return this;
       }
       public unsafe Matrix2d Invert()
       {
-         Module1.aco(m_pNative);
+         Module1.AstGeomMatrix2d_invert(m_pNative);
          return this;
       }
       /// <summary>
@@ -355,15 +355,15 @@ namespace Autodesk.RenreDex.Geometry
       /// </summary>
       public unsafe bool IsSingular()
       {
-         return Module1.acm(m_pNative, Tol.globalTol.Native);
+         return Module1.AstGeomMatrix2d_isSingular(m_pNative, Tol.globalTol.Native);
       }
       public unsafe bool IsSingular(Tol tol)
       {
-         return Module1.acm(m_pNative, tol.Native);
+         return Module1.AstGeomMatrix2d_isSingular(m_pNative, tol.Native);
       }
       public unsafe Matrix2d Transpose()
       {
-         Module1.acl(m_pNative);
+         Module1.AstGeomMatrix2d_transpose(m_pNative);
          return this;
       }
       /// <summary>
@@ -378,7 +378,7 @@ namespace Autodesk.RenreDex.Geometry
          // dereferenced.
          if (object.ReferenceEquals(matThis, null) || object.ReferenceEquals(matOther, null))
             return false;
-         return Module1.acj(matThis.m_pNative, matOther.m_pNative);
+         return Module1.AstGeomMatrix2d_operatorEquals(matThis.m_pNative, matOther.m_pNative);
       }
       /// <summary>
       /// Mirrors operator ==: the same instance or two nulls give false, and one null gives true.
@@ -389,7 +389,7 @@ namespace Autodesk.RenreDex.Geometry
             return false;
          if (object.ReferenceEquals(matThis, null) || object.ReferenceEquals(matOther, null))
             return true;
-         return Module1.aci(matThis.m_pNative, matOther.m_pNative);
+         return Module1.AstGeomMatrix2d_operatorNotEquals(matThis.m_pNative, matOther.m_pNative);
       }
       /// <summary>
       /// Without an explicit tolerance, the comparison uses Tol.globalTol, so changing the global
@@ -397,49 +397,49 @@ namespace Autodesk.RenreDex.Geometry
       /// </summary>
       public unsafe bool IsEqualTo(Matrix2d matOther)
       {
-         return Module1.ach(m_pNative, matOther.m_pNative, Tol.globalTol.Native);
+         return Module1.AstGeomMatrix2d_isEqualTo(m_pNative, matOther.m_pNative, Tol.globalTol.Native);
       }
       public unsafe bool IsEqualTo(Matrix2d matOther, Tol tol)
       {
-         return Module1.ach(m_pNative, matOther.m_pNative, tol.Native);
+         return Module1.AstGeomMatrix2d_isEqualTo(m_pNative, matOther.m_pNative, tol.Native);
       }
       public unsafe bool IsUniScaledOrtho()
       {
-         return Module1.acg(m_pNative, Tol.globalTol.Native);
+         return Module1.AstGeomMatrix2d_isUniScaledOrtho(m_pNative, Tol.globalTol.Native);
       }
       public unsafe bool IsUniScaledOrtho(Tol tol)
       {
-         return Module1.acg(m_pNative, tol.Native);
+         return Module1.AstGeomMatrix2d_isUniScaledOrtho(m_pNative, tol.Native);
       }
       public unsafe bool IsScaledOrtho()
       {
-         return Module1.acg(m_pNative, Tol.globalTol.Native);
+         return Module1.AstGeomMatrix2d_isUniScaledOrtho(m_pNative, Tol.globalTol.Native);
       }
       public unsafe bool IsScaledOrtho(Tol tol)
       {
-         return Module1.acg(m_pNative, tol.Native);
+         return Module1.AstGeomMatrix2d_isUniScaledOrtho(m_pNative, tol.Native);
       }
       public unsafe double GetScale()
       {
-         return Module1.acf(m_pNative);
+         return Module1.AstGeomMatrix2d_scale(m_pNative);
       }
       public unsafe double GetDet()
       {
-         return Module1.ace(m_pNative);
+         return Module1.AstGeomMatrix2d_det(m_pNative);
       }
       public unsafe Matrix2d SetTranslation(Vector2d vec)
       {
-         Module1.acd(m_pNative, vec.Native);
+         Module1.AstGeomMatrix2d_setTranslation(m_pNative, vec.Native);
          return this;
       }
       public unsafe Matrix2d SetCoordSystem(Point2d ptOrig, Vector2d vE0, Vector2d vE1)
       {
-         Module1.acb(m_pNative, ptOrig.Native, vE0.Native, vE1.Native);
+         Module1.AstGeomMatrix2d_setCoordSystem(m_pNative, ptOrig.Native, vE0.Native, vE1.Native);
          return this;
       }
       public unsafe Matrix2d SetToTranslation(Vector2d vTranslation)
       {
-         Module1.abz(m_pNative, vTranslation.Native);
+         Module1.AstGeomMatrix2d_setToTranslation(m_pNative, vTranslation.Native);
          return this;
       }
       /// <summary>
@@ -447,12 +447,12 @@ namespace Autodesk.RenreDex.Geometry
       /// </summary>
       public unsafe Matrix2d SetToRotation(double dAngle)
       {
-         Module1.aby(m_pNative, dAngle, Point2d.kOrigin.Native);
+         Module1.AstGeomMatrix2d_setToRotation(m_pNative, dAngle, Point2d.kOrigin.Native);
          return this;
       }
       public unsafe Matrix2d SetToRotation(double dAngle, Point2d ptCenter)
       {
-         Module1.aby(m_pNative, dAngle, ptCenter.Native);
+         Module1.AstGeomMatrix2d_setToRotation(m_pNative, dAngle, ptCenter.Native);
          return this;
       }
       /// <summary>
@@ -460,27 +460,27 @@ namespace Autodesk.RenreDex.Geometry
       /// </summary>
       public unsafe Matrix2d SetToScaling(double dScaleAll)
       {
-         Module1.abx(m_pNative, dScaleAll, Point2d.kOrigin.Native);
+         Module1.AstGeomMatrix2d_setToScaling(m_pNative, dScaleAll, Point2d.kOrigin.Native);
          return this;
       }
       public unsafe Matrix2d SetToScaling(double dScaleAll, Point2d ptCenter)
       {
-         Module1.abx(m_pNative, dScaleAll, ptCenter.Native);
+         Module1.AstGeomMatrix2d_setToScaling(m_pNative, dScaleAll, ptCenter.Native);
          return this;
       }
       public unsafe Matrix2d SetToMirroring(Line2d lineMirror)
       {
-         Module1.abw(m_pNative, lineMirror.Native);
+         Module1.AstGeomMatrix2d_setToMirroring(m_pNative, lineMirror.Native);
          return this;
       }
       public unsafe Matrix2d SetToMirroring(Point2d ptMirror)
       {
-         Module1.abw(m_pNative, ptMirror.Native);
+         Module1.AstGeomMatrix2d_setToMirroring(m_pNative, ptMirror.Native);
          return this;
       }
       public unsafe Matrix2d SetToAlignCoordSys(Point2d ptFromOrigin, Vector2d vFromE0, Vector2d vFromE1, Point2d ptToOrigin, Vector2d ptToE0, Vector2d ptToE1)
       {
-         Module1.abv(m_pNative, ptFromOrigin.Native, vFromE0.Native, vFromE1.Native, ptToOrigin.Native, ptToE0.Native, ptToE1.Native);
+         Module1.AstGeomMatrix2d_setToAlignCoordSys(m_pNative, ptFromOrigin.Native, vFromE0.Native, vFromE1.Native, ptToOrigin.Native, ptToE0.Native, ptToE1.Native);
          return this;
       }
       #region Native support
@@ -492,7 +492,7 @@ namespace Autodesk.RenreDex.Geometry
          get { return m_pNative; }
          // Passes both pointers to a native routine instead of reassigning m_pNative, so ownership
          // of the field does not change here.
-         set { Module1.acu(m_pNative, value); }
+         set { Module1.AstGeomMatrix2d_assign(m_pNative, value); }
       }
       #endregion
       #region Dispose functionality
@@ -528,7 +528,7 @@ namespace Autodesk.RenreDex.Geometry
          try
          {
             if (pMemory != null)
-               pMatrix = Module1.aee(pMemory, matrix);
+               pMatrix = Module1.AstGeomMatrix3d_construct(pMemory, matrix);
             bConstructed = true;
          }
          finally
@@ -552,7 +552,7 @@ namespace Autodesk.RenreDex.Geometry
          try
          {
             if (pMemory != null)
-               pMatrix = Module1.aee(pMemory, source.m_pNative);
+               pMatrix = Module1.AstGeomMatrix3d_construct(pMemory, source.m_pNative);
             bConstructed = true;
          }
          finally
@@ -570,7 +570,7 @@ namespace Autodesk.RenreDex.Geometry
          try
          {
             if (pMemory != null)
-               pMatrix = Module1.aee(pMemory);
+               pMatrix = Module1.AstGeomMatrix3d_construct(pMemory);
             bConstructed = true;
          }
          finally
@@ -586,22 +586,22 @@ namespace Autodesk.RenreDex.Geometry
       /// </summary>
       public unsafe Matrix3d SetToIdentity()
       {
-         Module1.aed(m_pNative);
+         Module1.AstGeomMatrix3d_setToIdentity(m_pNative);
          return this;
       }
       public unsafe Matrix3d PreMultBy(Matrix3d matLeftSide)
       {
-         Module1.aeb(m_pNative, matLeftSide.m_pNative);
+         Module1.AstGeomMatrix3d_preMultBy(m_pNative, matLeftSide.m_pNative);
          return this;
       }
       public unsafe Matrix3d PostMultBy(Matrix3d matRightSide)
       {
-         Module1.aea(m_pNative, matRightSide.m_pNative);
+         Module1.AstGeomMatrix3d_postMultBy(m_pNative, matRightSide.m_pNative);
          return this;
       }
       public unsafe Matrix3d Invert()
       {
-         Module1.adz(m_pNative);
+         Module1.AstGeomMatrix3d_invert(m_pNative);
          return this;
       }
       /// <summary>
@@ -609,15 +609,15 @@ namespace Autodesk.RenreDex.Geometry
       /// </summary>
       public unsafe bool IsSingular()
       {
-         return Module1.adx(m_pNative, Tol.globalTol.Native);
+         return Module1.AstGeomMatrix3d_isSingular(m_pNative, Tol.globalTol.Native);
       }
       public unsafe bool IsSingular(Tol tol)
       {
-         return Module1.adx(m_pNative, tol.Native);
+         return Module1.AstGeomMatrix3d_isSingular(m_pNative, tol.Native);
       }
       public unsafe Matrix3d Transpose()
       {
-         Module1.adw(m_pNative);
+         Module1.AstGeomMatrix3d_transpose(m_pNative);
          return this;
       }
       /// <summary>
@@ -630,7 +630,7 @@ namespace Autodesk.RenreDex.Geometry
             return true;
          if (object.ReferenceEquals(matThis, null) || object.ReferenceEquals(matOther, null))
             return false;
-         return Module1.adu(matThis.m_pNative, matOther.m_pNative);
+         return Module1.AstGeomMatrix3d_operatorEquals(matThis.m_pNative, matOther.m_pNative);
       }
       /// <summary>
       /// Same instance or both null gives false; exactly one null gives true without a native call.
@@ -641,49 +641,49 @@ namespace Autodesk.RenreDex.Geometry
             return false;
          if (object.ReferenceEquals(matThis, null) || object.ReferenceEquals(matOther, null))
             return true;
-         return Module1.adt(matThis.m_pNative, matOther.m_pNative);
+         return Module1.AstGeomMatrix3d_operatorNotEquals(matThis.m_pNative, matOther.m_pNative);
       }
       public unsafe bool IsEqualTo(Matrix3d mat)
       {
-         return Module1.ads(m_pNative, mat.m_pNative, Tol.globalTol.Native);
+         return Module1.AstGeomMatrix3d_isEqualTo(m_pNative, mat.m_pNative, Tol.globalTol.Native);
       }
       public unsafe bool IsEqualTo(Matrix3d mat, Tol tol)
       {
-         return Module1.ads(m_pNative, mat.m_pNative, tol.Native);
+         return Module1.AstGeomMatrix3d_isEqualTo(m_pNative, mat.m_pNative, tol.Native);
       }
       public unsafe bool IsUniScaledOrtho()
       {
-         return Module1.adr(m_pNative, Tol.globalTol.Native);
+         return Module1.AstGeomMatrix3d_isUniScaledOrtho(m_pNative, Tol.globalTol.Native);
       }
       public unsafe bool IsUniScaledOrtho(Tol tol)
       {
-         return Module1.adr(m_pNative, tol.Native);
+         return Module1.AstGeomMatrix3d_isUniScaledOrtho(m_pNative, tol.Native);
       }
       public unsafe bool IsScaledOrtho()
       {
-         return Module1.adq(m_pNative, Tol.globalTol.Native);
+         return Module1.AstGeomMatrix3d_isScaledOrtho(m_pNative, Tol.globalTol.Native);
       }
       public unsafe bool IsScaledOrtho(Tol tol)
       {
-         return Module1.adq(m_pNative, tol.Native);
+         return Module1.AstGeomMatrix3d_isScaledOrtho(m_pNative, tol.Native);
       }
       public unsafe double GetDet()
       {
-         return Module1.adp(m_pNative);
+         return Module1.AstGeomMatrix3d_det(m_pNative);
       }
       public unsafe Matrix3d SetTranslation(Vector3d vTranslation)
       {
-         Module1.ado(m_pNative, vTranslation.Native);
+         Module1.AstGeomMatrix3d_setTranslation(m_pNative, vTranslation.Native);
          return this;
       }
       public unsafe Matrix3d SetCoordSystem(Point3d ptOrigin, Vector3d vXAxis, Vector3d vYAxis, Vector3d vZAxis)
       {
-         Module1.adm(m_pNative, ptOrigin.Native, vXAxis.Native, vYAxis.Native, vZAxis.Native);
+         Module1.AstGeomMatrix3d_setCoordSystem(m_pNative, ptOrigin.Native, vXAxis.Native, vYAxis.Native, vZAxis.Native);
          return this;
       }
       public unsafe Matrix3d SetToTranslation(Vector3d vTranslation)
       {
-         Module1.adk(m_pNative, vTranslation.Native);
+         Module1.AstGeomMatrix3d_setToTranslation(m_pNative, vTranslation.Native);
          return this;
       }
       /// <summary>
@@ -691,12 +691,12 @@ namespace Autodesk.RenreDex.Geometry
       /// </summary>
       public unsafe Matrix3d SetToRotation(double dAngle, Vector3d vAxis)
       {
-         Module1.adj(m_pNative, dAngle, vAxis.Native, Point3d.kOrigin.Native);
+         Module1.AstGeomMatrix3d_setToRotation(m_pNative, dAngle, vAxis.Native, Point3d.kOrigin.Native);
          return this;
       }
       public unsafe Matrix3d SetToRotation(double dAngle, Vector3d vAxis, Point3d ptCenter)
       {
-         Module1.adj(m_pNative, dAngle, vAxis.Native, ptCenter.Native);
+         Module1.AstGeomMatrix3d_setToRotation(m_pNative, dAngle, vAxis.Native, ptCenter.Native);
          return this;
       }
       /// <summary>
@@ -704,47 +704,47 @@ namespace Autodesk.RenreDex.Geometry
       /// </summary>
       public unsafe Matrix3d SetToScaling(double dScaleAll)
       {
-         Module1.adi(m_pNative, dScaleAll, Point3d.kOrigin.Native);
+         Module1.AstGeomMatrix3d_setToScaling(m_pNative, dScaleAll, Point3d.kOrigin.Native);
          return this;
       }
       public unsafe Matrix3d SetToScaling(double dScaleAll, Point3d ptCenter)
       {
-         Module1.adi(m_pNative, dScaleAll, ptCenter.Native);
+         Module1.AstGeomMatrix3d_setToScaling(m_pNative, dScaleAll, ptCenter.Native);
          return this;
       }
       public unsafe Matrix3d SetToMirroring(Line3d lineMirror)
       {
-         Module1.adh(m_pNative, lineMirror.Native);
+         Module1.AstGeomMatrix3d_setToMirroring(m_pNative, lineMirror.Native);
          return this;
       }
       public unsafe Matrix3d SetToMirroring(Point3d ptMirror)
       {
-         Module1.adh(m_pNative, ptMirror.Native);
+         Module1.AstGeomMatrix3d_setToMirroring(m_pNative, ptMirror.Native);
          return this;
       }
       public unsafe Matrix3d SetToMirroring(Plane plMirror)
       {
-         Module1.adh(m_pNative, plMirror.Native);
+         Module1.AstGeomMatrix3d_setToMirroring(m_pNative, plMirror.Native);
          return this;
       }
       public unsafe Matrix3d SetToAlignCoordSys(Point3d ptFromOrigin, Vector3d vFromXAxis, Vector3d vFromYAxis, Vector3d vFromZAxis, Point3d ptToOrigin, Vector3d vToXAxis, Vector3d vToYAxis, Vector3d vToZAxis)
       {
-         Module1.adf(m_pNative, ptFromOrigin.Native, vFromXAxis.Native, vFromYAxis.Native, vFromZAxis.Native, ptToOrigin.Native, vToXAxis.Native, vToYAxis.Native, vToZAxis.Native);
+         Module1.AstGeomMatrix3d_setToAlignCoordSys(m_pNative, ptFromOrigin.Native, vFromXAxis.Native, vFromYAxis.Native, vFromZAxis.Native, ptToOrigin.Native, vToXAxis.Native, vToYAxis.Native, vToZAxis.Native);
          return this;
       }
       public unsafe Matrix3d SetToPlaneToWorld(Plane plane)
       {
-         Module1.ade(m_pNative, plane.Native);
+         Module1.AstGeomMatrix3d_setToPlaneToWorld(m_pNative, plane.Native);
          return this;
       }
       public unsafe Matrix3d SetToPlaneToWorld(Vector3d vNormal)
       {
-         Module1.ade(m_pNative, vNormal.Native);
+         Module1.AstGeomMatrix3d_setToPlaneToWorld(m_pNative, vNormal.Native);
          return this;
       }
       public unsafe double GetScale()
       {
-         return Module1.acx(m_pNative);
+         return Module1.AstGeomMatrix3d_scale(m_pNative);
       }
       #region Native support
       /// <summary>
@@ -754,7 +754,7 @@ namespace Autodesk.RenreDex.Geometry
       {
          get { return m_pNative; }
          // Passes both pointers to a native routine instead of reassigning m_pNative.
-         set { Module1.acw(m_pNative, value); }
+         set { Module1.AstGeomMatrix3d_assign(m_pNative, value); }
       }
       #endregion
       #region Dispose functionality

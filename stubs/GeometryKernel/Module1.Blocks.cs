@@ -254,7 +254,7 @@ internal static unsafe partial class Module1
 		Unit(a + 4, (double*)n);
 		a[7] = r; a[8] = err;
 	}
-	internal static void agt(AstGeomVertexInfo* v) { aio(agk(v)); }
+	internal static void agt(AstGeomVertexInfo* v) { AstGeomVector3d_negate(agk(v)); }
 	internal static int ags(AstGeomVertexInfo* v, AstGeomMatrix3d* m)
 	{
 		double* a = (double*)v, r = stackalloc double[3];
@@ -265,7 +265,7 @@ internal static unsafe partial class Module1
 		double s = Len(r);
 		XformVector((double*)m, a + 4);
 		Unit(a + 4, a + 4);
-		if (Det((double*)m, 4) < 0) aio(agk(v));
+		if (Det((double*)m, 4) < 0) AstGeomVector3d_negate(agk(v));
 		a[7] *= s;
 		return 0;
 	}
@@ -278,7 +278,7 @@ internal static unsafe partial class Module1
 		if (!ProjectAlong(pl, a + 1, (double*)dir)) return 1;
 		bool flip = Dot(a + 4, (double*)pl) < 0;
 		Unit(a + 4, (double*)pl);
-		if (flip) aio(agk(v));
+		if (flip) AstGeomVector3d_negate(agk(v));
 		return 0;
 	}
 	/// <summary>Moves p along dir onto the plane; false when dir runs parallel to it.</summary>

@@ -57,7 +57,7 @@ internal static unsafe partial class Module1
 	{
 		double* a = (double*)l, b = (double*)o;
 		double dist = Math.Abs((b[1] - a[1]) * a[4] - (b[2] - a[2]) * a[3]);
-		return aha(aat(l), aat(o), tol) && dist <= EqPoint(tol);
+		return AstGeomVector2d_isParallelTo(aat(l), aat(o), tol) && dist <= EqPoint(tol);
 	}
 	internal static void age(AstGeomRay2d* r, AstGeomPoint2d* a, AstGeomPoint2d* b) { aax((AstGeomLine2d*)r, a, b); }
 	internal static void age(AstGeomRay2d* r, AstGeomPoint2d* a, AstGeomVector2d* d) { aax((AstGeomLine2d*)r, a, d); }
@@ -448,7 +448,7 @@ internal static unsafe partial class Module1
 		double ta, tb, x, y;
 		ClosestPair((double*)c, (double*)other, out ta, out tb);
 		Eval2((double*)other, tb, out x, out y);
-		aey(onOther, x, y);
+		AstGeomPoint2d_set(onOther, x, y);
 		Eval2((double*)c, ta, out x, out y);
 		return (AstGeomPoint2d*)Result(x, y);
 	}

@@ -347,7 +347,7 @@ internal static unsafe partial class Module1
 			CopyBytes(PInfo(p, j), infos + 9 * old, 72);
 			if (agj(PInfo(p, j)) == 0) agt(PInfo(p, j));
 		}
-		if (*PInt(p, 96) != 0) aio((AstGeomVector3d*)PNormal(p));
+		if (*PInt(p, 96) != 0) AstGeomVector3d_negate((AstGeomVector3d*)PNormal(p));
 	}
 	internal static int zm(AstGeomPolyline3d* p, AstGeomVector3d* desired, bool reserved)
 	{
@@ -365,7 +365,7 @@ internal static unsafe partial class Module1
 		if (segs == 0) return 1;
 		double* n = stackalloc double[3];
 		Copy(n, (double*)yj(p), 3);
-		if (SignedArea(p, n) < 0) aio((AstGeomVector3d*)n);
+		if (SignedArea(p, n) < 0) AstGeomVector3d_negate((AstGeomVector3d*)n);
 		double* moved = stackalloc double[3 * cnt], o1 = stackalloc double[3], o2 = stackalloc double[3], d = stackalloc double[3];
 		for (int i = 0; i < cnt; i++)
 		{

@@ -106,35 +106,35 @@ internal static unsafe partial class Module1
 	#endregion
 
 	#region tolerance
-	internal static double aas(AstGeomTol* t) { return ((double*)t)[0]; }
-	internal static void aar(AstGeomTol* t, double v) { ((double*)t)[0] = v; }
-	internal static double aaq(AstGeomTol* t) { return ((double*)t)[1]; }
-	internal static void aap(AstGeomTol* t, double v) { ((double*)t)[1] = v; }
-	internal static void aao(AstGeomTol* t, AstGeomTol* s) { Copy((double*)t, (double*)s, 2); }
+	internal static double AstGeomTol_equalPoint(AstGeomTol* t) { return ((double*)t)[0]; }
+	internal static void AstGeomTol_setEqualPoint(AstGeomTol* t, double v) { ((double*)t)[0] = v; }
+	internal static double AstGeomTol_equalVector(AstGeomTol* t) { return ((double*)t)[1]; }
+	internal static void AstGeomTol_setEqualVector(AstGeomTol* t, double v) { ((double*)t)[1] = v; }
+	internal static void AstGeomTol_assign(AstGeomTol* t, AstGeomTol* s) { Copy((double*)t, (double*)s, 2); }
 	#endregion
 
 	#region 3D points
-	internal static AstGeomPoint3d* sw(AstGeomPoint3d* p) { Set((double*)p, 0, 0, 0); return p; }
-	internal static AstGeomPoint3d* sw(AstGeomPoint3d* p, AstGeomPoint3d* s) { Copy((double*)p, (double*)s, 3); return p; }
-	internal static AstGeomPoint3d* sw(AstGeomPoint3d* p, double x, double y, double z) { Set((double*)p, x, y, z); return p; }
-	internal static void xy(AstGeomPoint3d* p, AstGeomPoint3d* s) { Copy((double*)p, (double*)s, 3); }
-	internal static bool afp(AstGeomPoint3d* a, AstGeomPoint3d* b, AstGeomTol* tol) { return Dist((double*)a, (double*)b) <= EqPoint(tol); }
-	internal static bool afw(AstGeomPoint3d* a, AstGeomPoint3d* b) { return afp(a, b, null); }
-	internal static bool afv(AstGeomPoint3d* a, AstGeomPoint3d* b) { return !afp(a, b, null); }
-	internal static double afs(AstGeomPoint3d* a, AstGeomPoint3d* b) { return Dist((double*)a, (double*)b); }
-	internal static double agd(AstGeomPoint3d* p, AstGeomVector3d* v) { return Dot((double*)p, (double*)v); }
-	internal static void afn(AstGeomPoint3d* p, AstGeomVector3d* v)
+	internal static AstGeomPoint3d* AstGeomPoint3d_construct(AstGeomPoint3d* p) { Set((double*)p, 0, 0, 0); return p; }
+	internal static AstGeomPoint3d* AstGeomPoint3d_construct(AstGeomPoint3d* p, AstGeomPoint3d* s) { Copy((double*)p, (double*)s, 3); return p; }
+	internal static AstGeomPoint3d* AstGeomPoint3d_construct(AstGeomPoint3d* p, double x, double y, double z) { Set((double*)p, x, y, z); return p; }
+	internal static void AstGeomPoint3d_assign(AstGeomPoint3d* p, AstGeomPoint3d* s) { Copy((double*)p, (double*)s, 3); }
+	internal static bool AstGeomPoint3d_isEqualTo(AstGeomPoint3d* a, AstGeomPoint3d* b, AstGeomTol* tol) { return Dist((double*)a, (double*)b) <= EqPoint(tol); }
+	internal static bool AstGeomPoint3d_operatorEquals(AstGeomPoint3d* a, AstGeomPoint3d* b) { return AstGeomPoint3d_isEqualTo(a, b, null); }
+	internal static bool AstGeomPoint3d_operatorNotEquals(AstGeomPoint3d* a, AstGeomPoint3d* b) { return !AstGeomPoint3d_isEqualTo(a, b, null); }
+	internal static double AstGeomPoint3d_distanceTo(AstGeomPoint3d* a, AstGeomPoint3d* b) { return Dist((double*)a, (double*)b); }
+	internal static double AstGeomPoint3d_dotProduct(AstGeomPoint3d* p, AstGeomVector3d* v) { return Dot((double*)p, (double*)v); }
+	internal static void AstGeomPoint3d_add(AstGeomPoint3d* p, AstGeomVector3d* v)
 	{
 		double* a = (double*)p, b = (double*)v;
 		Set(a, a[0] + b[0], a[1] + b[1], a[2] + b[2]);
 	}
-	internal static void afo(AstGeomPoint3d* p, double x, double y, double z) { Set((double*)p, x, y, z); }
-	internal static void aga(AstGeomPoint3d* p, double f, AstGeomPoint3d* wrt)
+	internal static void AstGeomPoint3d_set(AstGeomPoint3d* p, double x, double y, double z) { Set((double*)p, x, y, z); }
+	internal static void AstGeomPoint3d_scaleBy(AstGeomPoint3d* p, double f, AstGeomPoint3d* wrt)
 	{
 		double* a = (double*)p, c = (double*)wrt;
 		Set(a, c[0] + (a[0] - c[0]) * f, c[1] + (a[1] - c[1]) * f, c[2] + (a[2] - c[2]) * f);
 	}
-	internal static void agb(AstGeomPoint3d* p, double angle, AstGeomVector3d* axis, AstGeomPoint3d* wrt)
+	internal static void AstGeomPoint3d_rotateBy(AstGeomPoint3d* p, double angle, AstGeomVector3d* axis, AstGeomPoint3d* wrt)
 	{
 		double* a = (double*)p, c = (double*)wrt, k = stackalloc double[3];
 		Unit(k, (double*)axis);
@@ -142,30 +142,30 @@ internal static unsafe partial class Module1
 		Rotate(a, angle, k);
 		Set(a, a[0] + c[0], a[1] + c[1], a[2] + c[2]);
 	}
-	internal static void agc(AstGeomPoint3d* p, AstGeomMatrix3d* m) { XformPoint((double*)m, (double*)p); }
+	internal static void AstGeomPoint3d_transformBy(AstGeomPoint3d* p, AstGeomMatrix3d* m) { XformPoint((double*)m, (double*)p); }
 	#endregion
 
 	#region 2D points
-	internal static void aey(AstGeomPoint2d* p, double x, double y) { double* a = (double*)p; a[0] = x; a[1] = y; }
-	internal static void xz(AstGeomPoint2d* p, AstGeomPoint2d* s) { Copy((double*)p, (double*)s, 2); }
-	internal static double afa(AstGeomPoint2d* a, AstGeomPoint2d* b) { return Dist2((double*)a, (double*)b); }
-	internal static bool aez(AstGeomPoint2d* a, AstGeomPoint2d* b, AstGeomTol* tol) { return afa(a, b) <= EqPoint(tol); }
-	internal static bool afd(AstGeomPoint2d* a, AstGeomPoint2d* b) { return aez(a, b, null); }
-	internal static bool afc(AstGeomPoint2d* a, AstGeomPoint2d* b) { return !aez(a, b, null); }
-	internal static void afi(AstGeomPoint2d* p, double f, AstGeomPoint2d* wrt)
+	internal static void AstGeomPoint2d_set(AstGeomPoint2d* p, double x, double y) { double* a = (double*)p; a[0] = x; a[1] = y; }
+	internal static void AstGeomPoint2d_assign(AstGeomPoint2d* p, AstGeomPoint2d* s) { Copy((double*)p, (double*)s, 2); }
+	internal static double AstGeomPoint2d_distanceTo(AstGeomPoint2d* a, AstGeomPoint2d* b) { return Dist2((double*)a, (double*)b); }
+	internal static bool AstGeomPoint2d_isEqualTo(AstGeomPoint2d* a, AstGeomPoint2d* b, AstGeomTol* tol) { return AstGeomPoint2d_distanceTo(a, b) <= EqPoint(tol); }
+	internal static bool AstGeomPoint2d_operatorEquals(AstGeomPoint2d* a, AstGeomPoint2d* b) { return AstGeomPoint2d_isEqualTo(a, b, null); }
+	internal static bool AstGeomPoint2d_operatorNotEquals(AstGeomPoint2d* a, AstGeomPoint2d* b) { return !AstGeomPoint2d_isEqualTo(a, b, null); }
+	internal static void AstGeomPoint2d_scaleBy(AstGeomPoint2d* p, double f, AstGeomPoint2d* wrt)
 	{
 		double* a = (double*)p, c = (double*)wrt;
 		a[0] = c[0] + (a[0] - c[0]) * f; a[1] = c[1] + (a[1] - c[1]) * f;
 	}
-	internal static void afj(AstGeomPoint2d* p, double angle, AstGeomPoint2d* wrt)
+	internal static void AstGeomPoint2d_rotateBy(AstGeomPoint2d* p, double angle, AstGeomPoint2d* wrt)
 	{
 		double* a = (double*)p, c = (double*)wrt;
 		double x = a[0] - c[0], y = a[1] - c[1], cs = Math.Cos(angle), sn = Math.Sin(angle);
 		a[0] = c[0] + x * cs - y * sn; a[1] = c[1] + x * sn + y * cs;
 	}
-	internal static void afk(AstGeomPoint2d* p, AstGeomMatrix2d* m) { Xform2((double*)m, (double*)p, 1.0); }
-	internal static void afl(AstGeomPoint2d* p, AstGeomMatrix2d* m, AstGeomPoint2d* s) { xz(p, s); afk(p, m); }
-	internal static void afm(AstGeomPoint2d* p, AstGeomPoint2d* s, AstGeomVector2d* v)
+	internal static void AstGeomPoint2d_transformBy(AstGeomPoint2d* p, AstGeomMatrix2d* m) { Xform2((double*)m, (double*)p, 1.0); }
+	internal static void AstGeomPoint2d_setToProduct(AstGeomPoint2d* p, AstGeomMatrix2d* m, AstGeomPoint2d* s) { AstGeomPoint2d_assign(p, s); AstGeomPoint2d_transformBy(p, m); }
+	internal static void AstGeomPoint2d_setToSum(AstGeomPoint2d* p, AstGeomPoint2d* s, AstGeomVector2d* v)
 	{
 		double* a = (double*)p, b = (double*)s, c = (double*)v;
 		a[0] = b[0] + c[0]; a[1] = b[1] + c[1];
@@ -173,119 +173,119 @@ internal static unsafe partial class Module1
 	#endregion
 
 	#region 3D vectors
-	internal static void vq(AstGeomVector3d* v, AstGeomVector3d* s) { Copy((double*)v, (double*)s, 3); }
-	internal static void ahy(AstGeomVector3d* v, double x, double y, double z) { Set((double*)v, x, y, z); }
-	internal static double aic(AstGeomVector3d* a, AstGeomVector3d* b) { return Dot((double*)a, (double*)b); }
-	internal static double aih(AstGeomVector3d* v) { return Dot((double*)v, (double*)v); }
-	internal static double aii(AstGeomVector3d* v) { return Len((double*)v); }
-	internal static void aij(AstGeomVector3d* v, AstGeomTol* tol) { if (Len((double*)v) > EqVector(tol)) Unit((double*)v, (double*)v); }
-	internal static void aio(AstGeomVector3d* v) { double* a = (double*)v; Set(a, -a[0], -a[1], -a[2]); }
-	internal static bool aig(AstGeomVector3d* v, AstGeomTol* tol) { return Len((double*)v) <= EqVector(tol); }
-	internal static bool aiq(AstGeomVector3d* a, AstGeomVector3d* b, AstGeomTol* tol)
+	internal static void AstGeomVector3d_assign(AstGeomVector3d* v, AstGeomVector3d* s) { Copy((double*)v, (double*)s, 3); }
+	internal static void AstGeomVector3d_set(AstGeomVector3d* v, double x, double y, double z) { Set((double*)v, x, y, z); }
+	internal static double AstGeomVector3d_dotProduct(AstGeomVector3d* a, AstGeomVector3d* b) { return Dot((double*)a, (double*)b); }
+	internal static double AstGeomVector3d_lengthSqrd(AstGeomVector3d* v) { return Dot((double*)v, (double*)v); }
+	internal static double AstGeomVector3d_length(AstGeomVector3d* v) { return Len((double*)v); }
+	internal static void AstGeomVector3d_normalize(AstGeomVector3d* v, AstGeomTol* tol) { if (Len((double*)v) > EqVector(tol)) Unit((double*)v, (double*)v); }
+	internal static void AstGeomVector3d_negate(AstGeomVector3d* v) { double* a = (double*)v; Set(a, -a[0], -a[1], -a[2]); }
+	internal static bool AstGeomVector3d_isZeroLength(AstGeomVector3d* v, AstGeomTol* tol) { return Len((double*)v) <= EqVector(tol); }
+	internal static bool AstGeomVector3d_isEqualTo(AstGeomVector3d* a, AstGeomVector3d* b, AstGeomTol* tol)
 	{
 		double* d = stackalloc double[3];
 		double* x = (double*)a, y = (double*)b;
 		Set(d, x[0] - y[0], x[1] - y[1], x[2] - y[2]);
 		return Len(d) <= EqVector(tol);
 	}
-	internal static bool aix(AstGeomVector3d* a, AstGeomVector3d* b) { return aiq(a, b, null); }
-	internal static bool aiw(AstGeomVector3d* a, AstGeomVector3d* b) { return !aiq(a, b, null); }
+	internal static bool AstGeomVector3d_operatorEquals(AstGeomVector3d* a, AstGeomVector3d* b) { return AstGeomVector3d_isEqualTo(a, b, null); }
+	internal static bool AstGeomVector3d_operatorNotEquals(AstGeomVector3d* a, AstGeomVector3d* b) { return !AstGeomVector3d_isEqualTo(a, b, null); }
 	/// <summary>Sine of the angle between the directions is within the tolerance.</summary>
-	internal static bool aif(AstGeomVector3d* a, AstGeomVector3d* b, AstGeomTol* tol)
+	internal static bool AstGeomVector3d_isParallelTo(AstGeomVector3d* a, AstGeomVector3d* b, AstGeomTol* tol)
 	{
 		double* ua = stackalloc double[3], ub = stackalloc double[3], c = stackalloc double[3];
 		if (!Unit(ua, (double*)a) || !Unit(ub, (double*)b)) return false;
 		Cross(c, ua, ub);
 		return Len(c) <= EqVector(tol);
 	}
-	internal static bool aie(AstGeomVector3d* a, AstGeomVector3d* b, AstGeomTol* tol) { return aif(a, b, tol) && aic(a, b) > 0; }
-	internal static bool aid(AstGeomVector3d* a, AstGeomVector3d* b, AstGeomTol* tol)
+	internal static bool AstGeomVector3d_isCodirectionalTo(AstGeomVector3d* a, AstGeomVector3d* b, AstGeomTol* tol) { return AstGeomVector3d_isParallelTo(a, b, tol) && AstGeomVector3d_dotProduct(a, b) > 0; }
+	internal static bool AstGeomVector3d_isPerpendicularTo(AstGeomVector3d* a, AstGeomVector3d* b, AstGeomTol* tol)
 	{
 		double* ua = stackalloc double[3], ub = stackalloc double[3];
 		if (!Unit(ua, (double*)a) || !Unit(ub, (double*)b)) return false;
 		return Math.Abs(Dot(ua, ub)) <= EqVector(tol);
 	}
-	internal static int aip(AstGeomVector3d* v)
+	internal static int AstGeomVector3d_largestElement(AstGeomVector3d* v)
 	{
 		double* a = (double*)v;
 		int i = Math.Abs(a[1]) > Math.Abs(a[0]) ? 1 : 0;
 		return Math.Abs(a[2]) > Math.Abs(a[i]) ? 2 : i;
 	}
-	internal static double aim(AstGeomVector3d* a, AstGeomVector3d* b) { return Angle((double*)a, (double*)b); }
-	internal static double aim(AstGeomVector3d* a, AstGeomVector3d* b, AstGeomVector3d* reference) { return AngleAbout((double*)a, (double*)b, (double*)reference); }
+	internal static double AstGeomVector3d_angleTo(AstGeomVector3d* a, AstGeomVector3d* b) { return Angle((double*)a, (double*)b); }
+	internal static double AstGeomVector3d_angleTo(AstGeomVector3d* a, AstGeomVector3d* b, AstGeomVector3d* reference) { return AngleAbout((double*)a, (double*)b, (double*)reference); }
 	/// <summary>Angle between the vector and the plane, in [0, pi/2].</summary>
-	internal static double aim(AstGeomVector3d* a, AstGeomPlane* pl)
+	internal static double AstGeomVector3d_angleTo(AstGeomVector3d* a, AstGeomPlane* pl)
 	{
 		double ang = Angle((double*)a, (double*)pl);
 		return Math.Abs(Math.PI / 2 - ang);
 	}
 	/// <summary>Angle of the vector projected into the plane, from the plane's x axis about its normal.</summary>
-	internal static double ail(AstGeomVector3d* a, AstGeomPlane* pl)
+	internal static double AstGeomVector3d_angleOnPlane(AstGeomVector3d* a, AstGeomPlane* pl)
 	{
 		double* n = stackalloc double[3], x = stackalloc double[3];
 		Unit(n, (double*)pl);
 		Perp(x, n);
 		return AngleAbout(x, (double*)a, n);
 	}
-	internal static void ais(AstGeomVector3d* v, double angle, AstGeomVector3d* axis)
+	internal static void AstGeomVector3d_rotateBy(AstGeomVector3d* v, double angle, AstGeomVector3d* axis)
 	{
 		double* k = stackalloc double[3];
 		Unit(k, (double*)axis);
 		Rotate((double*)v, angle, k);
 	}
-	internal static void ait(AstGeomVector3d* v, AstGeomMatrix3d* m) { XformVector((double*)m, (double*)v); }
+	internal static void AstGeomVector3d_transformBy(AstGeomVector3d* v, AstGeomMatrix3d* m) { XformVector((double*)m, (double*)v); }
 	#endregion
 
 	#region 2D vectors
-	internal static void xw(AstGeomVector2d* v, AstGeomVector2d* s) { Copy((double*)v, (double*)s, 2); }
-	internal static void agw(AstGeomVector2d* v, double x, double y) { double* a = (double*)v; a[0] = x; a[1] = y; }
-	internal static double agx(AstGeomVector2d* a, AstGeomVector2d* b) { double* x = (double*)a, y = (double*)b; return x[0] * y[0] + x[1] * y[1]; }
-	internal static double ahd(AstGeomVector2d* v) { return agx(v, v); }
-	internal static double ahe(AstGeomVector2d* v) { return Math.Sqrt(agx(v, v)); }
+	internal static void AstGeomVector2d_assign(AstGeomVector2d* v, AstGeomVector2d* s) { Copy((double*)v, (double*)s, 2); }
+	internal static void AstGeomVector2d_set(AstGeomVector2d* v, double x, double y) { double* a = (double*)v; a[0] = x; a[1] = y; }
+	internal static double AstGeomVector2d_dotProduct(AstGeomVector2d* a, AstGeomVector2d* b) { double* x = (double*)a, y = (double*)b; return x[0] * y[0] + x[1] * y[1]; }
+	internal static double AstGeomVector2d_lengthSqrd(AstGeomVector2d* v) { return AstGeomVector2d_dotProduct(v, v); }
+	internal static double AstGeomVector2d_length(AstGeomVector2d* v) { return Math.Sqrt(AstGeomVector2d_dotProduct(v, v)); }
 	private static double Cross2(double* a, double* b) { return a[0] * b[1] - a[1] * b[0]; }
-	internal static bool ahb(AstGeomVector2d* v, AstGeomTol* tol) { return ahe(v) <= EqVector(tol); }
-	internal static bool ahc(AstGeomVector2d* v, AstGeomTol* tol) { return Math.Abs(ahe(v) - 1.0) <= EqVector(tol); }
-	internal static bool ahn(AstGeomVector2d* a, AstGeomVector2d* b, AstGeomTol* tol)
+	internal static bool AstGeomVector2d_isZeroLength(AstGeomVector2d* v, AstGeomTol* tol) { return AstGeomVector2d_length(v) <= EqVector(tol); }
+	internal static bool AstGeomVector2d_isUnitLength(AstGeomVector2d* v, AstGeomTol* tol) { return Math.Abs(AstGeomVector2d_length(v) - 1.0) <= EqVector(tol); }
+	internal static bool AstGeomVector2d_isEqualTo(AstGeomVector2d* a, AstGeomVector2d* b, AstGeomTol* tol)
 	{
 		double* x = (double*)a, y = (double*)b;
 		return Math.Sqrt((x[0] - y[0]) * (x[0] - y[0]) + (x[1] - y[1]) * (x[1] - y[1])) <= EqVector(tol);
 	}
-	internal static bool aht(AstGeomVector2d* a, AstGeomVector2d* b) { return ahn(a, b, null); }
-	internal static bool ahs(AstGeomVector2d* a, AstGeomVector2d* b) { return !ahn(a, b, null); }
-	internal static bool aha(AstGeomVector2d* a, AstGeomVector2d* b, AstGeomTol* tol)
+	internal static bool AstGeomVector2d_operatorEquals(AstGeomVector2d* a, AstGeomVector2d* b) { return AstGeomVector2d_isEqualTo(a, b, null); }
+	internal static bool AstGeomVector2d_operatorNotEquals(AstGeomVector2d* a, AstGeomVector2d* b) { return !AstGeomVector2d_isEqualTo(a, b, null); }
+	internal static bool AstGeomVector2d_isParallelTo(AstGeomVector2d* a, AstGeomVector2d* b, AstGeomTol* tol)
 	{
-		double la = ahe(a), lb = ahe(b);
+		double la = AstGeomVector2d_length(a), lb = AstGeomVector2d_length(b);
 		if (la == 0 || lb == 0) return false;
 		return Math.Abs(Cross2((double*)a, (double*)b)) / (la * lb) <= EqVector(tol);
 	}
-	internal static bool agz(AstGeomVector2d* a, AstGeomVector2d* b, AstGeomTol* tol) { return aha(a, b, tol) && agx(a, b) > 0; }
-	internal static bool agy(AstGeomVector2d* a, AstGeomVector2d* b, AstGeomTol* tol)
+	internal static bool AstGeomVector2d_isCodirectionalTo(AstGeomVector2d* a, AstGeomVector2d* b, AstGeomTol* tol) { return AstGeomVector2d_isParallelTo(a, b, tol) && AstGeomVector2d_dotProduct(a, b) > 0; }
+	internal static bool AstGeomVector2d_isPerpendicularTo(AstGeomVector2d* a, AstGeomVector2d* b, AstGeomTol* tol)
 	{
-		double la = ahe(a), lb = ahe(b);
+		double la = AstGeomVector2d_length(a), lb = AstGeomVector2d_length(b);
 		if (la == 0 || lb == 0) return false;
-		return Math.Abs(agx(a, b)) / (la * lb) <= EqVector(tol);
+		return Math.Abs(AstGeomVector2d_dotProduct(a, b)) / (la * lb) <= EqVector(tol);
 	}
-	internal static void ahf(AstGeomVector2d* v, AstGeomTol* tol)
+	internal static void AstGeomVector2d_normalize(AstGeomVector2d* v, AstGeomTol* tol)
 	{
-		double l = ahe(v);
+		double l = AstGeomVector2d_length(v);
 		if (l > EqVector(tol)) { double* a = (double*)v; a[0] /= l; a[1] /= l; }
 	}
-	internal static void ahk(AstGeomVector2d* v) { double* a = (double*)v; a[0] = -a[0]; a[1] = -a[1]; }
-	internal static void ahl(AstGeomVector2d* v, AstGeomVector2d* a, AstGeomVector2d* b)
+	internal static void AstGeomVector2d_negate(AstGeomVector2d* v) { double* a = (double*)v; a[0] = -a[0]; a[1] = -a[1]; }
+	internal static void AstGeomVector2d_setToSum(AstGeomVector2d* v, AstGeomVector2d* a, AstGeomVector2d* b)
 	{
 		double* r = (double*)v, x = (double*)a, y = (double*)b;
 		double rx = x[0] + y[0], ry = x[1] + y[1];
 		r[0] = rx; r[1] = ry;
 	}
-	internal static void ahm(AstGeomVector2d* v, AstGeomVector2d* a, double f)
+	internal static void AstGeomVector2d_setToProduct(AstGeomVector2d* v, AstGeomVector2d* a, double f)
 	{
 		double* r = (double*)v, x = (double*)a;
 		double rx = x[0] * f, ry = x[1] * f;
 		r[0] = rx; r[1] = ry;
 	}
-	internal static void ahm(AstGeomVector2d* v, AstGeomMatrix2d* m, AstGeomVector2d* a) { xw(v, a); ahq(v, m); }
+	internal static void AstGeomVector2d_setToProduct(AstGeomVector2d* v, AstGeomMatrix2d* m, AstGeomVector2d* a) { AstGeomVector2d_assign(v, a); AstGeomVector2d_transformBy(v, m); }
 	/// <summary>Reflects v in the line of direction l.</summary>
-	internal static void aho(AstGeomVector2d* v, AstGeomVector2d* l)
+	internal static void AstGeomVector2d_mirror(AstGeomVector2d* v, AstGeomVector2d* l)
 	{
 		double* a = (double*)v, u = (double*)l;
 		double ll = u[0] * u[0] + u[1] * u[1];
@@ -293,15 +293,15 @@ internal static unsafe partial class Module1
 		double d = 2 * (a[0] * u[0] + a[1] * u[1]) / ll;
 		a[0] = d * u[0] - a[0]; a[1] = d * u[1] - a[1];
 	}
-	internal static void ahp(AstGeomVector2d* v, double angle)
+	internal static void AstGeomVector2d_rotateBy(AstGeomVector2d* v, double angle)
 	{
 		double* a = (double*)v;
 		double cs = Math.Cos(angle), sn = Math.Sin(angle), x = a[0], y = a[1];
 		a[0] = x * cs - y * sn; a[1] = x * sn + y * cs;
 	}
-	internal static void ahq(AstGeomVector2d* v, AstGeomMatrix2d* m) { Xform2((double*)m, (double*)v, 0.0); }
+	internal static void AstGeomVector2d_transformBy(AstGeomVector2d* v, AstGeomMatrix2d* m) { Xform2((double*)m, (double*)v, 0.0); }
 	/// <summary>Angle of the vector from the x axis, in [0, 2pi).</summary>
-	internal static double ahi(AstGeomVector2d* v)
+	internal static double AstGeomVector2d_angle(AstGeomVector2d* v)
 	{
 		double* a = (double*)v;
 		double ang = Math.Atan2(a[1], a[0]);
@@ -309,7 +309,7 @@ internal static unsafe partial class Module1
 	}
 	/// <summary>Angle between the two vectors; unsigned in [0, pi], or counter-clockwise in [0, 2pi)
 	/// when the first flag is false.</summary>
-	internal static double ahh(AstGeomVector2d* a, AstGeomVector2d* b, bool unsigned, bool clockwise)
+	internal static double AstGeomVector2d_angleTo(AstGeomVector2d* a, AstGeomVector2d* b, bool unsigned, bool clockwise)
 	{
 		double* x = (double*)a, y = (double*)b;
 		double ang = Math.Atan2(Cross2(x, y), x[0] * y[0] + x[1] * y[1]);
@@ -446,35 +446,35 @@ internal static unsafe partial class Module1
 		return max;
 	}
 
-	internal static AstGeomMatrix3d* aee(AstGeomMatrix3d* m) { Identity((double*)m, 4); return m; }
-	internal static AstGeomMatrix3d* aee(AstGeomMatrix3d* m, AstGeomMatrix3d* s) { Copy((double*)m, (double*)s, 16); return m; }
-	internal static void acw(AstGeomMatrix3d* m, AstGeomMatrix3d* s) { Copy((double*)m, (double*)s, 16); }
-	internal static void aed(AstGeomMatrix3d* m) { Identity((double*)m, 4); }
-	internal static void aeb(AstGeomMatrix3d* m, AstGeomMatrix3d* left) { Mult((double*)m, (double*)left, (double*)m, 4); }
-	internal static void aea(AstGeomMatrix3d* m, AstGeomMatrix3d* right) { Mult((double*)m, (double*)m, (double*)right, 4); }
-	internal static void adz(AstGeomMatrix3d* m) { Invert((double*)m, 4); }
-	internal static bool adx(AstGeomMatrix3d* m, AstGeomTol* tol) { return Math.Abs(Det((double*)m, 4)) <= EqVector(tol); }
-	internal static void adw(AstGeomMatrix3d* m) { Transpose((double*)m, 4); }
-	internal static bool ads(AstGeomMatrix3d* a, AstGeomMatrix3d* b, AstGeomTol* tol) { return Equal((double*)a, (double*)b, 4, EqVector(tol)); }
-	internal static bool adu(AstGeomMatrix3d* a, AstGeomMatrix3d* b) { return ads(a, b, null); }
-	internal static bool adt(AstGeomMatrix3d* a, AstGeomMatrix3d* b) { return !ads(a, b, null); }
-	internal static bool adr(AstGeomMatrix3d* m, AstGeomTol* tol) { return ScaledOrtho((double*)m, 4, EqVector(tol), true); }
-	internal static bool adq(AstGeomMatrix3d* m, AstGeomTol* tol) { return ScaledOrtho((double*)m, 4, EqVector(tol), false); }
-	internal static double adp(AstGeomMatrix3d* m) { return Det((double*)m, 4); }
-	internal static double acx(AstGeomMatrix3d* m) { return Scale((double*)m, 4); }
-	internal static void ado(AstGeomMatrix3d* m, AstGeomVector3d* v)
+	internal static AstGeomMatrix3d* AstGeomMatrix3d_construct(AstGeomMatrix3d* m) { Identity((double*)m, 4); return m; }
+	internal static AstGeomMatrix3d* AstGeomMatrix3d_construct(AstGeomMatrix3d* m, AstGeomMatrix3d* s) { Copy((double*)m, (double*)s, 16); return m; }
+	internal static void AstGeomMatrix3d_assign(AstGeomMatrix3d* m, AstGeomMatrix3d* s) { Copy((double*)m, (double*)s, 16); }
+	internal static void AstGeomMatrix3d_setToIdentity(AstGeomMatrix3d* m) { Identity((double*)m, 4); }
+	internal static void AstGeomMatrix3d_preMultBy(AstGeomMatrix3d* m, AstGeomMatrix3d* left) { Mult((double*)m, (double*)left, (double*)m, 4); }
+	internal static void AstGeomMatrix3d_postMultBy(AstGeomMatrix3d* m, AstGeomMatrix3d* right) { Mult((double*)m, (double*)m, (double*)right, 4); }
+	internal static void AstGeomMatrix3d_invert(AstGeomMatrix3d* m) { Invert((double*)m, 4); }
+	internal static bool AstGeomMatrix3d_isSingular(AstGeomMatrix3d* m, AstGeomTol* tol) { return Math.Abs(Det((double*)m, 4)) <= EqVector(tol); }
+	internal static void AstGeomMatrix3d_transpose(AstGeomMatrix3d* m) { Transpose((double*)m, 4); }
+	internal static bool AstGeomMatrix3d_isEqualTo(AstGeomMatrix3d* a, AstGeomMatrix3d* b, AstGeomTol* tol) { return Equal((double*)a, (double*)b, 4, EqVector(tol)); }
+	internal static bool AstGeomMatrix3d_operatorEquals(AstGeomMatrix3d* a, AstGeomMatrix3d* b) { return AstGeomMatrix3d_isEqualTo(a, b, null); }
+	internal static bool AstGeomMatrix3d_operatorNotEquals(AstGeomMatrix3d* a, AstGeomMatrix3d* b) { return !AstGeomMatrix3d_isEqualTo(a, b, null); }
+	internal static bool AstGeomMatrix3d_isUniScaledOrtho(AstGeomMatrix3d* m, AstGeomTol* tol) { return ScaledOrtho((double*)m, 4, EqVector(tol), true); }
+	internal static bool AstGeomMatrix3d_isScaledOrtho(AstGeomMatrix3d* m, AstGeomTol* tol) { return ScaledOrtho((double*)m, 4, EqVector(tol), false); }
+	internal static double AstGeomMatrix3d_det(AstGeomMatrix3d* m) { return Det((double*)m, 4); }
+	internal static double AstGeomMatrix3d_scale(AstGeomMatrix3d* m) { return Scale((double*)m, 4); }
+	internal static void AstGeomMatrix3d_setTranslation(AstGeomMatrix3d* m, AstGeomVector3d* v)
 	{
 		double* a = (double*)m, t = (double*)v;
 		a[3] = t[0]; a[7] = t[1]; a[11] = t[2];
 	}
-	internal static void adk(AstGeomMatrix3d* m, AstGeomVector3d* v) { aed(m); ado(m, v); }
+	internal static void AstGeomMatrix3d_setToTranslation(AstGeomMatrix3d* m, AstGeomVector3d* v) { AstGeomMatrix3d_setToIdentity(m); AstGeomMatrix3d_setTranslation(m, v); }
 	/// <summary>Matrix that maps the world axes onto the given system.</summary>
 	internal static void CoordSystem(double* a, double* o, double* x, double* y, double* z)
 	{
 		Identity(a, 4);
 		for (int r = 0; r < 3; r++) { a[r * 4] = x[r]; a[r * 4 + 1] = y[r]; a[r * 4 + 2] = z[r]; a[r * 4 + 3] = o[r]; }
 	}
-	internal static void adm(AstGeomMatrix3d* m, AstGeomPoint3d* o, AstGeomVector3d* x, AstGeomVector3d* y, AstGeomVector3d* z)
+	internal static void AstGeomMatrix3d_setCoordSystem(AstGeomMatrix3d* m, AstGeomPoint3d* o, AstGeomVector3d* x, AstGeomVector3d* y, AstGeomVector3d* z)
 	{
 		CoordSystem((double*)m, (double*)o, (double*)x, (double*)y, (double*)z);
 	}
@@ -486,7 +486,7 @@ internal static unsafe partial class Module1
 		XformVector(a, t);
 		a[3] = c[0] - t[0]; a[7] = c[1] - t[1]; a[11] = c[2] - t[2];
 	}
-	internal static void adj(AstGeomMatrix3d* m, double angle, AstGeomVector3d* axis, AstGeomPoint3d* center)
+	internal static void AstGeomMatrix3d_setToRotation(AstGeomMatrix3d* m, double angle, AstGeomVector3d* axis, AstGeomPoint3d* center)
 	{
 		double* a = (double*)m, k = stackalloc double[3], e = stackalloc double[3];
 		Unit(k, (double*)axis);
@@ -499,14 +499,14 @@ internal static unsafe partial class Module1
 		}
 		AboutCenter(a, (double*)center);
 	}
-	internal static void adi(AstGeomMatrix3d* m, double s, AstGeomPoint3d* center)
+	internal static void AstGeomMatrix3d_setToScaling(AstGeomMatrix3d* m, double s, AstGeomPoint3d* center)
 	{
 		double* a = (double*)m;
 		Identity(a, 4);
 		a[0] = a[5] = a[10] = s;
 		AboutCenter(a, (double*)center);
 	}
-	internal static void adh(AstGeomMatrix3d* m, AstGeomPoint3d* p)
+	internal static void AstGeomMatrix3d_setToMirroring(AstGeomMatrix3d* m, AstGeomPoint3d* p)
 	{
 		double* a = (double*)m;
 		Identity(a, 4);
@@ -514,7 +514,7 @@ internal static unsafe partial class Module1
 		AboutCenter(a, (double*)p);
 	}
 	/// <summary>Reflection in a line: 2 d d^T - I about a point of the line.</summary>
-	internal static void adh(AstGeomMatrix3d* m, AstGeomLine3d* line)
+	internal static void AstGeomMatrix3d_setToMirroring(AstGeomMatrix3d* m, AstGeomLine3d* line)
 	{
 		double* a = (double*)m, l = (double*)line, d = stackalloc double[3];
 		Unit(d, l + 4);
@@ -524,16 +524,16 @@ internal static unsafe partial class Module1
 		AboutCenter(a, l + 1);
 	}
 	/// <summary>Reflection in a plane: I - 2 n n^T about the plane's origin.</summary>
-	internal static void adh(AstGeomMatrix3d* m, AstGeomPlane* pl)
+	internal static void AstGeomMatrix3d_setToMirroring(AstGeomMatrix3d* m, AstGeomPlane* pl)
 	{
 		double* a = (double*)m, n = stackalloc double[3];
 		Unit(n, (double*)pl);
 		Identity(a, 4);
 		for (int r = 0; r < 3; r++)
 			for (int c = 0; c < 3; c++) a[r * 4 + c] = (r == c ? 1 : 0) - 2 * n[r] * n[c];
-		AboutCenter(a, (double*)aew(pl));
+		AboutCenter(a, (double*)AstGeomPlane_origin(pl));
 	}
-	internal static void adf(AstGeomMatrix3d* m, AstGeomPoint3d* fo, AstGeomVector3d* fx, AstGeomVector3d* fy, AstGeomVector3d* fz,
+	internal static void AstGeomMatrix3d_setToAlignCoordSys(AstGeomMatrix3d* m, AstGeomPoint3d* fo, AstGeomVector3d* fx, AstGeomVector3d* fy, AstGeomVector3d* fz,
 		AstGeomPoint3d* to, AstGeomVector3d* tx, AstGeomVector3d* ty, AstGeomVector3d* tz)
 	{
 		double* from = stackalloc double[16];
@@ -551,8 +551,8 @@ internal static unsafe partial class Module1
 		Cross(y, z, x);
 		CoordSystem(a, o, x, y, z);
 	}
-	internal static void ade(AstGeomMatrix3d* m, AstGeomPlane* pl) { PlaneToWorld((double*)m, (double*)aew(pl), (double*)pl); }
-	internal static void ade(AstGeomMatrix3d* m, AstGeomVector3d* n)
+	internal static void AstGeomMatrix3d_setToPlaneToWorld(AstGeomMatrix3d* m, AstGeomPlane* pl) { PlaneToWorld((double*)m, (double*)AstGeomPlane_origin(pl), (double*)pl); }
+	internal static void AstGeomMatrix3d_setToPlaneToWorld(AstGeomMatrix3d* m, AstGeomVector3d* n)
 	{
 		double* o = stackalloc double[3];
 		Set(o, 0, 0, 0);
@@ -561,25 +561,25 @@ internal static unsafe partial class Module1
 	#endregion
 
 	#region 3x3 matrices
-	internal static AstGeomMatrix2d* acv(AstGeomMatrix2d* m) { Identity((double*)m, 3); return m; }
-	internal static AstGeomMatrix2d* acv(AstGeomMatrix2d* m, AstGeomMatrix2d* s) { Copy((double*)m, (double*)s, 9); return m; }
-	internal static void acu(AstGeomMatrix2d* m, AstGeomMatrix2d* s) { Copy((double*)m, (double*)s, 9); }
-	internal static void act(AstGeomMatrix2d* m) { Identity((double*)m, 3); }
-	internal static void acr(AstGeomMatrix2d* m, AstGeomMatrix2d* left) { Mult((double*)m, (double*)left, (double*)m, 3); }
-	internal static void acq(AstGeomMatrix2d* m, AstGeomMatrix2d* right) { Mult((double*)m, (double*)m, (double*)right, 3); }
-	internal static void acp(AstGeomMatrix2d* m, AstGeomMatrix2d* a, AstGeomMatrix2d* b) { Mult((double*)m, (double*)a, (double*)b, 3); }
-	internal static void aco(AstGeomMatrix2d* m) { Invert((double*)m, 3); }
-	internal static bool acm(AstGeomMatrix2d* m, AstGeomTol* tol) { return Math.Abs(Det((double*)m, 3)) <= EqVector(tol); }
-	internal static void acl(AstGeomMatrix2d* m) { Transpose((double*)m, 3); }
-	internal static bool ach(AstGeomMatrix2d* a, AstGeomMatrix2d* b, AstGeomTol* tol) { return Equal((double*)a, (double*)b, 3, EqVector(tol)); }
-	internal static bool acj(AstGeomMatrix2d* a, AstGeomMatrix2d* b) { return ach(a, b, null); }
-	internal static bool aci(AstGeomMatrix2d* a, AstGeomMatrix2d* b) { return !ach(a, b, null); }
-	internal static bool acg(AstGeomMatrix2d* m, AstGeomTol* tol) { return ScaledOrtho((double*)m, 3, EqVector(tol), true); }
-	internal static double acf(AstGeomMatrix2d* m) { return Scale((double*)m, 3); }
-	internal static double ace(AstGeomMatrix2d* m) { return Det((double*)m, 3); }
-	internal static void acd(AstGeomMatrix2d* m, AstGeomVector2d* v) { double* a = (double*)m, t = (double*)v; a[2] = t[0]; a[5] = t[1]; }
-	internal static void abz(AstGeomMatrix2d* m, AstGeomVector2d* v) { act(m); acd(m, v); }
-	internal static void acb(AstGeomMatrix2d* m, AstGeomPoint2d* o, AstGeomVector2d* e0, AstGeomVector2d* e1)
+	internal static AstGeomMatrix2d* AstGeomMatrix2d_construct(AstGeomMatrix2d* m) { Identity((double*)m, 3); return m; }
+	internal static AstGeomMatrix2d* AstGeomMatrix2d_construct(AstGeomMatrix2d* m, AstGeomMatrix2d* s) { Copy((double*)m, (double*)s, 9); return m; }
+	internal static void AstGeomMatrix2d_assign(AstGeomMatrix2d* m, AstGeomMatrix2d* s) { Copy((double*)m, (double*)s, 9); }
+	internal static void AstGeomMatrix2d_setToIdentity(AstGeomMatrix2d* m) { Identity((double*)m, 3); }
+	internal static void AstGeomMatrix2d_preMultBy(AstGeomMatrix2d* m, AstGeomMatrix2d* left) { Mult((double*)m, (double*)left, (double*)m, 3); }
+	internal static void AstGeomMatrix2d_postMultBy(AstGeomMatrix2d* m, AstGeomMatrix2d* right) { Mult((double*)m, (double*)m, (double*)right, 3); }
+	internal static void AstGeomMatrix2d_setToProduct(AstGeomMatrix2d* m, AstGeomMatrix2d* a, AstGeomMatrix2d* b) { Mult((double*)m, (double*)a, (double*)b, 3); }
+	internal static void AstGeomMatrix2d_invert(AstGeomMatrix2d* m) { Invert((double*)m, 3); }
+	internal static bool AstGeomMatrix2d_isSingular(AstGeomMatrix2d* m, AstGeomTol* tol) { return Math.Abs(Det((double*)m, 3)) <= EqVector(tol); }
+	internal static void AstGeomMatrix2d_transpose(AstGeomMatrix2d* m) { Transpose((double*)m, 3); }
+	internal static bool AstGeomMatrix2d_isEqualTo(AstGeomMatrix2d* a, AstGeomMatrix2d* b, AstGeomTol* tol) { return Equal((double*)a, (double*)b, 3, EqVector(tol)); }
+	internal static bool AstGeomMatrix2d_operatorEquals(AstGeomMatrix2d* a, AstGeomMatrix2d* b) { return AstGeomMatrix2d_isEqualTo(a, b, null); }
+	internal static bool AstGeomMatrix2d_operatorNotEquals(AstGeomMatrix2d* a, AstGeomMatrix2d* b) { return !AstGeomMatrix2d_isEqualTo(a, b, null); }
+	internal static bool AstGeomMatrix2d_isUniScaledOrtho(AstGeomMatrix2d* m, AstGeomTol* tol) { return ScaledOrtho((double*)m, 3, EqVector(tol), true); }
+	internal static double AstGeomMatrix2d_scale(AstGeomMatrix2d* m) { return Scale((double*)m, 3); }
+	internal static double AstGeomMatrix2d_det(AstGeomMatrix2d* m) { return Det((double*)m, 3); }
+	internal static void AstGeomMatrix2d_setTranslation(AstGeomMatrix2d* m, AstGeomVector2d* v) { double* a = (double*)m, t = (double*)v; a[2] = t[0]; a[5] = t[1]; }
+	internal static void AstGeomMatrix2d_setToTranslation(AstGeomMatrix2d* m, AstGeomVector2d* v) { AstGeomMatrix2d_setToIdentity(m); AstGeomMatrix2d_setTranslation(m, v); }
+	internal static void AstGeomMatrix2d_setCoordSystem(AstGeomMatrix2d* m, AstGeomPoint2d* o, AstGeomVector2d* e0, AstGeomVector2d* e1)
 	{
 		double* a = (double*)m, p = (double*)o, x = (double*)e0, y = (double*)e1;
 		Identity(a, 3);
@@ -590,28 +590,28 @@ internal static unsafe partial class Module1
 		double x = a[0] * c[0] + a[1] * c[1], y = a[3] * c[0] + a[4] * c[1];
 		a[2] = c[0] - x; a[5] = c[1] - y;
 	}
-	internal static void aby(AstGeomMatrix2d* m, double angle, AstGeomPoint2d* c)
+	internal static void AstGeomMatrix2d_setToRotation(AstGeomMatrix2d* m, double angle, AstGeomPoint2d* c)
 	{
 		double* a = (double*)m;
 		Identity(a, 3);
 		a[0] = a[4] = Math.Cos(angle); a[3] = Math.Sin(angle); a[1] = -a[3];
 		AboutCenter2(a, (double*)c);
 	}
-	internal static void abx(AstGeomMatrix2d* m, double s, AstGeomPoint2d* c)
+	internal static void AstGeomMatrix2d_setToScaling(AstGeomMatrix2d* m, double s, AstGeomPoint2d* c)
 	{
 		double* a = (double*)m;
 		Identity(a, 3);
 		a[0] = a[4] = s;
 		AboutCenter2(a, (double*)c);
 	}
-	internal static void abw(AstGeomMatrix2d* m, AstGeomPoint2d* c)
+	internal static void AstGeomMatrix2d_setToMirroring(AstGeomMatrix2d* m, AstGeomPoint2d* c)
 	{
 		double* a = (double*)m;
 		Identity(a, 3);
 		a[0] = a[4] = -1;
 		AboutCenter2(a, (double*)c);
 	}
-	internal static void abw(AstGeomMatrix2d* m, AstGeomLine2d* line)
+	internal static void AstGeomMatrix2d_setToMirroring(AstGeomMatrix2d* m, AstGeomLine2d* line)
 	{
 		double* a = (double*)m, l = (double*)line;
 		double len = Math.Sqrt(l[3] * l[3] + l[4] * l[4]), dx = l[3] / len, dy = l[4] / len;
@@ -619,51 +619,51 @@ internal static unsafe partial class Module1
 		a[0] = 2 * dx * dx - 1; a[1] = a[3] = 2 * dx * dy; a[4] = 2 * dy * dy - 1;
 		AboutCenter2(a, l + 1);
 	}
-	internal static void abv(AstGeomMatrix2d* m, AstGeomPoint2d* fo, AstGeomVector2d* f0, AstGeomVector2d* f1, AstGeomPoint2d* to, AstGeomVector2d* t0, AstGeomVector2d* t1)
+	internal static void AstGeomMatrix2d_setToAlignCoordSys(AstGeomMatrix2d* m, AstGeomPoint2d* fo, AstGeomVector2d* f0, AstGeomVector2d* f1, AstGeomPoint2d* to, AstGeomVector2d* t0, AstGeomVector2d* t1)
 	{
 		double* from = stackalloc double[9];
-		acb((AstGeomMatrix2d*)from, fo, f0, f1);
+		AstGeomMatrix2d_setCoordSystem((AstGeomMatrix2d*)from, fo, f0, f1);
 		Invert(from, 3);
-		acb(m, to, t0, t1);
+		AstGeomMatrix2d_setCoordSystem(m, to, t0, t1);
 		Mult((double*)m, (double*)m, from, 3);
 	}
 	#endregion
 
 	#region planes: a, b, c, d (a x + b y + c z + d = 0), then the origin
-	internal static double* aet(AstGeomPlane* p) { return (double*)p; }
-	internal static double* aes(AstGeomPlane* p) { return (double*)p + 1; }
-	internal static double* aer(AstGeomPlane* p) { return (double*)p + 2; }
-	internal static double* aeq(AstGeomPlane* p) { return (double*)p + 3; }
-	internal static void xx(AstGeomPlane* p, AstGeomPlane* s) { Copy((double*)p, (double*)s, 7); }
-	internal static double aev(AstGeomPlane* p, AstGeomPoint3d* pt)
+	internal static double* AstGeomPlane_coefficientA(AstGeomPlane* p) { return (double*)p; }
+	internal static double* AstGeomPlane_coefficientB(AstGeomPlane* p) { return (double*)p + 1; }
+	internal static double* AstGeomPlane_coefficientC(AstGeomPlane* p) { return (double*)p + 2; }
+	internal static double* AstGeomPlane_coefficientD(AstGeomPlane* p) { return (double*)p + 3; }
+	internal static void AstGeomPlane_assign(AstGeomPlane* p, AstGeomPlane* s) { Copy((double*)p, (double*)s, 7); }
+	internal static double AstGeomPlane_signedDistanceTo(AstGeomPlane* p, AstGeomPoint3d* pt)
 	{
 		double* a = (double*)p;
 		return (Dot(a, (double*)pt) + a[3]) / Len(a);
 	}
-	internal static double ael(AstGeomPlane* p, AstGeomPoint3d* pt) { return Math.Abs(aev(p, pt)); }
-	internal static void aeu(AstGeomPlane* p, AstGeomPoint3d* o, AstGeomVector3d* n)
+	internal static double AstGeomPlane_distanceTo(AstGeomPlane* p, AstGeomPoint3d* pt) { return Math.Abs(AstGeomPlane_signedDistanceTo(p, pt)); }
+	internal static void AstGeomPlane_set(AstGeomPlane* p, AstGeomPoint3d* o, AstGeomVector3d* n)
 	{
 		double* a = (double*)p;
 		Unit(a, (double*)n);
 		a[3] = -Dot(a, (double*)o);
 		Copy(a + 4, (double*)o, 3);
 	}
-	internal static void aeu(AstGeomPlane* p, AstGeomPoint3d* o, AstGeomVector3d* u, AstGeomVector3d* v)
+	internal static void AstGeomPlane_set(AstGeomPlane* p, AstGeomPoint3d* o, AstGeomVector3d* u, AstGeomVector3d* v)
 	{
 		double* n = stackalloc double[3];
 		Cross(n, (double*)u, (double*)v);
-		aeu(p, o, (AstGeomVector3d*)n);
+		AstGeomPlane_set(p, o, (AstGeomVector3d*)n);
 	}
-	internal static void aeu(AstGeomPlane* p, AstGeomPoint3d* pu, AstGeomPoint3d* o, AstGeomPoint3d* pv)
+	internal static void AstGeomPlane_set(AstGeomPlane* p, AstGeomPoint3d* pu, AstGeomPoint3d* o, AstGeomPoint3d* pv)
 	{
 		double* u = stackalloc double[3], v = stackalloc double[3], a = (double*)pu, b = (double*)o, c = (double*)pv;
 		Set(u, a[0] - b[0], a[1] - b[1], a[2] - b[2]);
 		Set(v, c[0] - b[0], c[1] - b[1], c[2] - b[2]);
-		aeu(p, o, (AstGeomVector3d*)u, (AstGeomVector3d*)v);
+		AstGeomPlane_set(p, o, (AstGeomVector3d*)u, (AstGeomVector3d*)v);
 	}
 	/// <summary>Origin of the plane; a stored origin off the plane (after Set(a, b, c, d)) is first
 	/// moved onto it.</summary>
-	internal static AstGeomPoint3d* aew(AstGeomPlane* p)
+	internal static AstGeomPoint3d* AstGeomPlane_origin(AstGeomPlane* p)
 	{
 		double* a = (double*)p;
 		double ll = Dot(a, a), s = (Dot(a, a + 4) + a[3]) / ll;
@@ -671,25 +671,25 @@ internal static unsafe partial class Module1
 			Set(a + 4, a[4] - s * a[0], a[5] - s * a[1], a[6] - s * a[2]);
 		return (AstGeomPoint3d*)(a + 4);
 	}
-	internal static bool aei(AstGeomPlane* p, AstGeomPoint3d* pt, AstGeomTol* tol) { return ael(p, pt) <= EqPoint(tol); }
-	internal static bool aei(AstGeomPlane* p, AstGeomLine3d* line, AstGeomTol* tol)
+	internal static bool AstGeomPlane_isOn(AstGeomPlane* p, AstGeomPoint3d* pt, AstGeomTol* tol) { return AstGeomPlane_distanceTo(p, pt) <= EqPoint(tol); }
+	internal static bool AstGeomPlane_isOn(AstGeomPlane* p, AstGeomLine3d* line, AstGeomTol* tol)
 	{
 		double* l = (double*)line;
-		return aei(p, (AstGeomPoint3d*)(l + 1), tol) && aid((AstGeomVector3d*)p, (AstGeomVector3d*)(l + 4), tol);
+		return AstGeomPlane_isOn(p, (AstGeomPoint3d*)(l + 1), tol) && AstGeomVector3d_isPerpendicularTo((AstGeomVector3d*)p, (AstGeomVector3d*)(l + 4), tol);
 	}
-	internal static bool aeh(AstGeomPlane* p, AstGeomPlane* q, AstGeomTol* tol) { return aif((AstGeomVector3d*)p, (AstGeomVector3d*)q, tol); }
-	internal static bool aeg(AstGeomPlane* p, AstGeomPlane* q, AstGeomTol* tol) { return aeh(p, q, tol) && aei(p, aew(q), tol); }
-	internal static void aef(AstGeomPlane* p, AstGeomMatrix3d* m)
+	internal static bool AstGeomPlane_isParallelTo(AstGeomPlane* p, AstGeomPlane* q, AstGeomTol* tol) { return AstGeomVector3d_isParallelTo((AstGeomVector3d*)p, (AstGeomVector3d*)q, tol); }
+	internal static bool AstGeomPlane_isCoplanarTo(AstGeomPlane* p, AstGeomPlane* q, AstGeomTol* tol) { return AstGeomPlane_isParallelTo(p, q, tol) && AstGeomPlane_isOn(p, AstGeomPlane_origin(q), tol); }
+	internal static void AstGeomPlane_transformBy(AstGeomPlane* p, AstGeomMatrix3d* m)
 	{
 		double* n = stackalloc double[3], u = stackalloc double[3], v = stackalloc double[3], o = stackalloc double[3];
 		Unit(n, (double*)p);
 		Perp(u, n);
 		Cross(v, n, u);
-		Copy(o, (double*)aew(p), 3);
+		Copy(o, (double*)AstGeomPlane_origin(p), 3);
 		XformPoint((double*)m, o);
 		XformVector((double*)m, u);
 		XformVector((double*)m, v);
-		aeu(p, (AstGeomPoint3d*)o, (AstGeomVector3d*)u, (AstGeomVector3d*)v);
+		AstGeomPlane_set(p, (AstGeomPoint3d*)o, (AstGeomVector3d*)u, (AstGeomVector3d*)v);
 	}
 	#endregion
 
@@ -711,11 +711,11 @@ internal static unsafe partial class Module1
 		for (int i = 0; i < size; i++) dst[i] = src[i];
 		head[0] = Math.Max(head[0], index + 1);
 	}
-	internal static void pp(OpaqueLongBlock32B* a, int index, AstGeomPoint2d* p) { ArrayPut(a, index, (double*)p, 24); }
-	internal static void pq(OpaqueLongBlock32C* a, int index, AstGeomPoint3d* p) { ArrayPut(a, index, (double*)p, 24); }
+	internal static void Point2dArray_setAt(OpaqueLongBlock32B* a, int index, AstGeomPoint2d* p) { ArrayPut(a, index, (double*)p, 24); }
+	internal static void Point3dArray_setAt(OpaqueLongBlock32C* a, int index, AstGeomPoint3d* p) { ArrayPut(a, index, (double*)p, 24); }
 	internal static int ArrayCount(void* block) { return *(int*)block; }
 	internal static byte* ArrayData(void* block) { return *(byte**)((byte*)block + 8); }
-	internal static void nm(NativeHandleBlock* b) { for (int i = 0; i < 4; i++) ((long*)b)[i] = 0; }
-	internal static void nz(NativeStateBlock* b) { for (int i = 0; i < 4; i++) ((long*)b)[i] = 0; }
+	internal static void NativeHandleBlock_initialize(NativeHandleBlock* b) { for (int i = 0; i < 4; i++) ((long*)b)[i] = 0; }
+	internal static void NativeStateBlock_initialize(NativeStateBlock* b) { for (int i = 0; i < 4; i++) ((long*)b)[i] = 0; }
 	#endregion
 }
