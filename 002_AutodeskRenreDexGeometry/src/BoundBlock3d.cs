@@ -14,7 +14,7 @@ namespace Autodesk.RenreDex.Geometry
         /// </summary>
         public unsafe BoundBlock3d Set(Point3d ptBase, Vector3d vDir1, Vector3d vDir2, Vector3d vDir3)
         {
-            Module1.sq(m_pNative, ptBase.Native, vDir1.Native, vDir2.Native, vDir3.Native);
+            Module1.AstGeomBoundBlock3d_set(m_pNative, ptBase.Native, vDir1.Native, vDir2.Native, vDir3.Native);
             return this;
         }
 
@@ -23,13 +23,13 @@ namespace Autodesk.RenreDex.Geometry
         /// </summary>
         public unsafe BoundBlock3d Set(Point3d ptPoint1, Point3d ptPoint2)
         {
-            Module1.sq(m_pNative, ptPoint1.Native, ptPoint2.Native);
+            Module1.AstGeomBoundBlock3d_set(m_pNative, ptPoint1.Native, ptPoint2.Native);
             return this;
         }
 
         public unsafe BoundBlock3d Extend(Point3d ptToPoint)
         {
-            Module1.sp(m_pNative, ptToPoint.Native);
+            Module1.AstGeomBoundBlock3d_extend(m_pNative, ptToPoint.Native);
             return this;
         }
 
@@ -38,13 +38,13 @@ namespace Autodesk.RenreDex.Geometry
         /// </summary>
         public unsafe BoundBlock3d Swell(double dDistance)
         {
-            Module1.so(m_pNative, dDistance);
+            Module1.AstGeomBoundBlock3d_swell(m_pNative, dDistance);
             return this;
         }
 
         public unsafe bool Contains(Point3d ptToCheck)
         {
-            bool result = Module1.sn(m_pNative, ptToCheck.Native);
+            bool result = Module1.AstGeomBoundBlock3d_contains(m_pNative, ptToCheck.Native);
             return result;
         }
 
@@ -54,14 +54,14 @@ namespace Autodesk.RenreDex.Geometry
         public unsafe bool IsDisjoint(BoundBlock3d bbOther)
         {
             AstGeomBoundBlock3d* bb = bbOther.m_pNative;
-            bool result = Module1.sm(m_pNative, bb);
+            bool result = Module1.AstGeomBoundBlock3d_isDisjoint(m_pNative, bb);
             return result;
         }
 
         /// <summary>
         /// The setter copies the value in and does not take ownership of the given pointer.
         /// </summary>
-        public unsafe AstGeomBoundBlock3d* Native { get { return m_pNative; } set { Module1.sy(m_pNative, value); } }
+        public unsafe AstGeomBoundBlock3d* Native { get { return m_pNative; } set { Module1.AstGeomBoundBlock3d_assign(m_pNative, value); } }
 
         protected virtual void Dispose(bool A_0)
         {

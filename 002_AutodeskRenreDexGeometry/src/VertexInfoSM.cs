@@ -13,26 +13,26 @@ namespace Autodesk.RenreDex.Geometry
       /// </summary>
       public unsafe VertexInfo Set(Point3d centerPoint, Vector3d normal, double radius, double absError)
       {
-         Module1.agv(m_pNative, centerPoint.Native, normal.Native, radius, absError, 0);
+         Module1.AstGeomVertexInfo_set(m_pNative, centerPoint.Native, normal.Native, radius, absError, 0);
          return this;
       }
       public unsafe void ReverseNormal()
       {
-         Module1.agt(m_pNative);
+         Module1.AstGeomVertexInfo_reverseNormal(m_pNative);
       }
       /// <summary>
       /// Returns the native status code unchanged; no exception is raised here.
       /// </summary>
       public unsafe int TransformBy(Matrix3d matrix)
       {
-         return Module1.ags(m_pNative, matrix.Native);
+         return Module1.AstGeomVertexInfo_transformBy(m_pNative, matrix.Native);
       }
       /// <summary>
       /// Returns the native status code unchanged.
       /// </summary>
       public unsafe int Project(Plane plane, Vector3d direction)
       {
-         return Module1.agr(m_pNative, plane.Native, direction.Native);
+         return Module1.AstGeomVertexInfo_project(m_pNative, plane.Native, direction.Native);
       }
 
       /// <summary>
@@ -44,22 +44,22 @@ namespace Autodesk.RenreDex.Geometry
       {
          get
          {
-            return Module1.agq(m_pNative);
+            return Module1.AstGeomVertexInfo_radius(m_pNative);
          }
          set
          {
-            Module1.agp(m_pNative, value);
+            Module1.AstGeomVertexInfo_setRadius(m_pNative, value);
          }
       }
       public unsafe double AbsError
       {
          get
          {
-            return Module1.ago(m_pNative);
+            return Module1.AstGeomVertexInfo_absError(m_pNative);
          }
          set
          {
-            Module1.agn(m_pNative, value);
+            Module1.AstGeomVertexInfo_setAbsError(m_pNative, value);
          }
       }
       public unsafe Point3d Center
@@ -68,11 +68,11 @@ namespace Autodesk.RenreDex.Geometry
          {
             // Wraps the native result in a new Point3d on each read, so changing the returned
             // point does not move the center; assign Center to do that.
-            return new Point3d(Module1.agm(m_pNative));
+            return new Point3d(Module1.AstGeomVertexInfo_center(m_pNative));
          }
          set
          {
-            Module1.agl(m_pNative, value.Native);
+            Module1.AstGeomVertexInfo_setCenter(m_pNative, value.Native);
          }
       }
       public unsafe Vector3d Normal
@@ -81,7 +81,7 @@ namespace Autodesk.RenreDex.Geometry
          {
             // Returns a new wrapper on each read. Normal has no setter; use Set or ReverseNormal
             // to change it.
-            return new Vector3d(Module1.agk(m_pNative));
+            return new Vector3d(Module1.AstGeomVertexInfo_normal(m_pNative));
          }
       }
       public unsafe VertexInfoType Type
@@ -90,7 +90,7 @@ namespace Autodesk.RenreDex.Geometry
          {
             // The native integer is cast straight to the enum: -1 maps to kNoProcessings and 0
             // maps to kArc. Other values pass through unnamed.
-            return (VertexInfoType)Module1.agj(m_pNative);
+            return (VertexInfoType)Module1.AstGeomVertexInfo_type(m_pNative);
          }
       }
 
@@ -108,7 +108,7 @@ namespace Autodesk.RenreDex.Geometry
          get { return m_pNative; }
          // The setter does not replace the field. It passes both the current pointer and the new
          // one to a native routine.
-         set { Module1.xv(m_pNative, value); }
+         set { Module1.AstGeomVertexInfo_assign(m_pNative, value); }
       }
       #endregion
       #region Dispose functionality
@@ -185,33 +185,33 @@ namespace Autodesk.RenreDex.Geometry
       unsafe AstGeomBoundBlock2d* m_pNative = null;
       public unsafe BoundBlock2d Set(Point2d ptBase, Vector2d vDir1, Vector2d vDir2)
       {
-         Module1.ve(m_pNative, ptBase.Native, vDir1.Native, vDir2.Native);
+         Module1.AstGeomBoundBlock2d_set(m_pNative, ptBase.Native, vDir1.Native, vDir2.Native);
          return this;
       }
       public unsafe BoundBlock2d Set(Point2d ptPoint1, Point2d ptPoint2)
       {
-         Module1.ve(m_pNative, ptPoint1.Native, ptPoint2.Native);
+         Module1.AstGeomBoundBlock2d_set(m_pNative, ptPoint1.Native, ptPoint2.Native);
          return this;
       }
       public unsafe BoundBlock2d Extend(Point2d ptToPoint)
       {
-         Module1.vd(m_pNative, ptToPoint.Native);
+         Module1.AstGeomBoundBlock2d_extend(m_pNative, ptToPoint.Native);
          return this;
       }
       public unsafe BoundBlock2d Swell(double dDistance)
       {
-         Module1.vc(m_pNative, dDistance);
+         Module1.AstGeomBoundBlock2d_swell(m_pNative, dDistance);
          return this;
       }
       public unsafe bool Contains(Point2d ptToCheck)
       {
-         return Module1.vb(m_pNative, ptToCheck.Native);
+         return Module1.AstGeomBoundBlock2d_contains(m_pNative, ptToCheck.Native);
       }
       public unsafe bool IsDisjoint(BoundBlock2d bbOther)
       {
          // Passes the other block's native pointer directly, so bbOther must not be disposed or
          // null.
-         return Module1.va(m_pNative, bbOther.m_pNative);
+         return Module1.AstGeomBoundBlock2d_isDisjoint(m_pNative, bbOther.m_pNative);
       }
       #region Native support
       /// <summary>
@@ -220,7 +220,7 @@ namespace Autodesk.RenreDex.Geometry
       public unsafe AstGeomBoundBlock2d* Native
       {
          get { return m_pNative; }
-         set { Module1.vk(m_pNative, value); }
+         set { Module1.AstGeomBoundBlock2d_assign(m_pNative, value); }
       }
       #endregion
       #region Dispose functionality
@@ -783,37 +783,37 @@ namespace Autodesk.RenreDex.Geometry
       /// </summary>
       public unsafe void Extend(VertexInfo nfo, Point3d startPoint, Point3d endPoint)
       {
-         Module1.xt(m_pNative, nfo.Native, startPoint.Native, endPoint.Native);
+         Module1.AstGeomExtents_extend(m_pNative, nfo.Native, startPoint.Native, endPoint.Native);
       }
       public unsafe void Extend(Extents ext)
       {
-         Module1.xt(m_pNative, ext.m_pNative);
+         Module1.AstGeomExtents_extend(m_pNative, ext.m_pNative);
       }
       public unsafe void Extend(double dX, double dY, double dZ)
       {
-         Module1.xt(m_pNative, dX, dY, dZ);
+         Module1.AstGeomExtents_extend(m_pNative, dX, dY, dZ);
       }
       public unsafe void Extend(Point3d pnt)
       {
-         Module1.xt(m_pNative, pnt.Native);
+         Module1.AstGeomExtents_extend(m_pNative, pnt.Native);
       }
       public unsafe void Inflate(double value)
       {
-         Module1.xs(m_pNative, value);
+         Module1.AstGeomExtents_inflate(m_pNative, value);
       }
       public unsafe Extents Set(Point3d point1, Point3d point2)
       {
-         Module1.xp(m_pNative, point1.Native, point2.Native);
+         Module1.AstGeomExtents_set(m_pNative, point1.Native, point2.Native);
          return this;
       }
       public unsafe Extents Set(double minX, double minY, double minZ, double maxX, double maxY, double maxZ)
       {
-         Module1.xp(m_pNative, minX, minY, minZ, maxX, maxY, maxZ);
+         Module1.AstGeomExtents_set(m_pNative, minX, minY, minZ, maxX, maxY, maxZ);
          return this;
       }
       public unsafe Extents Set(Point3d @base, Vector3d dir1, Vector3d dir2, Vector3d dir3)
       {
-         Module1.xp(m_pNative, @base.Native, dir1.Native, dir2.Native, dir3.Native);
+         Module1.AstGeomExtents_set(m_pNative, @base.Native, dir1.Native, dir2.Native, dir3.Native);
          return this;
       }
       /// <summary>
@@ -821,7 +821,7 @@ namespace Autodesk.RenreDex.Geometry
       /// </summary>
       public unsafe int Contains(Point3d point)
       {
-         return Module1.xo(m_pNative, point.Native);
+         return Module1.AstGeomExtents_contains(m_pNative, point.Native);
       }
       /// <summary>
       /// Passes the other block's native pointer directly, so the argument must be live and
@@ -829,14 +829,14 @@ namespace Autodesk.RenreDex.Geometry
       /// </summary>
       public unsafe int IsDisjoint(Extents block)
       {
-         return Module1.xn(m_pNative, block.m_pNative);
+         return Module1.AstGeomExtents_isDisjoint(m_pNative, block.m_pNative);
       }
       /// <summary>
       /// Transforms this box in place; nothing new is returned.
       /// </summary>
       public unsafe void TransformBy(Matrix3d matrix)
       {
-         Module1.xk(m_pNative, matrix.Native);
+         Module1.AstGeomExtents_transformBy(m_pNative, matrix.Native);
       }
       /// <summary>
       /// Passes the other block's native pointer directly and returns the native integer result
@@ -844,20 +844,20 @@ namespace Autodesk.RenreDex.Geometry
       /// </summary>
       public unsafe int IsInsideOrIntersecting(Extents block)
       {
-         return Module1.xm(m_pNative, block.m_pNative);
+         return Module1.AstGeomExtents_isInsideOrIntersecting(m_pNative, block.m_pNative);
       }
       public unsafe Point3d MinPoint
       {
          get
          {
-            return new Point3d(Module1.xi(m_pNative));
+            return new Point3d(Module1.AstGeomExtents_minPoint(m_pNative));
          }
       }
       public unsafe Point3d MaxPoint
       {
          get
          {
-            return new Point3d(Module1.xh(m_pNative));
+            return new Point3d(Module1.AstGeomExtents_maxPoint(m_pNative));
          }
       }
       /// <summary>
@@ -867,7 +867,7 @@ namespace Autodesk.RenreDex.Geometry
       {
          get
          {
-            return Module1.xg(m_pNative);
+            return Module1.AstGeomExtents_isValid(m_pNative);
          }
       }
 
@@ -879,7 +879,7 @@ namespace Autodesk.RenreDex.Geometry
       {
          get { return m_pNative; }
          // Passes both pointers to a native routine instead of reassigning m_pNative.
-         set { Module1.xe(m_pNative, value); }
+         set { Module1.AstGeomExtents_assign(m_pNative, value); }
       }
       #endregion
 

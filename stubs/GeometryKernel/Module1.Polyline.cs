@@ -13,7 +13,7 @@ internal static unsafe partial class Module1
 	private static int* PInt(AstGeomPolyline3d* p, int at) { return (int*)((byte*)p + at); }
 	private static double* PNormal(AstGeomPolyline3d* p) { return (double*)((byte*)p + 72); }
 	private static int PSegments(AstGeomPolyline3d* p) { int n = PCount(p); return n < 2 ? 0 : *PInt(p, 64) != 0 ? n : n - 1; }
-	private static bool IsArc(AstGeomPolyline3d* p, int seg) { return agj(PInfo(p, seg)) == 0; }
+	private static bool IsArc(AstGeomPolyline3d* p, int seg) { return AstGeomVertexInfo_type(PInfo(p, seg)) == 0; }
 
 	/// <summary>Frees the arrays and the block.</summary>
 	internal static void destruct(AstGeomPolyline3d* p)
@@ -79,7 +79,7 @@ internal static unsafe partial class Module1
 	internal static int zr(AstGeomPolyline3d* p, int i, AstGeomVertexInfo* vi)
 	{
 		if (i < 0 || i >= PCount(p)) return 1;
-		xv(PInfo(p, i), vi);
+		AstGeomVertexInfo_assign(PInfo(p, i), vi);
 		return 0;
 	}
 	internal static void xu(AstGeomPolyline3d* p, AstGeomPolyline3d* s)
@@ -106,7 +106,7 @@ internal static unsafe partial class Module1
 	private static void RemoveAt(AstGeomPolyline3d* p, int i)
 	{
 		int n = PCount(p);
-		for (int k = i; k < n - 1; k++) { Copy(PVert(p, k), PVert(p, k + 1), 3); xv(PInfo(p, k), PInfo(p, k + 1)); }
+		for (int k = i; k < n - 1; k++) { Copy(PVert(p, k), PVert(p, k + 1), 3); AstGeomVertexInfo_assign(PInfo(p, k), PInfo(p, k + 1)); }
 		(*(int*)p)--;
 		(*(int*)((byte*)p + 32))--;
 	}
@@ -116,10 +116,10 @@ internal static unsafe partial class Module1
 	private static double Sweep(AstGeomPolyline3d* p, int seg, double* a, double* b)
 	{
 		AstGeomVertexInfo* vi = PInfo(p, seg);
-		double* c = (double*)agm(vi), u = stackalloc double[3], v = stackalloc double[3];
+		double* c = (double*)AstGeomVertexInfo_center(vi), u = stackalloc double[3], v = stackalloc double[3];
 		Set(u, a[0] - c[0], a[1] - c[1], a[2] - c[2]);
 		Set(v, b[0] - c[0], b[1] - c[1], b[2] - c[2]);
-		return AngleAbout(u, v, (double*)agk(vi));
+		return AngleAbout(u, v, (double*)AstGeomVertexInfo_normal(vi));
 	}
 	private static void Ends(AstGeomPolyline3d* p, int seg, out double* a, out double* b)
 	{
@@ -133,7 +133,7 @@ internal static unsafe partial class Module1
 		{
 			double* a, b;
 			Ends(p, s, out a, out b);
-			len += IsArc(p, s) ? agq(PInfo(p, s)) * Sweep(p, s, a, b) : Dist(a, b);
+			len += IsArc(p, s) ? AstGeomVertexInfo_radius(PInfo(p, s)) * Sweep(p, s, a, b) : Dist(a, b);
 		}
 		return len;
 	}
@@ -161,7 +161,7 @@ internal static unsafe partial class Module1
 			if (Len(n) > 1e-12) { Unit(n, n); return; }
 		}
 		for (int s = 0; s < PSegments(p); s++)
-			if (IsArc(p, s)) { Copy(n, (double*)agk(PInfo(p, s)), 3); return; }
+			if (IsArc(p, s)) { Copy(n, (double*)AstGeomVertexInfo_normal(PInfo(p, s)), 3); return; }
 	}
 	/// <summary>Signed area about n: the vertex polygon plus the circular segments of the arcs.</summary>
 	private static double SignedArea(AstGeomPolyline3d* p, double* n)
@@ -179,8 +179,8 @@ internal static unsafe partial class Module1
 			if (!IsArc(p, s)) continue;
 			double* a, b;
 			Ends(p, s, out a, out b);
-			double t = Sweep(p, s, a, b), r = agq(PInfo(p, s));
-			sum += Math.Sign(Dot((double*)agk(PInfo(p, s)), n)) * r * r / 2 * (t - Math.Sin(t));
+			double t = Sweep(p, s, a, b), r = AstGeomVertexInfo_radius(PInfo(p, s));
+			sum += Math.Sign(Dot((double*)AstGeomVertexInfo_normal(PInfo(p, s)), n)) * r * r / 2 * (t - Math.Sin(t));
 		}
 		return sum;
 	}
@@ -260,14 +260,14 @@ internal static unsafe partial class Module1
 			if (IsArc(p, s))
 			{
 				AstGeomVertexInfo* vi = PInfo(p, s);
-				double* c = (double*)agm(vi), n = (double*)agk(vi), u = stackalloc double[3];
+				double* c = (double*)AstGeomVertexInfo_center(vi), n = (double*)AstGeomVertexInfo_normal(vi), u = stackalloc double[3];
 				Set(d, q[0] - c[0], q[1] - c[1], q[2] - c[2]);
 				double h = Dot(d, n);
 				Set(d, d[0] - h * n[0], d[1] - h * n[1], d[2] - h * n[2]);
 				Set(u, a[0] - c[0], a[1] - c[1], a[2] - c[2]);
 				if (Unit(d, d) && AngleAbout(u, d, n) <= Sweep(p, s, a, b))
 				{
-					double r = agq(vi);
+					double r = AstGeomVertexInfo_radius(vi);
 					Set(e, c[0] + r * d[0], c[1] + r * d[1], c[2] + r * d[2]);
 					best = Math.Min(best, Dist(e, q));
 				}
@@ -290,8 +290,8 @@ internal static unsafe partial class Module1
 		{
 			if (Dist(PVert(p, i), PVert(o, i)) > EqPoint(tol)) return false;
 			AstGeomVertexInfo* a = PInfo(p, i), b = PInfo(o, i);
-			if (agj(a) != agj(b)) return false;
-			if (agj(a) == 0 && (Dist((double*)agm(a), (double*)agm(b)) > EqPoint(tol) || Dot((double*)agk(a), (double*)agk(b)) < 0)) return false;
+			if (AstGeomVertexInfo_type(a) != AstGeomVertexInfo_type(b)) return false;
+			if (AstGeomVertexInfo_type(a) == 0 && (Dist((double*)AstGeomVertexInfo_center(a), (double*)AstGeomVertexInfo_center(b)) > EqPoint(tol) || Dot((double*)AstGeomVertexInfo_normal(a), (double*)AstGeomVertexInfo_normal(b)) < 0)) return false;
 		}
 		return true;
 	}
@@ -300,12 +300,12 @@ internal static unsafe partial class Module1
 	#region changes
 	internal static void aab(AstGeomPolyline3d* p, AstGeomMatrix3d* m)
 	{
-		for (int i = 0; i < PCount(p); i++) { XformPoint((double*)m, PVert(p, i)); ags(PInfo(p, i), m); }
+		for (int i = 0; i < PCount(p); i++) { XformPoint((double*)m, PVert(p, i)); AstGeomVertexInfo_transformBy(PInfo(p, i), m); }
 		if (*PInt(p, 96) != 0) yv(p);
 	}
 	internal static void zz(AstGeomPolyline3d* p, AstGeomPlane* pl, AstGeomVector3d* dir)
 	{
-		for (int i = 0; i < PCount(p); i++) { ProjectAlong(pl, PVert(p, i), (double*)dir); agr(PInfo(p, i), pl, dir); }
+		for (int i = 0; i < PCount(p); i++) { ProjectAlong(pl, PVert(p, i), (double*)dir); AstGeomVertexInfo_project(PInfo(p, i), pl, dir); }
 		*PInt(p, 96) = 0; *PInt(p, 68) = 0;
 	}
 	/// <summary>Projects onto the plane along its normal; segments whose ends lie equally far from
@@ -323,13 +323,13 @@ internal static unsafe partial class Module1
 			Ends(p, s, out a, out b);
 			double r = Dist(a, c);
 			if (Math.Abs(Dist(b, c) - r) > EqPoint(tol) || r <= EqPoint(tol)) continue;
-			agv(PInfo(p, s), (AstGeomPoint3d*)c, (AstGeomVector3d*)n, r, 0.0, 0);
+			AstGeomVertexInfo_set(PInfo(p, s), (AstGeomPoint3d*)c, (AstGeomVector3d*)n, r, 0.0, 0);
 			// The arc's middle point; the other way round passes on the opposite side.
 			Set(u, a[0] - c[0], a[1] - c[1], a[2] - c[2]);
 			Rotate(u, Sweep(p, s, a, b) / 2, n);
 			Set(m, c[0] + u[0], c[1] + u[1], c[2] + u[2]);
 			Set(w, 2 * c[0] - m[0], 2 * c[1] - m[1], 2 * c[2] - m[2]);
-			if (Dist(w, (double*)hint) < Dist(m, (double*)hint)) agt(PInfo(p, s));
+			if (Dist(w, (double*)hint) < Dist(m, (double*)hint)) AstGeomVertexInfo_reverseNormal(PInfo(p, s));
 		}
 	}
 	internal static void zw(AstGeomPolyline3d* p)
@@ -345,7 +345,7 @@ internal static unsafe partial class Module1
 			int old = j < n - 1 ? n - 2 - j : (yu(p) ? n - 1 : -1);
 			if (old < 0) { *(int*)PInfo(p, j) = 0; continue; }
 			CopyBytes(PInfo(p, j), infos + 9 * old, 72);
-			if (agj(PInfo(p, j)) == 0) agt(PInfo(p, j));
+			if (AstGeomVertexInfo_type(PInfo(p, j)) == 0) AstGeomVertexInfo_reverseNormal(PInfo(p, j));
 		}
 		if (*PInt(p, 96) != 0) AstGeomVector3d_negate((AstGeomVector3d*)PNormal(p));
 	}
@@ -375,8 +375,8 @@ internal static unsafe partial class Module1
 			if (arc >= 0)
 			{
 				AstGeomVertexInfo* vi = PInfo(p, arc);
-				double* c = (double*)agm(vi);
-				double rad = agq(vi), nr = rad + (Dot((double*)agk(vi), n) > 0 ? gap : -gap);
+				double* c = (double*)AstGeomVertexInfo_center(vi);
+				double rad = AstGeomVertexInfo_radius(vi), nr = rad + (Dot((double*)AstGeomVertexInfo_normal(vi), n) > 0 ? gap : -gap);
 				Set(r, c[0] + (v[0] - c[0]) * nr / rad, c[1] + (v[1] - c[1]) * nr / rad, c[2] + (v[2] - c[2]) * nr / rad);
 				continue;
 			}
@@ -391,7 +391,7 @@ internal static unsafe partial class Module1
 			if (IsArc(p, s))
 			{
 				AstGeomVertexInfo* vi = PInfo(p, s);
-				agp(vi, agq(vi) + (Dot((double*)agk(vi), n) > 0 ? gap : -gap));
+				AstGeomVertexInfo_setRadius(vi, AstGeomVertexInfo_radius(vi) + (Dot((double*)AstGeomVertexInfo_normal(vi), n) > 0 ? gap : -gap));
 			}
 		for (int i = 0; i < cnt; i++) Copy(PVert(p, i), moved + 3 * i, 3);
 		return 0;
@@ -416,10 +416,10 @@ internal static unsafe partial class Module1
 		if (IsArc(p, seg))
 		{
 			AstGeomVertexInfo* vi = PInfo(p, seg);
-			double* c = (double*)agm(vi), k = stackalloc double[3];
-			Copy(k, (double*)agk(vi), 3);
+			double* c = (double*)AstGeomVertexInfo_center(vi), k = stackalloc double[3];
+			Copy(k, (double*)AstGeomVertexInfo_normal(vi), 3);
 			Set(d, end[0] - c[0], end[1] - c[1], end[2] - c[2]);
-			Rotate(d, (start ? -value : value) / agq(vi), k);
+			Rotate(d, (start ? -value : value) / AstGeomVertexInfo_radius(vi), k);
 			Set(end, c[0] + d[0], c[1] + d[1], c[2] + d[2]);
 			return 0;
 		}
@@ -442,12 +442,12 @@ internal static unsafe partial class Module1
 			return (AstGeomCurve3d*)s;
 		}
 		AstGeomVertexInfo* vi = PInfo(p, index);
-		double* arc = (double*)construct(120, 2), c = (double*)agm(vi);
+		double* arc = (double*)construct(120, 2), c = (double*)AstGeomVertexInfo_center(vi);
 		Copy(arc + 1, c, 3);
-		Copy(arc + 4, (double*)agk(vi), 3);
+		Copy(arc + 4, (double*)AstGeomVertexInfo_normal(vi), 3);
 		Set(arc + 7, a[0] - c[0], a[1] - c[1], a[2] - c[2]);
 		Unit(arc + 7, arc + 7);
-		arc[10] = agq(vi); arc[11] = 0; arc[12] = Sweep(p, index, a, b);
+		arc[10] = AstGeomVertexInfo_radius(vi); arc[11] = 0; arc[12] = Sweep(p, index, a, b);
 		return (AstGeomCurve3d*)arc;
 	}
 	#endregion
