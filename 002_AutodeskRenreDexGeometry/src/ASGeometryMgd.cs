@@ -742,28 +742,28 @@ namespace Autodesk.RenreDex.Geometry
 		/// </summary>
 		public unsafe bool IsInside(Point2d pt, Tol tol)
 		{
-			return Module1.wl((AstGeomEllipArc2d*)m_pNative, pt.Native, tol.Native);
+			return Module1.AstGeomEllipArc2d_isInside((AstGeomEllipArc2d*)m_pNative, pt.Native, tol.Native);
 		}
 
 		/// <summary>
-		/// Both overloads call wk, and the argument type selects which native overload runs: a
+		/// Both overloads call AstGeomEllipArc2d_isInAngleInterval, and the argument type selects which native overload runs: a
 		/// direction vector or a point.
 		/// </summary>
 		public unsafe bool IsInAngleInterval(Vector2d vec, Tol tol)
 		{
-			return Module1.wk((AstGeomEllipArc2d*)m_pNative, vec.Native, tol.Native);
+			return Module1.AstGeomEllipArc2d_isInAngleInterval((AstGeomEllipArc2d*)m_pNative, vec.Native, tol.Native);
 		}
 
 		public unsafe bool IsInAngleInterval(Point2d pt, Tol tol)
 		{
-			return Module1.wk((AstGeomEllipArc2d*)m_pNative, pt.Native, tol.Native);
+			return Module1.AstGeomEllipArc2d_isInAngleInterval((AstGeomEllipArc2d*)m_pNative, pt.Native, tol.Native);
 		}
 
 		public unsafe Point2d Center
 		{
 			get
 			{
-				return new Point2d(Module1.wh((AstGeomEllipArc2d*)m_pNative));
+				return new Point2d(Module1.AstGeomEllipArc2d_center((AstGeomEllipArc2d*)m_pNative));
 			}
 		}
 
@@ -771,7 +771,7 @@ namespace Autodesk.RenreDex.Geometry
 		{
 			get
 			{
-				return Module1.wg((AstGeomEllipArc2d*)m_pNative);
+				return Module1.AstGeomEllipArc2d_majorRadius((AstGeomEllipArc2d*)m_pNative);
 			}
 		}
 
@@ -779,7 +779,7 @@ namespace Autodesk.RenreDex.Geometry
 		{
 			get
 			{
-				return Module1.wf((AstGeomEllipArc2d*)m_pNative);
+				return Module1.AstGeomEllipArc2d_minorRadius((AstGeomEllipArc2d*)m_pNative);
 			}
 		}
 
@@ -787,7 +787,7 @@ namespace Autodesk.RenreDex.Geometry
 		{
 			get
 			{
-				return Module1.we((AstGeomEllipArc2d*)m_pNative);
+				return Module1.AstGeomEllipArc2d_includedAngle((AstGeomEllipArc2d*)m_pNative);
 			}
 		}
 
@@ -795,7 +795,7 @@ namespace Autodesk.RenreDex.Geometry
 		{
 			get
 			{
-				return Module1.wd((AstGeomEllipArc2d*)m_pNative);
+				return Module1.AstGeomEllipArc2d_fullLength((AstGeomEllipArc2d*)m_pNative);
 			}
 		}
 
@@ -803,7 +803,7 @@ namespace Autodesk.RenreDex.Geometry
 		{
 			get
 			{
-				return new Vector2d(Module1.wa((AstGeomEllipArc2d*)m_pNative));
+				return new Vector2d(Module1.AstGeomEllipArc2d_startVector((AstGeomEllipArc2d*)m_pNative));
 			}
 		}
 
@@ -811,7 +811,7 @@ namespace Autodesk.RenreDex.Geometry
 		{
 			get
 			{
-				return new Vector2d(Module1.vy((AstGeomEllipArc2d*)m_pNative));
+				return new Vector2d(Module1.AstGeomEllipArc2d_majorAxis((AstGeomEllipArc2d*)m_pNative));
 			}
 		}
 
@@ -819,7 +819,7 @@ namespace Autodesk.RenreDex.Geometry
 		{
 			get
 			{
-				return Module1.vw((AstGeomEllipArc2d*)m_pNative);
+				return Module1.AstGeomEllipArc2d_isClockwise((AstGeomEllipArc2d*)m_pNative);
 			}
 		}
 
@@ -827,7 +827,7 @@ namespace Autodesk.RenreDex.Geometry
 		{
 			get
 			{
-				return (ArcType)Module1.vv((AstGeomEllipArc2d*)m_pNative);
+				return (ArcType)Module1.AstGeomEllipArc2d_type((AstGeomEllipArc2d*)m_pNative);
 			}
 		}
 
@@ -841,7 +841,7 @@ namespace Autodesk.RenreDex.Geometry
 			{
 				// As with the other wrappers, the setter hands value to native code and leaves
 				// m_pNative unchanged.
-				Module1.vu((AstGeomEllipArc2d*)m_pNative, value);
+				Module1.AstGeomEllipArc2d_assign((AstGeomEllipArc2d*)m_pNative, value);
 			}
 		}
 
@@ -876,16 +876,16 @@ namespace Autodesk.RenreDex.Geometry
 	{
 		public unsafe LineSeg2d Set(Point2d ptStart, Point2d ptEnd)
 		{
-			// Both Set overloads call abh, and overload resolution on the second argument decides
+			// Both Set overloads call AstGeomLineSeg2d_set, and overload resolution on the second argument decides
 			// whether an end point or a direction is used.
-			Module1.abh((AstGeomLineSeg2d*)m_pNative, ptStart.Native, ptEnd.Native);
+			Module1.AstGeomLineSeg2d_set((AstGeomLineSeg2d*)m_pNative, ptStart.Native, ptEnd.Native);
 			// Returning this allows call chaining. The same instance is modified in place.
 			return this;
 		}
 
 		public unsafe LineSeg2d Set(Point2d ptStart, Vector2d vDir)
 		{
-			Module1.abh((AstGeomLineSeg2d*)m_pNative, ptStart.Native, vDir.Native);
+			Module1.AstGeomLineSeg2d_set((AstGeomLineSeg2d*)m_pNative, ptStart.Native, vDir.Native);
 			return this;
 		}
 
@@ -893,7 +893,7 @@ namespace Autodesk.RenreDex.Geometry
 		{
 			get
 			{
-				return new Point2d(Module1.abg((AstGeomLineSeg2d*)m_pNative));
+				return new Point2d(Module1.AstGeomLineSeg2d_startPoint((AstGeomLineSeg2d*)m_pNative));
 			}
 		}
 
@@ -901,7 +901,7 @@ namespace Autodesk.RenreDex.Geometry
 		{
 			get
 			{
-				return new Point2d(Module1.abe((AstGeomLineSeg2d*)m_pNative));
+				return new Point2d(Module1.AstGeomLineSeg2d_endPoint((AstGeomLineSeg2d*)m_pNative));
 			}
 		}
 
@@ -913,7 +913,7 @@ namespace Autodesk.RenreDex.Geometry
 			}
 			set
 			{
-				Module1.abj((AstGeomLineSeg2d*)m_pNative, value);
+				Module1.AstGeomLineSeg2d_assign((AstGeomLineSeg2d*)m_pNative, value);
 			}
 		}
 
@@ -948,13 +948,13 @@ namespace Autodesk.RenreDex.Geometry
 		/// </summary>
 		public unsafe Ray2d Set(Point2d ptStart, Point2d ptEnd)
 		{
-			Module1.age((AstGeomRay2d*)m_pNative, ptStart.Native, ptEnd.Native);
+			Module1.AstGeomRay2d_set((AstGeomRay2d*)m_pNative, ptStart.Native, ptEnd.Native);
 			return this;
 		}
 
 		public unsafe Ray2d Set(Point2d ptStart, Vector2d vDir)
 		{
-			Module1.age((AstGeomRay2d*)m_pNative, ptStart.Native, vDir.Native);
+			Module1.AstGeomRay2d_set((AstGeomRay2d*)m_pNative, ptStart.Native, vDir.Native);
 			return this;
 		}
 
@@ -966,7 +966,7 @@ namespace Autodesk.RenreDex.Geometry
 			}
 			set
 			{
-				Module1.agg((AstGeomRay2d*)m_pNative, value);
+				Module1.AstGeomRay2d_assign((AstGeomRay2d*)m_pNative, value);
 			}
 		}
 
@@ -998,13 +998,13 @@ namespace Autodesk.RenreDex.Geometry
 		{
 			// Both Set overloads pass the pointer as AstGeomLine3d, while Native exposes it as
 			// AstGeomRay3d. The same address is viewed under both types.
-			Module1.abc((AstGeomLine3d*)m_pNative, ptStart.Native, ptEnd.Native);
+			Module1.AstGeomLine3d_set((AstGeomLine3d*)m_pNative, ptStart.Native, ptEnd.Native);
 			return this;
 		}
 
 		public unsafe Ray3d Set(Point3d ptStart, Vector3d vDir)
 		{
-			Module1.abc((AstGeomLine3d*)m_pNative, ptStart.Native, vDir.Native);
+			Module1.AstGeomLine3d_set((AstGeomLine3d*)m_pNative, ptStart.Native, vDir.Native);
 			return this;
 		}
 
@@ -1016,7 +1016,7 @@ namespace Autodesk.RenreDex.Geometry
 			}
 			set
 			{
-				Module1.agh((AstGeomRay3d*)m_pNative, value);
+				Module1.AstGeomRay3d_assign((AstGeomRay3d*)m_pNative, value);
 			}
 		}
 

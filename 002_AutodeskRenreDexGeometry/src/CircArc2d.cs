@@ -12,7 +12,7 @@ namespace Autodesk.RenreDex.Geometry
         /// </summary>
         public CircArc2d Set(Point2d ptStart, Point2d ptEnd, double dBulge)
         {
-            unsafe { XG.tb(Native, ptStart.Native, ptEnd.Native, dBulge, true); };
+            unsafe { XG.AstGeomCircArc2d_set(Native, ptStart.Native, ptEnd.Native, dBulge, true); };
             return this;
         }
 
@@ -22,7 +22,7 @@ namespace Autodesk.RenreDex.Geometry
         /// </summary>
         public CircArc2d Set(Point2d ptStart, Point2d ptEnd, double dBulge, bool dBulgeFlag)
         {
-            unsafe { XG.tb(Native, ptStart.Native, ptEnd.Native, dBulge, dBulgeFlag); }
+            unsafe { XG.AstGeomCircArc2d_set(Native, ptStart.Native, ptEnd.Native, dBulge, dBulgeFlag); }
             return this;
         }
 
@@ -31,7 +31,7 @@ namespace Autodesk.RenreDex.Geometry
         /// </summary>
         public CircArc2d Set(Point2d ptStart, Point2d ptOnArc, Point2d ptEnd)
         {
-            unsafe { XG.tb(Native, ptStart.Native, ptOnArc.Native, ptEnd.Native); }
+            unsafe { XG.AstGeomCircArc2d_set(Native, ptStart.Native, ptOnArc.Native, ptEnd.Native); }
             return this;
         }
 
@@ -44,7 +44,7 @@ namespace Autodesk.RenreDex.Geometry
             // kXAxis returns a new vector on every call, so this reference vector is owned here
             // and not shared.
             Vector2d vRef = Vector2d.kXAxis;
-            unsafe { XG.tb(Native, ptCenter.Native, dRadius, dAng1, dAng2, vRef.Native, false); }
+            unsafe { XG.AstGeomCircArc2d_set(Native, ptCenter.Native, dRadius, dAng1, dAng2, vRef.Native, false); }
             return this;
         }
 
@@ -54,13 +54,13 @@ namespace Autodesk.RenreDex.Geometry
         /// </summary>
         public CircArc2d Set(Point2d ptCenter, double dRadius, double dAng1, double dAng2, Vector2d vReference)
         {
-            unsafe { XG.tb(Native, ptCenter.Native, dRadius, dAng1, dAng2, vReference.Native, false); }
+            unsafe { XG.AstGeomCircArc2d_set(Native, ptCenter.Native, dRadius, dAng1, dAng2, vReference.Native, false); }
             return this;
         }
 
         public CircArc2d Set(Point2d ptCenter, double dRadius, double dAng1, double dAng2, Vector2d vReference, bool bIsClockWise)
         {
-            unsafe { XG.tb(Native, ptCenter.Native, dRadius, dAng1, dAng2, vReference.Native, bIsClockWise); }
+            unsafe { XG.AstGeomCircArc2d_set(Native, ptCenter.Native, dRadius, dAng1, dAng2, vReference.Native, bIsClockWise); }
             return this;
         }
         #endregion
@@ -77,7 +77,7 @@ namespace Autodesk.RenreDex.Geometry
             {
                 unsafe
                 {
-                    var pOut = XG.tp(Native);
+                    var pOut = XG.AstGeomCircArc2d_center(Native);
                     return new Point2d(pOut);
                 }
             }
@@ -88,12 +88,12 @@ namespace Autodesk.RenreDex.Geometry
             get
             {
 			
-			    unsafe {return XG.to(Native);}
+			    unsafe {return XG.AstGeomCircArc2d_radius(Native);}
 			
             }
             set
             {
-                unsafe { XG.tn(Native, value); }
+                unsafe { XG.AstGeomCircArc2d_setRadius(Native, value); }
             }
         }
 
@@ -101,7 +101,7 @@ namespace Autodesk.RenreDex.Geometry
         {
             get
             {
-                unsafe { return XG.tm(Native); }
+                unsafe { return XG.AstGeomCircArc2d_startAngle(Native); }
             }
         }
 
@@ -109,7 +109,7 @@ namespace Autodesk.RenreDex.Geometry
         {
             get
             {
-                unsafe { return XG.tl(Native); }
+                unsafe { return XG.AstGeomCircArc2d_endAngle(Native); }
             }
         }
 
@@ -117,14 +117,14 @@ namespace Autodesk.RenreDex.Geometry
         {
             get
             {
-                unsafe { return XG.td(Native); }
+                unsafe { return XG.AstGeomCircArc2d_includedAngle(Native); }
             }
         }
         public bool IsClockWise
         {
             get
             {
-                unsafe { return XG.tk(Native); }
+                unsafe { return XG.AstGeomCircArc2d_isClockWise(Native); }
             }
         }
 
@@ -137,7 +137,7 @@ namespace Autodesk.RenreDex.Geometry
             {
                 unsafe
                 {
-                    var pOut = XG.tg(Native);
+                    var pOut = XG.AstGeomCircArc2d_startVector(Native);
                     return new Vector2d(pOut);
                 }
             }
@@ -151,7 +151,7 @@ namespace Autodesk.RenreDex.Geometry
         {
             get
             {
-                unsafe { return (ArcType)XG.tc(Native); }
+                unsafe { return (ArcType)XG.AstGeomCircArc2d_type(Native); }
             }
         }
 
@@ -164,7 +164,7 @@ namespace Autodesk.RenreDex.Geometry
                 return (AstGeomCircArc2d*)m_pNative;
             }
             set {
-                XG.ta(Native, value);
+                XG.AstGeomCircArc2d_assign(Native, value);
             }
         }
         #endregion

@@ -16,7 +16,7 @@ namespace Autodesk.RenreDex.Geometry
             {
                 unsafe
                 {
-                    var pOut = XG.ue(Native);
+                    var pOut = XG.AstGeomCircArc3d_center(Native);
                     return new Point3d(pOut);
                 }
             }
@@ -26,12 +26,12 @@ namespace Autodesk.RenreDex.Geometry
         {
             get
             {
-			    unsafe {return XG.ud(Native);}
+			    unsafe {return XG.AstGeomCircArc3d_radius(Native);}
 			
             }
             set
             {
-                unsafe { XG.uc(Native, value); }
+                unsafe { XG.AstGeomCircArc3d_setRadius(Native, value); }
             }
         }
         /// <summary>
@@ -44,13 +44,13 @@ namespace Autodesk.RenreDex.Geometry
             {
                 unsafe
                 {
-                    var pOut = XG.ub(Native);
+                    var pOut = XG.AstGeomCircArc3d_startVector(Native);
                     return new Vector3d(pOut);
                 }
             }
             set
             {
-                unsafe { XG.ua(Native, value.Native); }
+                unsafe { XG.AstGeomCircArc3d_setStartVector(Native, value.Native); }
 
             }
         }
@@ -61,7 +61,7 @@ namespace Autodesk.RenreDex.Geometry
             {
                 unsafe
                 {
-                    var pOut = XG.ty(Native);
+                    var pOut = XG.AstGeomCircArc3d_normal(Native);
                     return new Vector3d(pOut);
                 }
             }
@@ -71,7 +71,7 @@ namespace Autodesk.RenreDex.Geometry
         {
             get
             {
-                unsafe { return XG.tu(Native); }
+                unsafe { return XG.AstGeomCircArc3d_includedAngle(Native); }
             }
         }
 
@@ -83,7 +83,7 @@ namespace Autodesk.RenreDex.Geometry
         {
             get
             {
-                unsafe { return (ArcType)XG.tt(Native); }
+                unsafe { return (ArcType)XG.AstGeomCircArc3d_type(Native); }
             }
         }
         #endregion
@@ -96,7 +96,7 @@ namespace Autodesk.RenreDex.Geometry
         /// </summary>
         public CircArc3d Set(Point3d ptCenter, Vector3d vNormal, double dRadius)
         {
-            unsafe { XG.ts(Native, ptCenter.Native, vNormal.Native, dRadius); }
+            unsafe { XG.AstGeomCircArc3d_set(Native, ptCenter.Native, vNormal.Native, dRadius); }
             return this;
         }
         #endregion
@@ -114,7 +114,7 @@ namespace Autodesk.RenreDex.Geometry
             {
                 unsafe
                 {
-                    XG.tr(Native, value);
+                    XG.AstGeomCircArc3d_assign(Native, value);
                 }
             }
         }

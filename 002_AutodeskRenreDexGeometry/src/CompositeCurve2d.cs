@@ -10,7 +10,7 @@ namespace Autodesk.RenreDex.Geometry
         /// </summary>
         public double GetLocalToGlobalParam(double dParam, int nNumCurves)
         {
-            unsafe { return XG.um(Native, dParam, nNumCurves); }
+            unsafe { return XG.AstGeomCompositeCurve2d_localToGlobalParam(Native, dParam, nNumCurves); }
         }
 
         #endregion
@@ -23,7 +23,7 @@ namespace Autodesk.RenreDex.Geometry
             }
             set
             {
-                unsafe { XG.ul(Native, value); }
+                unsafe { XG.AstGeomCompositeCurve2d_assign(Native, value); }
             }
         }
 

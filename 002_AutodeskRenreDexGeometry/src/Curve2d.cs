@@ -52,7 +52,7 @@ namespace Autodesk.RenreDex.Geometry
         /// <summary>
         /// The setter copies into the existing native curve, which must already be non-null.
         /// </summary>
-        public unsafe AstGeomCurve2d* Native { get { return m_pNative; } set { Module1.vl(m_pNative, value); } }
+        public unsafe AstGeomCurve2d* Native { get { return m_pNative; } set { Module1.AstGeomCurve2d_assign(m_pNative, value); } }
 
         protected virtual void Dispose(bool A_0)
         {

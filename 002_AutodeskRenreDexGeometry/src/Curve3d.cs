@@ -34,7 +34,7 @@ namespace Autodesk.RenreDex.Geometry
             {
                 unsafe
                 {
-                    XG.vm(m_pNative, value);
+                    XG.AstGeomCurve3d_assign(m_pNative, value);
                 }
             }
         }

@@ -24,7 +24,7 @@ namespace Autodesk.RenreDex.Geometry
         {
             unsafe
             {
-                return XG.xc(Native, pt.Native, tol.Native);
+                return XG.AstGeomEllipArc3d_isInside(Native, pt.Native, tol.Native);
             }
         }
 
@@ -36,7 +36,7 @@ namespace Autodesk.RenreDex.Geometry
         {
             unsafe
             {
-                return XG.xb(Native, vec.Native, tol.Native);
+                return XG.AstGeomEllipArc3d_isInAngleInterval(Native, vec.Native, tol.Native);
             }
         }
 
@@ -44,7 +44,7 @@ namespace Autodesk.RenreDex.Geometry
         {
             unsafe
             {
-                return XG.xb(Native, pt.Native, tol.Native);
+                return XG.AstGeomEllipArc3d_isInAngleInterval(Native, pt.Native, tol.Native);
             }
         }
         #endregion
@@ -57,7 +57,7 @@ namespace Autodesk.RenreDex.Geometry
             {
                 unsafe
                 {
-                    var pOut = XG.wz(Native);
+                    var pOut = XG.AstGeomEllipArc3d_center(Native);
                     return new Point3d(pOut);
                 }
             }
@@ -67,7 +67,7 @@ namespace Autodesk.RenreDex.Geometry
         {
             get
             {
-                unsafe { return XG.wy(Native); }
+                unsafe { return XG.AstGeomEllipArc3d_majorRadius(Native); }
             }
         }
 
@@ -75,7 +75,7 @@ namespace Autodesk.RenreDex.Geometry
         {
             get
             {
-                unsafe { return XG.wx(Native); }
+                unsafe { return XG.AstGeomEllipArc3d_minorRadius(Native); }
             }
         }
 
@@ -83,7 +83,7 @@ namespace Autodesk.RenreDex.Geometry
         {
             get
             {
-                unsafe { return XG.ww(Native); }
+                unsafe { return XG.AstGeomEllipArc3d_includedAngle(Native); }
             }
         }
 
@@ -95,7 +95,7 @@ namespace Autodesk.RenreDex.Geometry
         {
             get
             {
-                unsafe { return XG.wv(Native); }
+                unsafe { return XG.AstGeomEllipArc3d_fullLength(Native); }
             }
         }
         /// <summary>
@@ -107,7 +107,7 @@ namespace Autodesk.RenreDex.Geometry
             {
                 unsafe
                 {
-                    var pOut = XG.ws(Native);
+                    var pOut = XG.AstGeomEllipArc3d_startVector(Native);
                     return new Vector3d(pOut);
                 }
             }
@@ -119,7 +119,7 @@ namespace Autodesk.RenreDex.Geometry
             {
                 unsafe
                 {
-                    var pOut = XG.wq(Native);
+                    var pOut = XG.AstGeomEllipArc3d_majorAxis(Native);
                     return new Vector3d(pOut);
                 }
             }
@@ -129,7 +129,7 @@ namespace Autodesk.RenreDex.Geometry
         {
             get
             {
-                unsafe { return (ArcType)XG.wo(Native); }
+                unsafe { return (ArcType)XG.AstGeomEllipArc3d_type(Native); }
             }
         }
         #endregion
@@ -147,7 +147,7 @@ namespace Autodesk.RenreDex.Geometry
             {
                 unsafe
                 {
-                    XG.wn(Native, value);
+                    XG.AstGeomEllipArc3d_assign(Native, value);
                 }
             }
         }

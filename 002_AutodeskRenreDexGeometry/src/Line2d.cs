@@ -10,13 +10,13 @@ namespace Autodesk.RenreDex.Geometry
         /// </summary>
         public Line2d Set(Point2d ptOnLine1, Point2d ptOnLine2)
         {
-            unsafe { XG.aax(Native, ptOnLine1.Native, ptOnLine2.Native); }
+            unsafe { XG.AstGeomLine2d_set(Native, ptOnLine1.Native, ptOnLine2.Native); }
             return this;
         }
 
         public Line2d Set(Point2d ptOnLine, Vector2d vDir)
         {
-            unsafe { XG.aax(Native, ptOnLine.Native, vDir.Native); }
+            unsafe { XG.AstGeomLine2d_set(Native, ptOnLine.Native, vDir.Native); }
             return this;
         }
 
@@ -28,7 +28,7 @@ namespace Autodesk.RenreDex.Geometry
             unsafe
             {
                 AstGeomLine2d* pNativeOther = other.Native;
-                return XG.aaw(Native, pNativeOther, tol.Native);
+                return XG.AstGeomLine2d_isColinearTo(Native, pNativeOther, tol.Native);
             }
         }
         #endregion
@@ -44,7 +44,7 @@ namespace Autodesk.RenreDex.Geometry
             {
                 unsafe
                 {
-                    var pOut = XG.aau(Native);
+                    var pOut = XG.AstGeomLine2d_pointOnLine(Native);
                     return new Point2d(pOut);
                 }
             }
@@ -56,7 +56,7 @@ namespace Autodesk.RenreDex.Geometry
             {
                 unsafe
                 {
-                    var pOut = XG.aat(Native);
+                    var pOut = XG.AstGeomLine2d_direction(Native);
                     return new Vector2d(pOut);
                 }
             }
@@ -77,7 +77,7 @@ namespace Autodesk.RenreDex.Geometry
             {
                 unsafe
                 {
-                    XG.aav(Native, value);
+                    XG.AstGeomLine2d_assign(Native, value);
                 }
             }
         }

@@ -12,7 +12,7 @@ namespace Autodesk.RenreDex.Geometry
         public Line3d Set(Point3d ptOnLine1, Point3d ptOnLine2)
         {
 
-            unsafe { XG.abc(Native, ptOnLine1.Native, ptOnLine2.Native); }
+            unsafe { XG.AstGeomLine3d_set(Native, ptOnLine1.Native, ptOnLine2.Native); }
             return this;
         }
 
@@ -23,7 +23,7 @@ namespace Autodesk.RenreDex.Geometry
         public Line3d Set(Point3d ptOnLine, Vector3d vDir)
         {
 
-            unsafe { XG.abc(Native, ptOnLine.Native, vDir.Native); }
+            unsafe { XG.AstGeomLine3d_set(Native, ptOnLine.Native, vDir.Native); }
             return this;
         }
         #endregion
@@ -36,7 +36,7 @@ namespace Autodesk.RenreDex.Geometry
             {
                 unsafe
                 {
-                    var pOut = XG.aba(Native);
+                    var pOut = XG.AstGeomLine3d_pointOnLine(Native);
                     return new Point3d(pOut);
                 }
             }
@@ -51,7 +51,7 @@ namespace Autodesk.RenreDex.Geometry
             {
                 unsafe
                 {
-                    var pOut = XG.aaz(Native);
+                    var pOut = XG.AstGeomLine3d_direction(Native);
                     return new Vector3d(pOut);
                 }
             }
@@ -71,7 +71,7 @@ namespace Autodesk.RenreDex.Geometry
             {
                 unsafe
                 {
-                    XG.abb(Native, value);
+                    XG.AstGeomLine3d_assign(Native, value);
                 }
             }
         }

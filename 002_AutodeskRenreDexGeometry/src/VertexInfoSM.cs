@@ -140,7 +140,7 @@ namespace Autodesk.RenreDex.Geometry
       {
          // Casts the shared base pointer to the composite type; this is valid only while this
          // wrapper owns a composite-curve native object.
-         return Module1.uv((AstGeomCompositeCurve3d*)m_pNative, dParam, nNumCurves);
+         return Module1.AstGeomCompositeCurve3d_localToGlobalParam((AstGeomCompositeCurve3d*)m_pNative, dParam, nNumCurves);
       }
       #region Native support
       /// <summary>
@@ -151,7 +151,7 @@ namespace Autodesk.RenreDex.Geometry
          get { return (AstGeomCompositeCurve3d*)m_pNative; }
          // Passes the current pointer, cast to the composite type, and the new one to a native
          // routine; the base field is not reassigned here.
-         set { Module1.uu((AstGeomCompositeCurve3d*)m_pNative, value); }
+         set { Module1.AstGeomCompositeCurve3d_assign((AstGeomCompositeCurve3d*)m_pNative, value); }
       }
       #endregion
       #region Dispose functionality
@@ -907,12 +907,12 @@ namespace Autodesk.RenreDex.Geometry
       {
          // Casts the shared base pointer to the line-segment type and changes this segment in
          // place.
-         Module1.abo((AstGeomLineSeg3d*)m_pNative, ptStart.Native, ptEnd.Native);
+         Module1.AstGeomLineSeg3d_set((AstGeomLineSeg3d*)m_pNative, ptStart.Native, ptEnd.Native);
          return this;
       }
       public unsafe LineSeg3d Set(Point3d ptStart, Vector3d vDir)
       {
-         Module1.abo((AstGeomLineSeg3d*)m_pNative, ptStart.Native, vDir.Native);
+         Module1.AstGeomLineSeg3d_set((AstGeomLineSeg3d*)m_pNative, ptStart.Native, vDir.Native);
          return this;
       }
       public unsafe Point3d StartPoint
@@ -920,14 +920,14 @@ namespace Autodesk.RenreDex.Geometry
          get
          {
             // Each read wraps the native point in a new Point3d.
-            return new Point3d(Module1.abn((AstGeomLineSeg3d*)m_pNative));
+            return new Point3d(Module1.AstGeomLineSeg3d_startPoint((AstGeomLineSeg3d*)m_pNative));
          }
       }
       public unsafe Point3d EndPoint
       {
          get
          {
-            return new Point3d(Module1.abl((AstGeomLineSeg3d*)m_pNative));
+            return new Point3d(Module1.AstGeomLineSeg3d_endPoint((AstGeomLineSeg3d*)m_pNative));
          }
       }
       #region Native support
@@ -939,7 +939,7 @@ namespace Autodesk.RenreDex.Geometry
          get { return (AstGeomLineSeg3d*)m_pNative; }
          // Passes the current pointer, cast to the line-segment type, and the new one to a native
          // routine; the base field is not reassigned here.
-         set { Module1.abk((AstGeomLineSeg3d*)m_pNative, value); }
+         set { Module1.AstGeomLineSeg3d_assign((AstGeomLineSeg3d*)m_pNative, value); }
       }
       #endregion
 

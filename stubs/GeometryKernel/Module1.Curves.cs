@@ -24,20 +24,20 @@ internal static unsafe partial class Module1
 	internal static int curveKind(void* curve) { return *(int*)curve; }
 
 	private static void CopyBytes(void* d, void* s, int n) { for (int i = 0; i < n; i++) ((byte*)d)[i] = ((byte*)s)[i]; }
-	internal static void vl(AstGeomCurve2d* c, AstGeomCurve2d* s) { CopyBytes(c, s, s_size2d[*(int*)s]); }
-	internal static void vm(AstGeomCurve3d* c, AstGeomCurve3d* s) { CopyBytes(c, s, s_size3d[*(int*)s]); }
-	internal static void aav(AstGeomLine2d* c, AstGeomLine2d* s) { CopyBytes(c, s, 64); }
-	internal static void abb(AstGeomLine3d* c, AstGeomLine3d* s) { CopyBytes(c, s, 72); }
-	internal static void abj(AstGeomLineSeg2d* c, AstGeomLineSeg2d* s) { CopyBytes(c, s, 88); }
-	internal static void abk(AstGeomLineSeg3d* c, AstGeomLineSeg3d* s) { CopyBytes(c, s, 96); }
-	internal static void agg(AstGeomRay2d* c, AstGeomRay2d* s) { CopyBytes(c, s, 64); }
-	internal static void agh(AstGeomRay3d* c, AstGeomRay3d* s) { CopyBytes(c, s, 72); }
-	internal static void ta(AstGeomCircArc2d* c, AstGeomCircArc2d* s) { CopyBytes(c, s, 80); }
-	internal static void tr(AstGeomCircArc3d* c, AstGeomCircArc3d* s) { CopyBytes(c, s, 120); }
-	internal static void vu(AstGeomEllipArc2d* c, AstGeomEllipArc2d* s) { CopyBytes(c, s, 112); }
-	internal static void wn(AstGeomEllipArc3d* c, AstGeomEllipArc3d* s) { CopyBytes(c, s, 160); }
-	internal static void ul(AstGeomCompositeCurve2d* c, AstGeomCompositeCurve2d* s) { CopyBytes(c, s, 72); }
-	internal static void uu(AstGeomCompositeCurve3d* c, AstGeomCompositeCurve3d* s) { CopyBytes(c, s, 80); }
+	internal static void AstGeomCurve2d_assign(AstGeomCurve2d* c, AstGeomCurve2d* s) { CopyBytes(c, s, s_size2d[*(int*)s]); }
+	internal static void AstGeomCurve3d_assign(AstGeomCurve3d* c, AstGeomCurve3d* s) { CopyBytes(c, s, s_size3d[*(int*)s]); }
+	internal static void AstGeomLine2d_assign(AstGeomLine2d* c, AstGeomLine2d* s) { CopyBytes(c, s, 64); }
+	internal static void AstGeomLine3d_assign(AstGeomLine3d* c, AstGeomLine3d* s) { CopyBytes(c, s, 72); }
+	internal static void AstGeomLineSeg2d_assign(AstGeomLineSeg2d* c, AstGeomLineSeg2d* s) { CopyBytes(c, s, 88); }
+	internal static void AstGeomLineSeg3d_assign(AstGeomLineSeg3d* c, AstGeomLineSeg3d* s) { CopyBytes(c, s, 96); }
+	internal static void AstGeomRay2d_assign(AstGeomRay2d* c, AstGeomRay2d* s) { CopyBytes(c, s, 64); }
+	internal static void AstGeomRay3d_assign(AstGeomRay3d* c, AstGeomRay3d* s) { CopyBytes(c, s, 72); }
+	internal static void AstGeomCircArc2d_assign(AstGeomCircArc2d* c, AstGeomCircArc2d* s) { CopyBytes(c, s, 80); }
+	internal static void AstGeomCircArc3d_assign(AstGeomCircArc3d* c, AstGeomCircArc3d* s) { CopyBytes(c, s, 120); }
+	internal static void AstGeomEllipArc2d_assign(AstGeomEllipArc2d* c, AstGeomEllipArc2d* s) { CopyBytes(c, s, 112); }
+	internal static void AstGeomEllipArc3d_assign(AstGeomEllipArc3d* c, AstGeomEllipArc3d* s) { CopyBytes(c, s, 160); }
+	internal static void AstGeomCompositeCurve2d_assign(AstGeomCompositeCurve2d* c, AstGeomCompositeCurve2d* s) { CopyBytes(c, s, 72); }
+	internal static void AstGeomCompositeCurve3d_assign(AstGeomCompositeCurve3d* c, AstGeomCompositeCurve3d* s) { CopyBytes(c, s, 80); }
 
 	#region lines, segments, rays
 	private static void LineSet2(double* l, double* p, double dx, double dy)
@@ -45,62 +45,62 @@ internal static unsafe partial class Module1
 		double len = Math.Sqrt(dx * dx + dy * dy);
 		l[1] = p[0]; l[2] = p[1]; l[3] = dx / len; l[4] = dy / len;
 	}
-	internal static void aax(AstGeomLine2d* l, AstGeomPoint2d* a, AstGeomPoint2d* b)
+	internal static void AstGeomLine2d_set(AstGeomLine2d* l, AstGeomPoint2d* a, AstGeomPoint2d* b)
 	{
 		double* p = (double*)a, q = (double*)b;
 		LineSet2((double*)l, p, q[0] - p[0], q[1] - p[1]);
 	}
-	internal static void aax(AstGeomLine2d* l, AstGeomPoint2d* a, AstGeomVector2d* d) { LineSet2((double*)l, (double*)a, ((double*)d)[0], ((double*)d)[1]); }
-	internal static AstGeomPoint2d* aau(AstGeomLine2d* l) { return (AstGeomPoint2d*)((double*)l + 1); }
-	internal static AstGeomVector2d* aat(AstGeomLine2d* l) { return (AstGeomVector2d*)((double*)l + 3); }
-	internal static bool aaw(AstGeomLine2d* l, AstGeomLine2d* o, AstGeomTol* tol)
+	internal static void AstGeomLine2d_set(AstGeomLine2d* l, AstGeomPoint2d* a, AstGeomVector2d* d) { LineSet2((double*)l, (double*)a, ((double*)d)[0], ((double*)d)[1]); }
+	internal static AstGeomPoint2d* AstGeomLine2d_pointOnLine(AstGeomLine2d* l) { return (AstGeomPoint2d*)((double*)l + 1); }
+	internal static AstGeomVector2d* AstGeomLine2d_direction(AstGeomLine2d* l) { return (AstGeomVector2d*)((double*)l + 3); }
+	internal static bool AstGeomLine2d_isColinearTo(AstGeomLine2d* l, AstGeomLine2d* o, AstGeomTol* tol)
 	{
 		double* a = (double*)l, b = (double*)o;
 		double dist = Math.Abs((b[1] - a[1]) * a[4] - (b[2] - a[2]) * a[3]);
-		return AstGeomVector2d_isParallelTo(aat(l), aat(o), tol) && dist <= EqPoint(tol);
+		return AstGeomVector2d_isParallelTo(AstGeomLine2d_direction(l), AstGeomLine2d_direction(o), tol) && dist <= EqPoint(tol);
 	}
-	internal static void age(AstGeomRay2d* r, AstGeomPoint2d* a, AstGeomPoint2d* b) { aax((AstGeomLine2d*)r, a, b); }
-	internal static void age(AstGeomRay2d* r, AstGeomPoint2d* a, AstGeomVector2d* d) { aax((AstGeomLine2d*)r, a, d); }
-	internal static void abc(AstGeomLine3d* l, AstGeomPoint3d* a, AstGeomVector3d* d)
+	internal static void AstGeomRay2d_set(AstGeomRay2d* r, AstGeomPoint2d* a, AstGeomPoint2d* b) { AstGeomLine2d_set((AstGeomLine2d*)r, a, b); }
+	internal static void AstGeomRay2d_set(AstGeomRay2d* r, AstGeomPoint2d* a, AstGeomVector2d* d) { AstGeomLine2d_set((AstGeomLine2d*)r, a, d); }
+	internal static void AstGeomLine3d_set(AstGeomLine3d* l, AstGeomPoint3d* a, AstGeomVector3d* d)
 	{
 		double* x = (double*)l;
 		Copy(x + 1, (double*)a, 3);
 		Unit(x + 4, (double*)d);
 	}
-	internal static void abc(AstGeomLine3d* l, AstGeomPoint3d* a, AstGeomPoint3d* b)
+	internal static void AstGeomLine3d_set(AstGeomLine3d* l, AstGeomPoint3d* a, AstGeomPoint3d* b)
 	{
 		double* p = (double*)a, q = (double*)b, d = stackalloc double[3];
 		Set(d, q[0] - p[0], q[1] - p[1], q[2] - p[2]);
-		abc(l, a, (AstGeomVector3d*)d);
+		AstGeomLine3d_set(l, a, (AstGeomVector3d*)d);
 	}
-	internal static AstGeomPoint3d* aba(AstGeomLine3d* l) { return (AstGeomPoint3d*)((double*)l + 1); }
-	internal static AstGeomVector3d* aaz(AstGeomLine3d* l) { return (AstGeomVector3d*)((double*)l + 4); }
-	internal static void abh(AstGeomLineSeg2d* s, AstGeomPoint2d* a, AstGeomPoint2d* b)
+	internal static AstGeomPoint3d* AstGeomLine3d_pointOnLine(AstGeomLine3d* l) { return (AstGeomPoint3d*)((double*)l + 1); }
+	internal static AstGeomVector3d* AstGeomLine3d_direction(AstGeomLine3d* l) { return (AstGeomVector3d*)((double*)l + 4); }
+	internal static void AstGeomLineSeg2d_set(AstGeomLineSeg2d* s, AstGeomPoint2d* a, AstGeomPoint2d* b)
 	{
 		double* x = (double*)s, p = (double*)a, q = (double*)b;
 		x[1] = p[0]; x[2] = p[1]; x[3] = q[0]; x[4] = q[1];
 	}
-	internal static void abh(AstGeomLineSeg2d* s, AstGeomPoint2d* a, AstGeomVector2d* d)
+	internal static void AstGeomLineSeg2d_set(AstGeomLineSeg2d* s, AstGeomPoint2d* a, AstGeomVector2d* d)
 	{
 		double* x = (double*)s, p = (double*)a, v = (double*)d;
 		x[1] = p[0]; x[2] = p[1]; x[3] = p[0] + v[0]; x[4] = p[1] + v[1];
 	}
-	internal static AstGeomPoint2d* abg(AstGeomLineSeg2d* s) { return (AstGeomPoint2d*)((double*)s + 1); }
-	internal static AstGeomPoint2d* abe(AstGeomLineSeg2d* s) { return (AstGeomPoint2d*)((double*)s + 3); }
-	internal static void abo(AstGeomLineSeg3d* s, AstGeomPoint3d* a, AstGeomPoint3d* b)
+	internal static AstGeomPoint2d* AstGeomLineSeg2d_startPoint(AstGeomLineSeg2d* s) { return (AstGeomPoint2d*)((double*)s + 1); }
+	internal static AstGeomPoint2d* AstGeomLineSeg2d_endPoint(AstGeomLineSeg2d* s) { return (AstGeomPoint2d*)((double*)s + 3); }
+	internal static void AstGeomLineSeg3d_set(AstGeomLineSeg3d* s, AstGeomPoint3d* a, AstGeomPoint3d* b)
 	{
 		double* x = (double*)s;
 		Copy(x + 1, (double*)a, 3);
 		Copy(x + 4, (double*)b, 3);
 	}
-	internal static void abo(AstGeomLineSeg3d* s, AstGeomPoint3d* a, AstGeomVector3d* d)
+	internal static void AstGeomLineSeg3d_set(AstGeomLineSeg3d* s, AstGeomPoint3d* a, AstGeomVector3d* d)
 	{
 		double* x = (double*)s, p = (double*)a, v = (double*)d;
 		Copy(x + 1, p, 3);
 		Set(x + 4, p[0] + v[0], p[1] + v[1], p[2] + v[2]);
 	}
-	internal static AstGeomPoint3d* abn(AstGeomLineSeg3d* s) { return (AstGeomPoint3d*)((double*)s + 1); }
-	internal static AstGeomPoint3d* abl(AstGeomLineSeg3d* s) { return (AstGeomPoint3d*)((double*)s + 4); }
+	internal static AstGeomPoint3d* AstGeomLineSeg3d_startPoint(AstGeomLineSeg3d* s) { return (AstGeomPoint3d*)((double*)s + 1); }
+	internal static AstGeomPoint3d* AstGeomLineSeg3d_endPoint(AstGeomLineSeg3d* s) { return (AstGeomPoint3d*)((double*)s + 4); }
 	#endregion
 
 	#region arc helpers
@@ -140,7 +140,7 @@ internal static unsafe partial class Module1
 	#region 2D circular arcs
 	/// <summary>Arc from start to end with a bulge: tan(angle / 4) when bulgeIsTangent, else the signed
 	/// height of the arc over the chord's midpoint; positive bulges run counter-clockwise.</summary>
-	internal static void tb(AstGeomCircArc2d* arc, AstGeomPoint2d* ps, AstGeomPoint2d* pe, double bulge, bool bulgeIsTangent)
+	internal static void AstGeomCircArc2d_set(AstGeomCircArc2d* arc, AstGeomPoint2d* ps, AstGeomPoint2d* pe, double bulge, bool bulgeIsTangent)
 	{
 		double* s = (double*)ps, e = (double*)pe;
 		double dx = e[0] - s[0], dy = e[1] - s[1], c = Math.Sqrt(dx * dx + dy * dy);
@@ -154,7 +154,7 @@ internal static unsafe partial class Module1
 		a[6] = st; a[7] = st + Math.Abs(theta);
 	}
 	/// <summary>Arc through three points, running from start over the middle point to the end.</summary>
-	internal static void tb(AstGeomCircArc2d* arc, AstGeomPoint2d* p1, AstGeomPoint2d* p2, AstGeomPoint2d* p3)
+	internal static void AstGeomCircArc2d_set(AstGeomCircArc2d* arc, AstGeomPoint2d* p1, AstGeomPoint2d* p2, AstGeomPoint2d* p3)
 	{
 		double* a = (double*)p1, b = (double*)p2, c = (double*)p3, x = (double*)arc;
 		double d = 2 * (a[0] * (b[1] - c[1]) + b[0] * (c[1] - a[1]) + c[0] * (a[1] - b[1]));
@@ -167,33 +167,33 @@ internal static unsafe partial class Module1
 		x[6] = st;
 		x[7] = Norm(ArcAngle2(x, 3, 8, c[0] - cx, c[1] - cy), st);
 	}
-	internal static void tb(AstGeomCircArc2d* arc, AstGeomPoint2d* center, double r, double a1, double a2, AstGeomVector2d* reference, bool cw)
+	internal static void AstGeomCircArc2d_set(AstGeomCircArc2d* arc, AstGeomPoint2d* center, double r, double a1, double a2, AstGeomVector2d* reference, bool cw)
 	{
 		double* c = (double*)center, v = (double*)reference;
 		double l = Math.Sqrt(v[0] * v[0] + v[1] * v[1]);
 		if (a2 <= a1) a2 = Norm(a2, a1) == a1 ? a1 + TwoPi : Norm(a2, a1);
 		Arc2((double*)arc, c[0], c[1], r, a1, a2, v[0] / l, v[1] / l, cw);
 	}
-	internal static AstGeomPoint2d* tp(AstGeomCircArc2d* a) { return (AstGeomPoint2d*)((double*)a + 1); }
-	internal static double to(AstGeomCircArc2d* a) { return ((double*)a)[5]; }
-	internal static void tn(AstGeomCircArc2d* a, double r) { ((double*)a)[5] = r; }
-	internal static double tm(AstGeomCircArc2d* a) { return ((double*)a)[6]; }
-	internal static double tl(AstGeomCircArc2d* a) { return ((double*)a)[7]; }
-	internal static double td(AstGeomCircArc2d* a) { return ((double*)a)[7] - ((double*)a)[6]; }
-	internal static bool tk(AstGeomCircArc2d* a) { return ((double*)a)[8] != 0; }
-	internal static int tc(AstGeomCircArc2d* a) { return ArcType(to(a), td(a)); }
+	internal static AstGeomPoint2d* AstGeomCircArc2d_center(AstGeomCircArc2d* a) { return (AstGeomPoint2d*)((double*)a + 1); }
+	internal static double AstGeomCircArc2d_radius(AstGeomCircArc2d* a) { return ((double*)a)[5]; }
+	internal static void AstGeomCircArc2d_setRadius(AstGeomCircArc2d* a, double r) { ((double*)a)[5] = r; }
+	internal static double AstGeomCircArc2d_startAngle(AstGeomCircArc2d* a) { return ((double*)a)[6]; }
+	internal static double AstGeomCircArc2d_endAngle(AstGeomCircArc2d* a) { return ((double*)a)[7]; }
+	internal static double AstGeomCircArc2d_includedAngle(AstGeomCircArc2d* a) { return ((double*)a)[7] - ((double*)a)[6]; }
+	internal static bool AstGeomCircArc2d_isClockWise(AstGeomCircArc2d* a) { return ((double*)a)[8] != 0; }
+	internal static int AstGeomCircArc2d_type(AstGeomCircArc2d* a) { return ArcType(AstGeomCircArc2d_radius(a), AstGeomCircArc2d_includedAngle(a)); }
 	/// <summary>Unit vector from the center to the start point.</summary>
-	internal static AstGeomVector2d* tg(AstGeomCircArc2d* arc)
+	internal static AstGeomVector2d* AstGeomCircArc2d_startVector(AstGeomCircArc2d* arc)
 	{
 		double x, y;
-		ArcDir2((double*)arc, 3, 8, tm(arc), out x, out y);
+		ArcDir2((double*)arc, 3, 8, AstGeomCircArc2d_startAngle(arc), out x, out y);
 		return (AstGeomVector2d*)Result(x, y);
 	}
 	#endregion
 
 	#region 3D circular arcs
 	/// <summary>Full circle around center in the plane of normal.</summary>
-	internal static void ts(AstGeomCircArc3d* arc, AstGeomPoint3d* center, AstGeomVector3d* normal, double r)
+	internal static void AstGeomCircArc3d_set(AstGeomCircArc3d* arc, AstGeomPoint3d* center, AstGeomVector3d* normal, double r)
 	{
 		double* a = (double*)arc;
 		Copy(a + 1, (double*)center, 3);
@@ -201,14 +201,14 @@ internal static unsafe partial class Module1
 		Perp(a + 7, a + 4);
 		a[10] = r; a[11] = 0; a[12] = TwoPi;
 	}
-	internal static AstGeomPoint3d* ue(AstGeomCircArc3d* a) { return (AstGeomPoint3d*)((double*)a + 1); }
-	internal static AstGeomVector3d* ty(AstGeomCircArc3d* a) { return (AstGeomVector3d*)((double*)a + 4); }
-	internal static double ud(AstGeomCircArc3d* a) { return ((double*)a)[10]; }
-	internal static void uc(AstGeomCircArc3d* a, double r) { ((double*)a)[10] = r; }
-	internal static double tu(AstGeomCircArc3d* a) { return ((double*)a)[12] - ((double*)a)[11]; }
-	internal static int tt(AstGeomCircArc3d* a) { return ArcType(ud(a), tu(a)); }
+	internal static AstGeomPoint3d* AstGeomCircArc3d_center(AstGeomCircArc3d* a) { return (AstGeomPoint3d*)((double*)a + 1); }
+	internal static AstGeomVector3d* AstGeomCircArc3d_normal(AstGeomCircArc3d* a) { return (AstGeomVector3d*)((double*)a + 4); }
+	internal static double AstGeomCircArc3d_radius(AstGeomCircArc3d* a) { return ((double*)a)[10]; }
+	internal static void AstGeomCircArc3d_setRadius(AstGeomCircArc3d* a, double r) { ((double*)a)[10] = r; }
+	internal static double AstGeomCircArc3d_includedAngle(AstGeomCircArc3d* a) { return ((double*)a)[12] - ((double*)a)[11]; }
+	internal static int AstGeomCircArc3d_type(AstGeomCircArc3d* a) { return ArcType(AstGeomCircArc3d_radius(a), AstGeomCircArc3d_includedAngle(a)); }
 	/// <summary>Unit vector from the center to the start point.</summary>
-	internal static AstGeomVector3d* ub(AstGeomCircArc3d* arc)
+	internal static AstGeomVector3d* AstGeomCircArc3d_startVector(AstGeomCircArc3d* arc)
 	{
 		double* a = (double*)arc, v = Result(a[7], a[8], a[9]);
 		Rotate(v, a[11], a + 4);
@@ -216,10 +216,10 @@ internal static unsafe partial class Module1
 	}
 	/// <summary>Moves the start to the direction of v (projected into the arc's plane), keeping the
 	/// included angle.</summary>
-	internal static void ua(AstGeomCircArc3d* arc, AstGeomVector3d* v)
+	internal static void AstGeomCircArc3d_setStartVector(AstGeomCircArc3d* arc, AstGeomVector3d* v)
 	{
 		double* a = (double*)arc, d = (double*)v;
-		double k = Dot(d, a + 4), inc = tu(arc);
+		double k = Dot(d, a + 4), inc = AstGeomCircArc3d_includedAngle(arc);
 		Set(a + 7, d[0] - k * a[4], d[1] - k * a[5], d[2] - k * a[6]);
 		Unit(a + 7, a + 7);
 		a[11] = 0; a[12] = inc;
@@ -227,15 +227,15 @@ internal static unsafe partial class Module1
 	#endregion
 
 	#region elliptical arcs (angles are parametric: point = center + major cos t + minor sin t)
-	internal static AstGeomPoint2d* wh(AstGeomEllipArc2d* a) { return (AstGeomPoint2d*)((double*)a + 1); }
-	internal static AstGeomVector2d* vy(AstGeomEllipArc2d* a) { return (AstGeomVector2d*)((double*)a + 3); }
-	internal static double wg(AstGeomEllipArc2d* a) { return ((double*)a)[5]; }
-	internal static double wf(AstGeomEllipArc2d* a) { return ((double*)a)[6]; }
-	internal static double we(AstGeomEllipArc2d* a) { return ((double*)a)[8] - ((double*)a)[7]; }
-	internal static bool vw(AstGeomEllipArc2d* a) { return ((double*)a)[9] != 0; }
-	internal static int vv(AstGeomEllipArc2d* a) { return ArcType(Math.Min(wg(a), wf(a)), we(a)); }
-	internal static double wd(AstGeomEllipArc2d* a) { return Perimeter(wg(a), wf(a)); }
-	internal static AstGeomVector2d* wa(AstGeomEllipArc2d* arc)
+	internal static AstGeomPoint2d* AstGeomEllipArc2d_center(AstGeomEllipArc2d* a) { return (AstGeomPoint2d*)((double*)a + 1); }
+	internal static AstGeomVector2d* AstGeomEllipArc2d_majorAxis(AstGeomEllipArc2d* a) { return (AstGeomVector2d*)((double*)a + 3); }
+	internal static double AstGeomEllipArc2d_majorRadius(AstGeomEllipArc2d* a) { return ((double*)a)[5]; }
+	internal static double AstGeomEllipArc2d_minorRadius(AstGeomEllipArc2d* a) { return ((double*)a)[6]; }
+	internal static double AstGeomEllipArc2d_includedAngle(AstGeomEllipArc2d* a) { return ((double*)a)[8] - ((double*)a)[7]; }
+	internal static bool AstGeomEllipArc2d_isClockwise(AstGeomEllipArc2d* a) { return ((double*)a)[9] != 0; }
+	internal static int AstGeomEllipArc2d_type(AstGeomEllipArc2d* a) { return ArcType(Math.Min(AstGeomEllipArc2d_majorRadius(a), AstGeomEllipArc2d_minorRadius(a)), AstGeomEllipArc2d_includedAngle(a)); }
+	internal static double AstGeomEllipArc2d_fullLength(AstGeomEllipArc2d* a) { return Perimeter(AstGeomEllipArc2d_majorRadius(a), AstGeomEllipArc2d_minorRadius(a)); }
+	internal static AstGeomVector2d* AstGeomEllipArc2d_startVector(AstGeomEllipArc2d* arc)
 	{
 		double* a = (double*)arc;
 		double c = Math.Cos(a[7]), s = Math.Sin(a[7]);
@@ -253,7 +253,7 @@ internal static unsafe partial class Module1
 		if (a[9] != 0) { px = -px; py = -py; }
 		return Math.Atan2((x * px + y * py) / a[6], (x * a[3] + y * a[4]) / a[5]);
 	}
-	internal static bool wl(AstGeomEllipArc2d* arc, AstGeomPoint2d* pt, AstGeomTol* tol)
+	internal static bool AstGeomEllipArc2d_isInside(AstGeomEllipArc2d* arc, AstGeomPoint2d* pt, AstGeomTol* tol)
 	{
 		double* a = (double*)arc, p = (double*)pt;
 		double x = p[0] - a[1], y = p[1] - a[2];
@@ -261,12 +261,12 @@ internal static unsafe partial class Module1
 		double ru = a[5] + EqPoint(tol), rv = a[6] + EqPoint(tol);
 		return u * u / (ru * ru) + v * v / (rv * rv) <= 1.0;
 	}
-	internal static bool wk(AstGeomEllipArc2d* arc, AstGeomPoint2d* pt, AstGeomTol* tol)
+	internal static bool AstGeomEllipArc2d_isInAngleInterval(AstGeomEllipArc2d* arc, AstGeomPoint2d* pt, AstGeomTol* tol)
 	{
 		double* a = (double*)arc, p = (double*)pt;
 		return InInterval(EllipParam2(a, p[0] - a[1], p[1] - a[2]), a[7], a[8], tol);
 	}
-	internal static bool wk(AstGeomEllipArc2d* arc, AstGeomVector2d* vec, AstGeomTol* tol)
+	internal static bool AstGeomEllipArc2d_isInAngleInterval(AstGeomEllipArc2d* arc, AstGeomVector2d* vec, AstGeomTol* tol)
 	{
 		double* a = (double*)arc, v = (double*)vec;
 		return InInterval(EllipParam2(a, v[0], v[1]), a[7], a[8], tol);
@@ -289,14 +289,14 @@ internal static unsafe partial class Module1
 		return sum * h / 3;
 	}
 
-	internal static AstGeomPoint3d* wz(AstGeomEllipArc3d* a) { return (AstGeomPoint3d*)((double*)a + 1); }
-	internal static AstGeomVector3d* wq(AstGeomEllipArc3d* a) { return (AstGeomVector3d*)((double*)a + 7); }
-	internal static double wy(AstGeomEllipArc3d* a) { return ((double*)a)[10]; }
-	internal static double wx(AstGeomEllipArc3d* a) { return ((double*)a)[11]; }
-	internal static double ww(AstGeomEllipArc3d* a) { return ((double*)a)[13] - ((double*)a)[12]; }
-	internal static int wo(AstGeomEllipArc3d* a) { return ArcType(Math.Min(wy(a), wx(a)), ww(a)); }
-	internal static double wv(AstGeomEllipArc3d* a) { return Perimeter(wy(a), wx(a)); }
-	internal static AstGeomVector3d* ws(AstGeomEllipArc3d* arc)
+	internal static AstGeomPoint3d* AstGeomEllipArc3d_center(AstGeomEllipArc3d* a) { return (AstGeomPoint3d*)((double*)a + 1); }
+	internal static AstGeomVector3d* AstGeomEllipArc3d_majorAxis(AstGeomEllipArc3d* a) { return (AstGeomVector3d*)((double*)a + 7); }
+	internal static double AstGeomEllipArc3d_majorRadius(AstGeomEllipArc3d* a) { return ((double*)a)[10]; }
+	internal static double AstGeomEllipArc3d_minorRadius(AstGeomEllipArc3d* a) { return ((double*)a)[11]; }
+	internal static double AstGeomEllipArc3d_includedAngle(AstGeomEllipArc3d* a) { return ((double*)a)[13] - ((double*)a)[12]; }
+	internal static int AstGeomEllipArc3d_type(AstGeomEllipArc3d* a) { return ArcType(Math.Min(AstGeomEllipArc3d_majorRadius(a), AstGeomEllipArc3d_minorRadius(a)), AstGeomEllipArc3d_includedAngle(a)); }
+	internal static double AstGeomEllipArc3d_fullLength(AstGeomEllipArc3d* a) { return Perimeter(AstGeomEllipArc3d_majorRadius(a), AstGeomEllipArc3d_minorRadius(a)); }
+	internal static AstGeomVector3d* AstGeomEllipArc3d_startVector(AstGeomEllipArc3d* arc)
 	{
 		double* a = (double*)arc, minor = stackalloc double[3];
 		Cross(minor, a + 4, a + 7);
@@ -313,7 +313,7 @@ internal static unsafe partial class Module1
 		u = Dot(d, a + 7) / a[10];
 		v = Dot(d, minor) / a[11];
 	}
-	internal static bool xc(AstGeomEllipArc3d* arc, AstGeomPoint3d* pt, AstGeomTol* tol)
+	internal static bool AstGeomEllipArc3d_isInside(AstGeomEllipArc3d* arc, AstGeomPoint3d* pt, AstGeomTol* tol)
 	{
 		double* a = (double*)arc, p = (double*)pt, d = stackalloc double[3];
 		Set(d, p[0] - a[1], p[1] - a[2], p[2] - a[3]);
@@ -322,13 +322,13 @@ internal static unsafe partial class Module1
 		EllipLocal3(a, d, out u, out v);
 		return u * u + v * v <= 1.0 + EqPoint(tol);
 	}
-	internal static bool xb(AstGeomEllipArc3d* arc, AstGeomPoint3d* pt, AstGeomTol* tol)
+	internal static bool AstGeomEllipArc3d_isInAngleInterval(AstGeomEllipArc3d* arc, AstGeomPoint3d* pt, AstGeomTol* tol)
 	{
 		double* a = (double*)arc, p = (double*)pt, d = stackalloc double[3];
 		Set(d, p[0] - a[1], p[1] - a[2], p[2] - a[3]);
-		return xb(arc, (AstGeomVector3d*)d, tol);
+		return AstGeomEllipArc3d_isInAngleInterval(arc, (AstGeomVector3d*)d, tol);
 	}
-	internal static bool xb(AstGeomEllipArc3d* arc, AstGeomVector3d* vec, AstGeomTol* tol)
+	internal static bool AstGeomEllipArc3d_isInAngleInterval(AstGeomEllipArc3d* arc, AstGeomVector3d* vec, AstGeomTol* tol)
 	{
 		double* a = (double*)arc;
 		double u, v;
@@ -338,8 +338,8 @@ internal static unsafe partial class Module1
 	#endregion
 
 	#region composite curves: members are parameterised on [0, 1] one after the other
-	internal static double um(AstGeomCompositeCurve2d* c, double param, int curve) { return curve + param; }
-	internal static double uv(AstGeomCompositeCurve3d* c, double param, int curve) { return curve + param; }
+	internal static double AstGeomCompositeCurve2d_localToGlobalParam(AstGeomCompositeCurve2d* c, double param, int curve) { return curve + param; }
+	internal static double AstGeomCompositeCurve3d_localToGlobalParam(AstGeomCompositeCurve3d* c, double param, int curve) { return curve + param; }
 	#endregion
 
 	#region 2D curve queries (closest points, distances, parameters)

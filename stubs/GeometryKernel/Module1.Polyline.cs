@@ -438,7 +438,7 @@ internal static unsafe partial class Module1
 		if (!IsArc(p, index))
 		{
 			AstGeomLineSeg3d* s = (AstGeomLineSeg3d*)construct(96, 1);
-			abo(s, (AstGeomPoint3d*)a, (AstGeomPoint3d*)b);
+			AstGeomLineSeg3d_set(s, (AstGeomPoint3d*)a, (AstGeomPoint3d*)b);
 			return (AstGeomCurve3d*)s;
 		}
 		AstGeomVertexInfo* vi = PInfo(p, index);
