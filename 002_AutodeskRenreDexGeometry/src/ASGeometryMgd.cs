@@ -483,103 +483,103 @@ namespace Autodesk.RenreDex.Geometry
 
 		public unsafe int GetVertexCount()
 		{
-			return Module1.aam(this.m_pNative);
+			return Module1.AstGeomPolyline3d_vertexCount(this.m_pNative);
 		}
 
 		public unsafe Curve3d GetCurveAt(int index)
 		{
-			return GeInteropServices.MgdCurve(Module1.aal(this.m_pNative, index));
+			return GeInteropServices.MgdCurve(Module1.AstGeomPolyline3d_curveAt(this.m_pNative, index));
 		}
 
 		public unsafe Point3d[] GetVertices()
 		{
-			return GeInteropServices.MgdPointArray(Module1.aag(this.m_pNative));
+			return GeInteropServices.MgdPointArray(Module1.AstGeomPolyline3d_vertices(this.m_pNative));
 		}
 
 		public unsafe VertexInfo[] GetVertexInfo()
 		{
-			return GeInteropServices.MgdVertexArray(Module1.aaf(this.m_pNative));
+			return GeInteropServices.MgdVertexArray(Module1.AstGeomPolyline3d_vertexInfo(this.m_pNative));
 		}
 
 		public unsafe void CreateFrom(Point3d pt1, Point3d pt2, VertexInfo vInfo)
 		{
-			Module1.aae(this.m_pNative, pt1.Native, pt2.Native, vInfo.Native, 0L);
+			Module1.AstGeomPolyline3d_createFrom(this.m_pNative, pt1.Native, pt2.Native, vInfo.Native, 0L);
 		}
 
 		public unsafe void Reset()
 		{
-			Module1.aac(this.m_pNative);
+			Module1.AstGeomPolyline3d_reset(this.m_pNative);
 		}
 
 		public unsafe void TransformBy(Matrix3d matrix)
 		{
-			Module1.aab(this.m_pNative, matrix.Native);
+			Module1.AstGeomPolyline3d_transformBy(this.m_pNative, matrix.Native);
 		}
 
 		public unsafe void Project(Plane plane, Vector3d direction)
 		{
-			Module1.zz(this.m_pNative, plane.Native, direction.Native);
+			Module1.AstGeomPolyline3d_project(this.m_pNative, plane.Native, direction.Native);
 		}
 
 		public unsafe void ArcProject(Plane plane, Point3d centerPoint, Vector3d normal, Point3d locationHint, Tol tol)
 		{
-			Module1.zy(this.m_pNative, plane.Native, centerPoint.Native, normal.Native, locationHint.Native, tol.Native);
+			Module1.AstGeomPolyline3d_arcProject(this.m_pNative, plane.Native, centerPoint.Native, normal.Native, locationHint.Native, tol.Native);
 		}
 
 		public unsafe void Reverse()
 		{
-			Module1.zw(this.m_pNative);
+			Module1.AstGeomPolyline3d_reverse(this.m_pNative);
 		}
 
 		public unsafe void Reinitialize(int changeVertexAllowed)
 		{
 			// The trailing 0L is passed the same way as in CreateFrom.
-			Module1.zv(this.m_pNative, changeVertexAllowed, 0L);
+			Module1.AstGeomPolyline3d_reinitialize(this.m_pNative, changeVertexAllowed, 0L);
 		}
 
 		public unsafe void Reinitialize()
 		{
 			// The parameterless overload is Reinitialize(1), so vertex changes are allowed by
 			// default.
-			Module1.zv(this.m_pNative, 1, 0L);
+			Module1.AstGeomPolyline3d_reinitialize(this.m_pNative, 1, 0L);
 		}
 
 		public unsafe void RemoveLast(bool bReinit)
 		{
-			Module1.yd(this.m_pNative, bReinit);
+			Module1.AstGeomPolyline3d_removeLast(this.m_pNative, bReinit);
 		}
 
 		public unsafe int SetVertexAt(int index, Point3d pVertex)
 		{
-			return Module1.zt(this.m_pNative, index, pVertex.Native);
+			return Module1.AstGeomPolyline3d_setVertexAt(this.m_pNative, index, pVertex.Native);
 		}
 
 		public unsafe int SetVertexInfoAt(int index, VertexInfo vInfo)
 		{
-			return Module1.zr(this.m_pNative, index, vInfo.Native);
+			return Module1.AstGeomPolyline3d_setVertexInfoAt(this.m_pNative, index, vInfo.Native);
 		}
 
 		public unsafe int Append(Point3d vertex, VertexInfo vertexInfo, bool reinitialize)
 		{
-			return Module1.zq(this.m_pNative, vertex.Native, vertexInfo.Native, reinitialize);
+			return Module1.AstGeomPolyline3d_append(this.m_pNative, vertex.Native, vertexInfo.Native, reinitialize);
 		}
 
 		public unsafe int Expand(double gap)
 		{
-			return Module1.zp(this.m_pNative, gap);
+			return Module1.AstGeomPolyline3d_expand(this.m_pNative, gap);
 		}
 
 		public unsafe int MakeCCW(Vector3d desiredNormal)
 		{
 			// The extra false is fixed here and cannot be chosen by callers.
-			return Module1.zm(this.m_pNative, desiredNormal.Native, false);
+			return Module1.AstGeomPolyline3d_makeCCW(this.m_pNative, desiredNormal.Native, false);
 		}
 
 		public unsafe int Elongate(double value, bool start)
 		{
 			// Only value and start are caller-controlled. The two false flags and the 0.01 passed
 			// alongside them are fixed for every call.
-			return Module1.zi(this.m_pNative, value, start, false, false, 0.01);
+			return Module1.AstGeomPolyline3d_elongate(this.m_pNative, value, start, false, false, 0.01);
 		}
 
 		public unsafe bool IsEqualTo(Polyline3d polyline, Tol tol)
@@ -587,33 +587,33 @@ namespace Autodesk.RenreDex.Geometry
 			// Reading the other polyline's pointer throws NullReferenceException when polyline is
 			// null, before any native call runs.
 			AstGeomPolyline3d* ptr = polyline.m_pNative;
-			return Module1.ze(this.m_pNative, ptr, tol.Native);
+			return Module1.AstGeomPolyline3d_isEqualTo(this.m_pNative, ptr, tol.Native);
 		}
 
 		public unsafe double DistanceTo(Point3d point)
 		{
-			return Module1.za(this.m_pNative, point.Native);
+			return Module1.AstGeomPolyline3d_distanceTo(this.m_pNative, point.Native);
 		}
 
 		public unsafe void ReinitializeValidity()
 		{
-			Module1.yw(this.m_pNative);
+			Module1.AstGeomPolyline3d_reinitializeValidity(this.m_pNative);
 		}
 
 		public unsafe void ReinitializeNormal()
 		{
-			Module1.yv(this.m_pNative);
+			Module1.AstGeomPolyline3d_reinitializeNormal(this.m_pNative);
 		}
 
 		public unsafe bool IsClosed
 		{
 			get
 			{
-				return Module1.yu(this.m_pNative);
+				return Module1.AstGeomPolyline3d_isClosed(this.m_pNative);
 			}
 			set
 			{
-				Module1.yt(this.m_pNative, value);
+				Module1.AstGeomPolyline3d_setClosed(this.m_pNative, value);
 			}
 		}
 
@@ -621,7 +621,7 @@ namespace Autodesk.RenreDex.Geometry
 		{
 			get
 			{
-				return Module1.ys(this.m_pNative);
+				return Module1.AstGeomPolyline3d_isValid(this.m_pNative);
 			}
 		}
 
@@ -629,7 +629,7 @@ namespace Autodesk.RenreDex.Geometry
 		{
 			get
 			{
-				return Module1.yq(this.m_pNative);
+				return Module1.AstGeomPolyline3d_isConcave(this.m_pNative);
 			}
 		}
 
@@ -637,7 +637,7 @@ namespace Autodesk.RenreDex.Geometry
 		{
 			get
 			{
-				return Module1.yo(this.m_pNative);
+				return Module1.AstGeomPolyline3d_area(this.m_pNative);
 			}
 		}
 
@@ -645,7 +645,7 @@ namespace Autodesk.RenreDex.Geometry
 		{
 			get
 			{
-				return Module1.yn(this.m_pNative);
+				return Module1.AstGeomPolyline3d_length(this.m_pNative);
 			}
 		}
 
@@ -660,11 +660,11 @@ namespace Autodesk.RenreDex.Geometry
 		{
 			get
 			{
-				return new Vector3d(Module1.yj(this.m_pNative));
+				return new Vector3d(Module1.AstGeomPolyline3d_normal(this.m_pNative));
 			}
 			set
 			{
-				Module1.yi(this.m_pNative, value.Native);
+				Module1.AstGeomPolyline3d_setNormal(this.m_pNative, value.Native);
 			}
 		}
 
@@ -674,13 +674,13 @@ namespace Autodesk.RenreDex.Geometry
 			{
 				// This is a direct numeric cast between the managed and native enums. Their flag
 				// values must stay identical, or the cast silently maps to the wrong states.
-				return (eValidity)Module1.yh(this.m_pNative);
+				return (eValidity)Module1.AstGeomPolyline3d_validity(this.m_pNative);
 			}
 			set
 			{
 				// The same cast applies in reverse, so any value written here, including combined
 				// flags, reaches native code unchanged.
-				Module1.yg(this.m_pNative, (AstGeomPolyline3d.eValidity)value);
+				Module1.AstGeomPolyline3d_setValidity(this.m_pNative, (AstGeomPolyline3d.eValidity)value);
 			}
 		}
 
@@ -699,7 +699,7 @@ namespace Autodesk.RenreDex.Geometry
 				// The setter passes value to native code together with the current pointer. It
 				// never reassigns m_pNative, so the getter keeps returning the same address
 				// afterwards.
-				Module1.xu(this.m_pNative, value);
+				Module1.AstGeomPolyline3d_assign(this.m_pNative, value);
 			}
 		}
 

@@ -22,86 +22,86 @@ internal static unsafe partial class Module1
 		delete(ArrayData((byte*)p + 32));
 		delete(p);
 	}
-	internal static int aam(AstGeomPolyline3d* p) { return PCount(p); }
-	internal static void* aag(AstGeomPolyline3d* p) { return p; }
-	internal static void* aaf(AstGeomPolyline3d* p) { return (byte*)p + 32; }
-	internal static bool yu(AstGeomPolyline3d* p) { return *PInt(p, 64) != 0; }
-	internal static void yt(AstGeomPolyline3d* p, bool closed) { *PInt(p, 64) = closed ? 1 : 0; }
-	internal static int yh(AstGeomPolyline3d* p) { return *PInt(p, 68) != 0 ? *PInt(p, 68) : ComputeValidity(p); }
-	internal static void yg(AstGeomPolyline3d* p, AstGeomPolyline3d.eValidity v) { *PInt(p, 68) = (int)v; }
-	internal static bool ys(AstGeomPolyline3d* p) { return (yh(p) & (int)AstGeomPolyline3d.eValidity.Valid) != 0; }
-	internal static void yi(AstGeomPolyline3d* p, AstGeomVector3d* n) { Unit(PNormal(p), (double*)n); *PInt(p, 96) = 1; }
-	internal static AstGeomVector3d* yj(AstGeomPolyline3d* p)
+	internal static int AstGeomPolyline3d_vertexCount(AstGeomPolyline3d* p) { return PCount(p); }
+	internal static void* AstGeomPolyline3d_vertices(AstGeomPolyline3d* p) { return p; }
+	internal static void* AstGeomPolyline3d_vertexInfo(AstGeomPolyline3d* p) { return (byte*)p + 32; }
+	internal static bool AstGeomPolyline3d_isClosed(AstGeomPolyline3d* p) { return *PInt(p, 64) != 0; }
+	internal static void AstGeomPolyline3d_setClosed(AstGeomPolyline3d* p, bool closed) { *PInt(p, 64) = closed ? 1 : 0; }
+	internal static int AstGeomPolyline3d_validity(AstGeomPolyline3d* p) { return *PInt(p, 68) != 0 ? *PInt(p, 68) : ComputeValidity(p); }
+	internal static void AstGeomPolyline3d_setValidity(AstGeomPolyline3d* p, AstGeomPolyline3d.eValidity v) { *PInt(p, 68) = (int)v; }
+	internal static bool AstGeomPolyline3d_isValid(AstGeomPolyline3d* p) { return (AstGeomPolyline3d_validity(p) & (int)AstGeomPolyline3d.eValidity.Valid) != 0; }
+	internal static void AstGeomPolyline3d_setNormal(AstGeomPolyline3d* p, AstGeomVector3d* n) { Unit(PNormal(p), (double*)n); *PInt(p, 96) = 1; }
+	internal static AstGeomVector3d* AstGeomPolyline3d_normal(AstGeomPolyline3d* p)
 	{
 		if (*PInt(p, 96) != 0) return (AstGeomVector3d*)PNormal(p);
 		double* r = Result(0, 0, 0);
 		ComputeNormal(p, r);
 		return (AstGeomVector3d*)r;
 	}
-	internal static void yv(AstGeomPolyline3d* p) { ComputeNormal(p, PNormal(p)); *PInt(p, 96) = 1; }
-	internal static void yw(AstGeomPolyline3d* p) { *PInt(p, 68) = ComputeValidity(p); }
+	internal static void AstGeomPolyline3d_reinitializeNormal(AstGeomPolyline3d* p) { ComputeNormal(p, PNormal(p)); *PInt(p, 96) = 1; }
+	internal static void AstGeomPolyline3d_reinitializeValidity(AstGeomPolyline3d* p) { *PInt(p, 68) = ComputeValidity(p); }
 
-	internal static void aac(AstGeomPolyline3d* p)
+	internal static void AstGeomPolyline3d_reset(AstGeomPolyline3d* p)
 	{
 		*(int*)p = 0;
 		*(int*)((byte*)p + 32) = 0;
 		*PInt(p, 64) = *PInt(p, 68) = *PInt(p, 96) = 0;
 	}
-	internal static int zq(AstGeomPolyline3d* p, AstGeomPoint3d* v, AstGeomVertexInfo* vi, bool reinit)
+	internal static int AstGeomPolyline3d_append(AstGeomPolyline3d* p, AstGeomPoint3d* v, AstGeomVertexInfo* vi, bool reinit)
 	{
 		int n = PCount(p);
 		double* none = stackalloc double[9];
 		for (int i = 0; i < 9; i++) none[i] = 0;
 		ArrayPut(p, n, (double*)v, 24);
 		ArrayPut((byte*)p + 32, n, vi == null ? none : (double*)vi, 72);
-		if (reinit) zv(p, 1, 0L);
+		if (reinit) AstGeomPolyline3d_reinitialize(p, 1, 0L);
 		return 0;
 	}
-	internal static void aae(AstGeomPolyline3d* p, AstGeomPoint3d* a, AstGeomPoint3d* b, AstGeomVertexInfo* vi, long reserved)
+	internal static void AstGeomPolyline3d_createFrom(AstGeomPolyline3d* p, AstGeomPoint3d* a, AstGeomPoint3d* b, AstGeomVertexInfo* vi, long reserved)
 	{
-		aac(p);
-		zq(p, a, vi, false);
-		zq(p, b, null, true);
+		AstGeomPolyline3d_reset(p);
+		AstGeomPolyline3d_append(p, a, vi, false);
+		AstGeomPolyline3d_append(p, b, null, true);
 	}
-	internal static void yd(AstGeomPolyline3d* p, bool reinit)
+	internal static void AstGeomPolyline3d_removeLast(AstGeomPolyline3d* p, bool reinit)
 	{
 		if (PCount(p) == 0) return;
 		(*(int*)p)--;
 		(*(int*)((byte*)p + 32))--;
-		if (reinit) zv(p, 1, 0L);
+		if (reinit) AstGeomPolyline3d_reinitialize(p, 1, 0L);
 	}
-	internal static int zt(AstGeomPolyline3d* p, int i, AstGeomPoint3d* v)
+	internal static int AstGeomPolyline3d_setVertexAt(AstGeomPolyline3d* p, int i, AstGeomPoint3d* v)
 	{
 		if (i < 0 || i >= PCount(p)) return 1;
 		Copy(PVert(p, i), (double*)v, 3);
 		return 0;
 	}
-	internal static int zr(AstGeomPolyline3d* p, int i, AstGeomVertexInfo* vi)
+	internal static int AstGeomPolyline3d_setVertexInfoAt(AstGeomPolyline3d* p, int i, AstGeomVertexInfo* vi)
 	{
 		if (i < 0 || i >= PCount(p)) return 1;
 		AstGeomVertexInfo_assign(PInfo(p, i), vi);
 		return 0;
 	}
-	internal static void xu(AstGeomPolyline3d* p, AstGeomPolyline3d* s)
+	internal static void AstGeomPolyline3d_assign(AstGeomPolyline3d* p, AstGeomPolyline3d* s)
 	{
 		if (p == s) return;
-		aac(p);
-		for (int i = 0; i < PCount(s); i++) zq(p, (AstGeomPoint3d*)PVert(s, i), PInfo(s, i), false);
+		AstGeomPolyline3d_reset(p);
+		for (int i = 0; i < PCount(s); i++) AstGeomPolyline3d_append(p, (AstGeomPoint3d*)PVert(s, i), PInfo(s, i), false);
 		*PInt(p, 64) = *PInt(s, 64); *PInt(p, 68) = *PInt(s, 68); *PInt(p, 96) = *PInt(s, 96);
 		Copy(PNormal(p), PNormal(s), 3);
 	}
 
 	/// <summary>Drops repeated vertices when allowed, then works out normal and validity again.</summary>
-	internal static void zv(AstGeomPolyline3d* p, int changeVertexAllowed, long reserved)
+	internal static void AstGeomPolyline3d_reinitialize(AstGeomPolyline3d* p, int changeVertexAllowed, long reserved)
 	{
 		if (changeVertexAllowed != 0)
 		{
 			for (int i = PCount(p) - 1; i > 0; i--)
 				if (Dist(PVert(p, i), PVert(p, i - 1)) <= DefaultEqualPoint) RemoveAt(p, i);
-			if (yu(p) && PCount(p) > 1 && Dist(PVert(p, PCount(p) - 1), PVert(p, 0)) <= DefaultEqualPoint) RemoveAt(p, PCount(p) - 1);
+			if (AstGeomPolyline3d_isClosed(p) && PCount(p) > 1 && Dist(PVert(p, PCount(p) - 1), PVert(p, 0)) <= DefaultEqualPoint) RemoveAt(p, PCount(p) - 1);
 		}
-		yv(p);
-		yw(p);
+		AstGeomPolyline3d_reinitializeNormal(p);
+		AstGeomPolyline3d_reinitializeValidity(p);
 	}
 	private static void RemoveAt(AstGeomPolyline3d* p, int i)
 	{
@@ -126,7 +126,7 @@ internal static unsafe partial class Module1
 		a = PVert(p, seg);
 		b = PVert(p, (seg + 1) % PCount(p));
 	}
-	internal static double yn(AstGeomPolyline3d* p)
+	internal static double AstGeomPolyline3d_length(AstGeomPolyline3d* p)
 	{
 		double len = 0;
 		for (int s = 0; s < PSegments(p); s++)
@@ -184,18 +184,18 @@ internal static unsafe partial class Module1
 		}
 		return sum;
 	}
-	internal static double yo(AstGeomPolyline3d* p)
+	internal static double AstGeomPolyline3d_area(AstGeomPolyline3d* p)
 	{
-		if (!yu(p)) return 0.0;
+		if (!AstGeomPolyline3d_isClosed(p)) return 0.0;
 		double* n = stackalloc double[3];
-		Copy(n, (double*)yj(p), 3);
+		Copy(n, (double*)AstGeomPolyline3d_normal(p), 3);
 		return Math.Abs(SignedArea(p, n));
 	}
 	/// <summary>In-plane frame (u, v) of the polyline for 2D tests.</summary>
 	private static void Frame(AstGeomPolyline3d* p, double* u, double* v)
 	{
 		double* n = stackalloc double[3];
-		Copy(n, (double*)yj(p), 3);
+		Copy(n, (double*)AstGeomPolyline3d_normal(p), 3);
 		Perp(u, n);
 		Cross(v, n, u);
 	}
@@ -205,13 +205,13 @@ internal static unsafe partial class Module1
 		int flags = 0, cnt = PCount(p);
 		ComputeNormal(p, n);
 		if (Len(n) > 0) flags |= (int)AstGeomPolyline3d.eValidity.NormalOk;
-		if (cnt < (yu(p) ? 3 : 2)) return flags | (int)AstGeomPolyline3d.eValidity.LessVertices;
+		if (cnt < (AstGeomPolyline3d_isClosed(p) ? 3 : 2)) return flags | (int)AstGeomPolyline3d.eValidity.LessVertices;
 		Frame(p, u, v);
 		int segs = PSegments(p);
 		for (int i = 0; i < segs; i++)
 			for (int j = i + 2; j < segs; j++)
 			{
-				if (yu(p) && i == 0 && j == segs - 1) continue;
+				if (AstGeomPolyline3d_isClosed(p) && i == 0 && j == segs - 1) continue;
 				double* a, b, c, d;
 				Ends(p, i, out a, out b);
 				Ends(p, j, out c, out d);
@@ -228,16 +228,16 @@ internal static unsafe partial class Module1
 		return d1 * d2 <= 0 && d3 * d4 <= 0 && !(d1 == 0 && d2 == 0);
 	}
 	/// <summary>Concave: some vertex turns against the polyline's running sense.</summary>
-	internal static bool yq(AstGeomPolyline3d* p)
+	internal static bool AstGeomPolyline3d_isConcave(AstGeomPolyline3d* p)
 	{
 		int cnt = PCount(p);
 		if (cnt < 3) return false;
 		double* n = stackalloc double[3], e1 = stackalloc double[3], e2 = stackalloc double[3], c = stackalloc double[3];
-		Copy(n, (double*)yj(p), 3);
+		Copy(n, (double*)AstGeomPolyline3d_normal(p), 3);
 		double sense = Math.Sign(SignedArea(p, n));
 		for (int i = 0; i < cnt; i++)
 		{
-			if (!yu(p) && (i == 0 || i == cnt - 1)) continue;
+			if (!AstGeomPolyline3d_isClosed(p) && (i == 0 || i == cnt - 1)) continue;
 			double* a = PVert(p, (i + cnt - 1) % cnt), b = PVert(p, i), d = PVert(p, (i + 1) % cnt);
 			Set(e1, b[0] - a[0], b[1] - a[1], b[2] - a[2]);
 			Set(e2, d[0] - b[0], d[1] - b[1], d[2] - b[2]);
@@ -246,7 +246,7 @@ internal static unsafe partial class Module1
 		}
 		return false;
 	}
-	internal static double za(AstGeomPolyline3d* p, AstGeomPoint3d* pt)
+	internal static double AstGeomPolyline3d_distanceTo(AstGeomPolyline3d* p, AstGeomPoint3d* pt)
 	{
 		double* q = (double*)pt;
 		if (PCount(p) == 1) return Dist(PVert(p, 0), q);
@@ -283,9 +283,9 @@ internal static unsafe partial class Module1
 		}
 		return best;
 	}
-	internal static bool ze(AstGeomPolyline3d* p, AstGeomPolyline3d* o, AstGeomTol* tol)
+	internal static bool AstGeomPolyline3d_isEqualTo(AstGeomPolyline3d* p, AstGeomPolyline3d* o, AstGeomTol* tol)
 	{
-		if (PCount(p) != PCount(o) || yu(p) != yu(o)) return false;
+		if (PCount(p) != PCount(o) || AstGeomPolyline3d_isClosed(p) != AstGeomPolyline3d_isClosed(o)) return false;
 		for (int i = 0; i < PCount(p); i++)
 		{
 			if (Dist(PVert(p, i), PVert(o, i)) > EqPoint(tol)) return false;
@@ -298,21 +298,21 @@ internal static unsafe partial class Module1
 	#endregion
 
 	#region changes
-	internal static void aab(AstGeomPolyline3d* p, AstGeomMatrix3d* m)
+	internal static void AstGeomPolyline3d_transformBy(AstGeomPolyline3d* p, AstGeomMatrix3d* m)
 	{
 		for (int i = 0; i < PCount(p); i++) { XformPoint((double*)m, PVert(p, i)); AstGeomVertexInfo_transformBy(PInfo(p, i), m); }
-		if (*PInt(p, 96) != 0) yv(p);
+		if (*PInt(p, 96) != 0) AstGeomPolyline3d_reinitializeNormal(p);
 	}
-	internal static void zz(AstGeomPolyline3d* p, AstGeomPlane* pl, AstGeomVector3d* dir)
+	internal static void AstGeomPolyline3d_project(AstGeomPolyline3d* p, AstGeomPlane* pl, AstGeomVector3d* dir)
 	{
 		for (int i = 0; i < PCount(p); i++) { ProjectAlong(pl, PVert(p, i), (double*)dir); AstGeomVertexInfo_project(PInfo(p, i), pl, dir); }
 		*PInt(p, 96) = 0; *PInt(p, 68) = 0;
 	}
 	/// <summary>Projects onto the plane along its normal; segments whose ends lie equally far from
 	/// the (projected) center become arcs around it, on the side nearer to the location hint.</summary>
-	internal static void zy(AstGeomPolyline3d* p, AstGeomPlane* pl, AstGeomPoint3d* center, AstGeomVector3d* normal, AstGeomPoint3d* hint, AstGeomTol* tol)
+	internal static void AstGeomPolyline3d_arcProject(AstGeomPolyline3d* p, AstGeomPlane* pl, AstGeomPoint3d* center, AstGeomVector3d* normal, AstGeomPoint3d* hint, AstGeomTol* tol)
 	{
-		zz(p, pl, (AstGeomVector3d*)pl);
+		AstGeomPolyline3d_project(p, pl, (AstGeomVector3d*)pl);
 		double* c = stackalloc double[3], n = stackalloc double[3], m = stackalloc double[3], u = stackalloc double[3], w = stackalloc double[3];
 		Copy(c, (double*)center, 3);
 		ProjectAlong(pl, c, (double*)pl);
@@ -332,7 +332,7 @@ internal static unsafe partial class Module1
 			if (Dist(w, (double*)hint) < Dist(m, (double*)hint)) AstGeomVertexInfo_reverseNormal(PInfo(p, s));
 		}
 	}
-	internal static void zw(AstGeomPolyline3d* p)
+	internal static void AstGeomPolyline3d_reverse(AstGeomPolyline3d* p)
 	{
 		int n = PCount(p), segs = PSegments(p);
 		if (n < 2) return;
@@ -342,34 +342,34 @@ internal static unsafe partial class Module1
 		for (int j = 0; j < n; j++)
 		{
 			Copy(PVert(p, j), pts + 3 * (n - 1 - j), 3);
-			int old = j < n - 1 ? n - 2 - j : (yu(p) ? n - 1 : -1);
+			int old = j < n - 1 ? n - 2 - j : (AstGeomPolyline3d_isClosed(p) ? n - 1 : -1);
 			if (old < 0) { *(int*)PInfo(p, j) = 0; continue; }
 			CopyBytes(PInfo(p, j), infos + 9 * old, 72);
 			if (AstGeomVertexInfo_type(PInfo(p, j)) == 0) AstGeomVertexInfo_reverseNormal(PInfo(p, j));
 		}
 		if (*PInt(p, 96) != 0) AstGeomVector3d_negate((AstGeomVector3d*)PNormal(p));
 	}
-	internal static int zm(AstGeomPolyline3d* p, AstGeomVector3d* desired, bool reserved)
+	internal static int AstGeomPolyline3d_makeCCW(AstGeomPolyline3d* p, AstGeomVector3d* desired, bool reserved)
 	{
 		double* n = stackalloc double[3];
 		ComputeNormal(p, n);
 		if (Dot(n, (double*)desired) * SignedArea(p, n) >= 0) return 0;
-		zw(p);
+		AstGeomPolyline3d_reverse(p);
 		return 1;
 	}
 	/// <summary>Offsets the polyline by gap to the outside (to the right of its counter-clockwise
 	/// run about the normal); arcs keep their centers.</summary>
-	internal static int zp(AstGeomPolyline3d* p, double gap)
+	internal static int AstGeomPolyline3d_expand(AstGeomPolyline3d* p, double gap)
 	{
 		int cnt = PCount(p), segs = PSegments(p);
 		if (segs == 0) return 1;
 		double* n = stackalloc double[3];
-		Copy(n, (double*)yj(p), 3);
+		Copy(n, (double*)AstGeomPolyline3d_normal(p), 3);
 		if (SignedArea(p, n) < 0) AstGeomVector3d_negate((AstGeomVector3d*)n);
 		double* moved = stackalloc double[3 * cnt], o1 = stackalloc double[3], o2 = stackalloc double[3], d = stackalloc double[3];
 		for (int i = 0; i < cnt; i++)
 		{
-			int prev = i > 0 ? i - 1 : (yu(p) ? segs - 1 : -1), next = i < segs ? i : -1;
+			int prev = i > 0 ? i - 1 : (AstGeomPolyline3d_isClosed(p) ? segs - 1 : -1), next = i < segs ? i : -1;
 			double* v = PVert(p, i), r = moved + 3 * i;
 			int arc = next >= 0 && IsArc(p, next) ? next : prev >= 0 && IsArc(p, prev) ? prev : -1;
 			if (arc >= 0)
@@ -407,10 +407,10 @@ internal static unsafe partial class Module1
 	}
 	/// <summary>Lengthens an open polyline by value at its start or end, along its first or last
 	/// segment (round the arc for an arc segment).</summary>
-	internal static int zi(AstGeomPolyline3d* p, double value, bool start, bool reserved1, bool reserved2, double reserved3)
+	internal static int AstGeomPolyline3d_elongate(AstGeomPolyline3d* p, double value, bool start, bool reserved1, bool reserved2, double reserved3)
 	{
 		int cnt = PCount(p);
-		if (yu(p) || cnt < 2) return 1;
+		if (AstGeomPolyline3d_isClosed(p) || cnt < 2) return 1;
 		int seg = start ? 0 : cnt - 2;
 		double* a = PVert(p, seg), b = PVert(p, seg + 1), end = start ? a : b, d = stackalloc double[3];
 		if (IsArc(p, seg))
@@ -430,7 +430,7 @@ internal static unsafe partial class Module1
 		return 0;
 	}
 	/// <summary>New native curve of segment index: a line segment or a circular arc.</summary>
-	internal static AstGeomCurve3d* aal(AstGeomPolyline3d* p, int index)
+	internal static AstGeomCurve3d* AstGeomPolyline3d_curveAt(AstGeomPolyline3d* p, int index)
 	{
 		if (index < 0 || index >= PSegments(p)) return null;
 		double* a, b;
