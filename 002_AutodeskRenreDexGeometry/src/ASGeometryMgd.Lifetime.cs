@@ -13,7 +13,7 @@ namespace Autodesk.RenreDex.Geometry
         /// </summary>
         public static Point3d kOrigin { get { return new Point3d(0.0, 0.0, 0.0); } }
 
-        private unsafe void aja()
+        private unsafe void ReleaseNative()
         {
             Module1.delete(m_pNative);
             m_pNative = null;
@@ -91,7 +91,7 @@ namespace Autodesk.RenreDex.Geometry
             return new Vector3d(m_pNative).Normalize(tol);
         }
 
-        private unsafe void ajb()
+        private unsafe void ReleaseNative()
         {
             Module1.delete(m_pNative);
             m_pNative = null;
@@ -114,7 +114,7 @@ namespace Autodesk.RenreDex.Geometry
             EqualVector = equalVector;
         }
 
-        private unsafe void ajl()
+        private unsafe void ReleaseNative()
         {
             Module1.delete(m_pNative);
             m_pNative = null;
@@ -141,7 +141,7 @@ namespace Autodesk.RenreDex.Geometry
 
     public partial class Matrix2d
     {
-        private unsafe void amk()
+        private unsafe void ReleaseNative()
         {
             Module1.delete(m_pNative);
             m_pNative = null;
@@ -150,7 +150,7 @@ namespace Autodesk.RenreDex.Geometry
 
     public partial class Matrix3d
     {
-        private unsafe void aml()
+        private unsafe void ReleaseNative()
         {
             Module1.delete(m_pNative);
             m_pNative = null;
@@ -164,7 +164,7 @@ namespace Autodesk.RenreDex.Geometry
             m_pNative = (AstGeomBoundBlock2d*)Module1.@new(80uL);
         }
 
-        private unsafe void ami()
+        private unsafe void ReleaseNative()
         {
             Module1.delete(m_pNative);
             m_pNative = null;
@@ -178,7 +178,7 @@ namespace Autodesk.RenreDex.Geometry
             m_pNative = (AstGeomBoundBlock3d*)Module1.@new(128uL);
         }
 
-        private unsafe void ajc()
+        private unsafe void ReleaseNative()
         {
             Module1.delete(m_pNative);
             m_pNative = null;
@@ -195,7 +195,7 @@ namespace Autodesk.RenreDex.Geometry
             m_pNative = (AstGeomExtents*)Module1.@new(64uL);
         }
 
-        private unsafe void amm()
+        private unsafe void ReleaseNative()
         {
             Module1.delete(m_pNative);
             m_pNative = null;
@@ -212,7 +212,7 @@ namespace Autodesk.RenreDex.Geometry
             m_pNative = (AstGeomVertexInfo*)Module1.@new(72uL);
         }
 
-        private unsafe void ame()
+        private unsafe void ReleaseNative()
         {
             Module1.delete(m_pNative);
             m_pNative = null;
@@ -226,7 +226,7 @@ namespace Autodesk.RenreDex.Geometry
             m_pNative = (AstGeomPolyline3d*)Module1.@new(144uL);
         }
 
-        private unsafe void amo()
+        private unsafe void ReleaseNative()
         {
             if (m_pNative != null)
                 Module1.destruct(m_pNative);
@@ -245,14 +245,14 @@ namespace Autodesk.RenreDex.Geometry
     {
         public unsafe LineSeg2d() { m_pNative = (AstGeomCurve2d*)Module1.construct(88uL, (int)EntityType.LineSeg); }
 
-        private unsafe void ams() { Module1.delete(m_pNative); m_pNative = null; }
+        private unsafe void ReleaseNative() { Module1.delete(m_pNative); m_pNative = null; }
     }
 
     public partial class Ray2d
     {
         public unsafe Ray2d() { m_pNative = (AstGeomCurve2d*)Module1.construct(64uL, (int)EntityType.Ray); }
 
-        private unsafe void amt() { Module1.delete(m_pNative); m_pNative = null; }
+        private unsafe void ReleaseNative() { Module1.delete(m_pNative); m_pNative = null; }
     }
 
     public partial class CircArc2d
@@ -266,7 +266,7 @@ namespace Autodesk.RenreDex.Geometry
     {
         public unsafe EllipArc2d() { m_pNative = (AstGeomCurve2d*)Module1.construct(112uL, (int)EntityType.EllipArc); }
 
-        private unsafe void amq() { Module1.delete(m_pNative); m_pNative = null; }
+        private unsafe void ReleaseNative() { Module1.delete(m_pNative); m_pNative = null; }
     }
 
     public partial class CompositeCurve2d
@@ -287,14 +287,14 @@ namespace Autodesk.RenreDex.Geometry
     {
         public unsafe LineSeg3d() { m_pNative = (AstGeomCurve3d*)Module1.construct(96uL, (int)EntityType.LineSeg); }
 
-        private unsafe void amn() { Module1.delete(m_pNative); m_pNative = null; }
+        private unsafe void ReleaseNative() { Module1.delete(m_pNative); m_pNative = null; }
     }
 
     public partial class Ray3d
     {
         public unsafe Ray3d() { m_pNative = (AstGeomCurve3d*)Module1.construct(72uL, (int)EntityType.Ray); }
 
-        private unsafe void amu() { Module1.delete(m_pNative); m_pNative = null; }
+        private unsafe void ReleaseNative() { Module1.delete(m_pNative); m_pNative = null; }
     }
 
     public partial class CircArc3d
@@ -315,7 +315,7 @@ namespace Autodesk.RenreDex.Geometry
     {
         public unsafe CompositeCurve3d() { m_pNative = (AstGeomCurve3d*)Module1.construct(80uL, (int)EntityType.CompCurve); }
 
-        private unsafe void amf() { Module1.delete(m_pNative); m_pNative = null; }
+        private unsafe void ReleaseNative() { Module1.delete(m_pNative); m_pNative = null; }
     }
 
     public abstract partial class Curve2d

@@ -586,8 +586,8 @@ namespace Autodesk.RenreDex.Geometry
 		{
 			// Reading the other polyline's pointer throws NullReferenceException when polyline is
 			// null, before any native call runs.
-			AstGeomPolyline3d* ptr = polyline.m_pNative;
-			return Module1.AstGeomPolyline3d_isEqualTo(this.m_pNative, ptr, tol.Native);
+			AstGeomPolyline3d* pNativeOther = polyline.m_pNative;
+			return Module1.AstGeomPolyline3d_isEqualTo(this.m_pNative, pNativeOther, tol.Native);
 		}
 
 		public unsafe double DistanceTo(Point3d point)
@@ -711,7 +711,7 @@ namespace Autodesk.RenreDex.Geometry
 		{
 			if (disposing)
 			{
-				amo();
+				ReleaseNative();
 			}
 		}
 
@@ -855,10 +855,10 @@ namespace Autodesk.RenreDex.Geometry
 			if (disposing)
 			{
 				// The return inside try still runs the finally block. Base disposal therefore
-				// happens exactly once, even when amq throws.
+				// happens exactly once, even when ReleaseNative throws.
 				try
 				{
-					amq();
+					ReleaseNative();
 					return;
 				}
 				finally
@@ -928,7 +928,7 @@ namespace Autodesk.RenreDex.Geometry
 			{
 				try
 				{
-					ams();
+					ReleaseNative();
 					return;
 				}
 				finally
@@ -980,7 +980,7 @@ namespace Autodesk.RenreDex.Geometry
 			{
 				try
 				{
-					amt();
+					ReleaseNative();
 					return;
 				}
 				finally
@@ -1021,7 +1021,7 @@ namespace Autodesk.RenreDex.Geometry
 		}
 
 		/// <summary>
-		/// Disposal order matches the other curve wrappers. amu runs first, and base.Dispose(true)
+		/// Disposal order matches the other curve wrappers. ReleaseNative runs first, and base.Dispose(true)
 		/// is guaranteed by finally.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
@@ -1031,7 +1031,7 @@ namespace Autodesk.RenreDex.Geometry
 			{
 				try
 				{
-					amu();
+					ReleaseNative();
 					return;
 				}
 				finally

@@ -63,11 +63,11 @@ namespace Autodesk.RenreDex.Geometry
         /// </summary>
         public unsafe AstGeomBoundBlock3d* Native { get { return m_pNative; } set { Module1.AstGeomBoundBlock3d_assign(m_pNative, value); } }
 
-        protected virtual void Dispose(bool A_0)
+        protected virtual void Dispose(bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
-                ajc();
+                ReleaseNative();
             }
         }
 

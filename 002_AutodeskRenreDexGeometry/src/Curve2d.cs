@@ -54,9 +54,9 @@ namespace Autodesk.RenreDex.Geometry
         /// </summary>
         public unsafe AstGeomCurve2d* Native { get { return m_pNative; } set { Module1.AstGeomCurve2d_assign(m_pNative, value); } }
 
-        protected virtual void Dispose(bool A_0)
+        protected virtual void Dispose(bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 ReleaseNative();
             }

@@ -12,8 +12,8 @@ namespace Autodesk.RenreDex.Geometry
         public static unsafe void Point2dArray(Point2d[] points, void* astPoints)
         {
             int i = 0;
-            int num = points.Length;
-            if (num > 0)
+            int count = points.Length;
+            if (count > 0)
             {
                 do
                 {
@@ -26,7 +26,7 @@ namespace Autodesk.RenreDex.Geometry
                     }
                     i++;
                 }
-                while (i < num);
+                while (i < count);
             }
         }
 
@@ -37,8 +37,8 @@ namespace Autodesk.RenreDex.Geometry
         public static unsafe void Point3dArray(Point3d[] points, void* astPoints)
         {
             int i = 0;
-            int num = points.Length;
-            if (num > 0)
+            int count = points.Length;
+            if (count > 0)
             {
                 do
                 {
@@ -49,7 +49,7 @@ namespace Autodesk.RenreDex.Geometry
                     }
                     i++;
                 }
-                while (i < num);
+                while (i < count);
             }
         }
     }

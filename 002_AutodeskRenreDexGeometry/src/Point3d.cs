@@ -17,30 +17,30 @@ namespace Autodesk.RenreDex.Geometry
             AstGeomPoint3d* pointer = (AstGeomPoint3d*) global::Module1.@new(24uL);
             // Set only once construction has run, so the finally block frees the allocation if the
             // constructing call throws.
-            bool flag = false;
+            bool constructed = false;
             AstGeomPoint3d* result;
             try
             {
                 // A failed allocation leaves m_pNative null rather than throwing, and later member
                 // calls then dereference null.
-                bool flag2 = pointer != null;
-                if (flag2)
+                bool allocated = pointer != null;
+                if (allocated)
                 {
                     result = global::Module1.AstGeomPoint3d_construct(pointer, pt);
-                    flag = true;
+                    constructed = true;
                 }
                 else
                 {
                     result = (AstGeomPoint3d*)0;
-                    flag = true;
+                    constructed = true;
                 }
             }
             finally
             {
                 // Runs only when AstGeomPoint3d_construct threw; the raw block is released so it does not leak, and the
                 // exception still propagates.
-                bool flag3 = !flag;
-                if (flag3)
+                bool constructionFailed = !constructed;
+                if (constructionFailed)
                 {
                     global::Module1.delete((void*)pointer);
                 }
@@ -55,29 +55,29 @@ namespace Autodesk.RenreDex.Geometry
         public unsafe Point3d(Point3d source)
         {
             AstGeomPoint3d* pointer = (AstGeomPoint3d*) global::Module1.@new(24uL);
-            bool flag = false;
+            bool constructed = false;
             AstGeomPoint3d* result;
             try
             {
-                bool flag2 = pointer != null;
-                if (flag2)
+                bool allocated = pointer != null;
+                if (allocated)
                 {
                     // Throws NullReferenceException on a null source before the finally frees the
                     // allocation.
                     AstGeomPoint3d* pt = source.m_pNative;
                     result = global::Module1.AstGeomPoint3d_construct(pointer, pt);
-                    flag = true;
+                    constructed = true;
                 }
                 else
                 {
                     result = (AstGeomPoint3d*)0;
-                    flag = true;
+                    constructed = true;
                 }
             }
             finally
             {
-                bool flag3 = !flag;
-                if (flag3)
+                bool constructionFailed = !constructed;
+                if (constructionFailed)
                 {
                     global::Module1.delete((void*)pointer);
                 }
@@ -88,26 +88,26 @@ namespace Autodesk.RenreDex.Geometry
         public unsafe Point3d(double x, double y, double z)
         {
             AstGeomPoint3d* pointer = (AstGeomPoint3d*)global::Module1.@new(24uL);
-            bool flag = false;
+            bool constructed = false;
             AstGeomPoint3d* result;
             try
             {
-                bool flag2 = pointer != null;
-                if (flag2)
+                bool allocated = pointer != null;
+                if (allocated)
                 {
                     result = global::Module1.AstGeomPoint3d_construct(pointer, x, y, z);
-                    flag = true;
+                    constructed = true;
                 }
                 else
                 {
                     result = (AstGeomPoint3d*)0;
-                    flag = true;
+                    constructed = true;
                 }
             }
             finally
             {
-                bool flag3 = !flag;
-                if (flag3)
+                bool constructionFailed = !constructed;
+                if (constructionFailed)
                 {
                     global::Module1.delete((void*)pointer);
                 }
@@ -121,26 +121,26 @@ namespace Autodesk.RenreDex.Geometry
         public unsafe Point3d()
         {
             AstGeomPoint3d* pointer = (AstGeomPoint3d*) global::Module1.@new(24uL);
-            bool flag = false;
+            bool constructed = false;
             AstGeomPoint3d* result;
             try
             {
-                bool flag2 = pointer != null;
-                if (flag2)
+                bool allocated = pointer != null;
+                if (allocated)
                 {
                     result = global::Module1.AstGeomPoint3d_construct(pointer);
-                    flag = true;
+                    constructed = true;
                 }
                 else
                 {
                     result = (AstGeomPoint3d*)0;
-                    flag = true;
+                    constructed = true;
                 }
             }
             finally
             {
-                bool flag3 = !flag;
-                if (flag3)
+                bool constructionFailed = !constructed;
+                if (constructionFailed)
                 {
                     global::Module1.delete((void*)pointer);
                 }
@@ -221,25 +221,25 @@ namespace Autodesk.RenreDex.Geometry
         /// </summary>
         public static unsafe bool operator ==(Point3d ptThis, Point3d ptOther)
         {
-            object obj = ptThis;
-            object obj2 = ptOther;
-            bool flag = object.ReferenceEquals(obj, obj2);
+            object thisRef = ptThis;
+            object otherRef = ptOther;
+            bool sameInstance = object.ReferenceEquals(thisRef, otherRef);
             bool result;
-            if (flag)
+            if (sameInstance)
             {
                 result = (true);
             }
             else
             {
-                object obj3 = ptThis;
-                if (obj3 == null)
+                object thisForNullCheck = ptThis;
+                if (thisForNullCheck == null)
                 {
                     result = (false);
                 }
                 else
                 {
-                    object obj4 = ptOther;
-                    if (obj4 == null)
+                    object otherForNullCheck = ptOther;
+                    if (otherForNullCheck == null)
                     {
                         result = (false);
                     }
@@ -261,25 +261,25 @@ namespace Autodesk.RenreDex.Geometry
         /// </summary>
         public static unsafe bool operator !=(Point3d ptThis, Point3d ptOther)
         {
-            object obj = ptThis;
-            object obj2 = ptOther;
-            bool flag = object.ReferenceEquals(obj, obj2);
+            object thisRef = ptThis;
+            object otherRef = ptOther;
+            bool sameInstance = object.ReferenceEquals(thisRef, otherRef);
             bool result;
-            if (flag)
+            if (sameInstance)
             {
                 result = (false);
             }
             else
             {
-                object obj3 = ptThis;
-                if (obj3 == null)
+                object thisForNullCheck = ptThis;
+                if (thisForNullCheck == null)
                 {
                     result = (true);
                 }
                 else
                 {
-                    object obj4 = ptOther;
-                    if (obj4 == null)
+                    object otherForNullCheck = ptOther;
+                    if (otherForNullCheck == null)
                     {
                         result = (true);
                     }
@@ -307,11 +307,11 @@ namespace Autodesk.RenreDex.Geometry
         /// Native cleanup runs only on explicit Dispose; finalization passes false and releases
         /// nothing.
         /// </summary>
-        protected virtual void Dispose(bool A_0)
+        protected virtual void Dispose(bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
-                aja();
+                ReleaseNative();
             }
         }
 

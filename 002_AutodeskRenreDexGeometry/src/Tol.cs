@@ -47,11 +47,11 @@ namespace Autodesk.RenreDex.Geometry
         /// </summary>
         public unsafe AstGeomTol* Native { get { return m_pNative; } set { Module1.AstGeomTol_assign(m_pNative, value); } }
 
-        protected virtual void Dispose(bool A_0)
+        protected virtual void Dispose(bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
-                ajl();
+                ReleaseNative();
             }
         }
 

@@ -15,25 +15,25 @@ namespace Autodesk.RenreDex.Geometry
         /// </summary>
         public static unsafe bool operator ==(Vector3d vThis, Vector3d vOther)
         {
-            object obj = vThis;
-            object obj2 = vOther;
-            bool flag = object.ReferenceEquals(obj, obj2);
+            object thisRef = vThis;
+            object otherRef = vOther;
+            bool sameInstance = object.ReferenceEquals(thisRef, otherRef);
             bool result;
-            if (flag)
+            if (sameInstance)
             {
                 result = (true);
             }
             else
             {
-                object obj3 = vThis;
-                if (obj3 == null)
+                object thisForNullCheck = vThis;
+                if (thisForNullCheck == null)
                 {
                     result = (false);
                 }
                 else
                 {
-                    object obj4 = vOther;
-                    if (obj4 == null)
+                    object otherForNullCheck = vOther;
+                    if (otherForNullCheck == null)
                     {
                         result = (false);
                     }
@@ -52,25 +52,25 @@ namespace Autodesk.RenreDex.Geometry
         /// </summary>
         public static unsafe bool operator !=(Vector3d vThis, Vector3d vOther)
         {
-            object obj = vThis;
-            object obj2 = vOther;
-            bool flag = object.ReferenceEquals(obj, obj2);
+            object thisRef = vThis;
+            object otherRef = vOther;
+            bool sameInstance = object.ReferenceEquals(thisRef, otherRef);
             bool result;
-            if (flag)
+            if (sameInstance)
             {
                 result = (false);
             }
             else
             {
-                object obj3 = vThis;
-                if (obj3 == null)
+                object thisForNullCheck = vThis;
+                if (thisForNullCheck == null)
                 {
                     result = (true);
                 }
                 else
                 {
-                    object obj4 = vOther;
-                    if (obj4 == null)
+                    object otherForNullCheck = vOther;
+                    if (otherForNullCheck == null)
                     {
                         result = (true);
                     }
@@ -141,9 +141,9 @@ namespace Autodesk.RenreDex.Geometry
         /// </summary>
         public unsafe double GetAngleTo(Vector3d vOther, Vector3d vReference)
         {
-            AstGeomVector3d* vo = vReference.m_pNative;
-            AstGeomVector3d* vo2 = vOther.m_pNative;
-            double result = Module1.AstGeomVector3d_angleTo(m_pNative, vo2, vo);
+            AstGeomVector3d* vr = vReference.m_pNative;
+            AstGeomVector3d* vo = vOther.m_pNative;
+            double result = Module1.AstGeomVector3d_angleTo(m_pNative, vo, vr);
             return result;
         }
 
@@ -285,11 +285,11 @@ namespace Autodesk.RenreDex.Geometry
         /// <summary>
         /// Releases native state only when called through Dispose.
         /// </summary>
-        protected virtual void Dispose(bool A_0)
+        protected virtual void Dispose(bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
-                ajb();
+                ReleaseNative();
             }
         }
 

@@ -118,7 +118,7 @@ namespace Autodesk.RenreDex.Geometry
       protected virtual void Dispose(bool disposing)
       {
          if (disposing == true)
-            ame();
+            ReleaseNative();
       }
 
       /// <summary>
@@ -167,7 +167,7 @@ namespace Autodesk.RenreDex.Geometry
          if (disposing == true)
             try
             {
-               amf();
+               ReleaseNative();
             }
             finally
             {
@@ -230,7 +230,7 @@ namespace Autodesk.RenreDex.Geometry
       protected virtual void Dispose(bool disposing)
       {
          if (disposing == true)
-            ami();
+            ReleaseNative();
       }
 
       public void Dispose()
@@ -502,7 +502,7 @@ namespace Autodesk.RenreDex.Geometry
       protected virtual void Dispose(bool disposing)
       {
          if (disposing == true)
-            amk();
+            ReleaseNative();
       }
 
       public void Dispose()
@@ -764,7 +764,7 @@ namespace Autodesk.RenreDex.Geometry
       protected virtual void Dispose(bool disposing)
       {
          if (disposing == true)
-            aml();
+            ReleaseNative();
       }
 
       public void Dispose()
@@ -891,7 +891,7 @@ namespace Autodesk.RenreDex.Geometry
       {
          if (disposing == true)
             // release managed objects
-            amm();
+            ReleaseNative();
       }
 
       public void Dispose()
@@ -956,7 +956,7 @@ namespace Autodesk.RenreDex.Geometry
          if (disposing == true)
             try
             {
-               amn();
+               ReleaseNative();
             }
             finally
             {
