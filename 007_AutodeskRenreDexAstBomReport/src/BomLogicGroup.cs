@@ -290,10 +290,10 @@ namespace Autodesk.RenreDex.AstBomReport
 				for (int j = i + 1; j < childItems.Count; j++)
 				{
 					BomLogicItem item = (BomLogicItem)childItems[i];
-					BomLogicItem item2 = (BomLogicItem)childItems[j];
-					if (itemsAreEqual(item, item2))
+					BomLogicItem laterItem = (BomLogicItem)childItems[j];
+					if (itemsAreEqual(item, laterItem))
 					{
-						item.cumulate(item2);
+						item.cumulate(laterItem);
 						childItems.RemoveAt(j);
 						j--;
 					}
@@ -314,34 +314,34 @@ namespace Autodesk.RenreDex.AstBomReport
 		{
 			for (int i = 0; i < childGroups.Count; i++)
 			{
-				BomLogicGroup obj = (BomLogicGroup)childGroups[i];
-				obj.calculateValues();
-				m_dfUnitWeight += obj.m_dfUnitWeight;
-				m_dfUnitExactWeight += obj.m_dfUnitExactWeight;
-				m_dfUnitPaint += obj.m_dfUnitPaint;
-				m_dfTotalWeight += obj.m_dfTotalWeight;
-				m_dfTotalExactWeight += obj.m_dfTotalExactWeight;
-				m_dfTotalPaint += obj.m_dfTotalPaint;
-				m_dfUnitPrice += obj.m_dfUnitPrice;
-				m_dfTotalPrice += obj.m_dfTotalPrice;
-				m_nUnitAmount += obj.m_nUnitAmount;
-				m_nTotalAmount += obj.m_nTotalAmount;
-				m_SLength += obj.m_SLength;
-				m_SArea += obj.m_SArea;
-				m_SSawLength += obj.m_SSawLength;
-				bool flag = true;
+				BomLogicGroup childGroup = (BomLogicGroup)childGroups[i];
+				childGroup.calculateValues();
+				m_dfUnitWeight += childGroup.m_dfUnitWeight;
+				m_dfUnitExactWeight += childGroup.m_dfUnitExactWeight;
+				m_dfUnitPaint += childGroup.m_dfUnitPaint;
+				m_dfTotalWeight += childGroup.m_dfTotalWeight;
+				m_dfTotalExactWeight += childGroup.m_dfTotalExactWeight;
+				m_dfTotalPaint += childGroup.m_dfTotalPaint;
+				m_dfUnitPrice += childGroup.m_dfUnitPrice;
+				m_dfTotalPrice += childGroup.m_dfTotalPrice;
+				m_nUnitAmount += childGroup.m_nUnitAmount;
+				m_nTotalAmount += childGroup.m_nTotalAmount;
+				m_SLength += childGroup.m_SLength;
+				m_SArea += childGroup.m_SArea;
+				m_SSawLength += childGroup.m_SSawLength;
+				bool bCountsTowardMainAmount = true;
 				// Dummy main parts still add weight, price and amounts, but they never count
 				// toward m_mainAmount.
-				if (obj.m_nType == LogicGroupType.kMainPart)
+				if (childGroup.m_nType == LogicGroupType.kMainPart)
 				{
-					flag = !((BomLogicGroupMp)obj).MainPart.IsDummy;
+					bCountsTowardMainAmount = !((BomLogicGroupMp)childGroup).MainPart.IsDummy;
 				}
-				if (flag)
+				if (bCountsTowardMainAmount)
 				{
-					m_mainAmount += obj.m_mainAmount;
+					m_mainAmount += childGroup.m_mainAmount;
 				}
-				m_nAmountBolts += obj.m_nAmountBolts;
-				m_nAmountOfGratingConnectors += obj.m_nAmountOfGratingConnectors;
+				m_nAmountBolts += childGroup.m_nAmountBolts;
+				m_nAmountOfGratingConnectors += childGroup.m_nAmountOfGratingConnectors;
 			}
 		}
 
@@ -349,14 +349,14 @@ namespace Autodesk.RenreDex.AstBomReport
 		{
 			for (int i = 0; i < childGroups.Count; i++)
 			{
-				BomLogicGroup obj = (BomLogicGroup)childGroups[i];
-				obj.calculateValuesForItems();
+				BomLogicGroup childGroup = (BomLogicGroup)childGroups[i];
+				childGroup.calculateValuesForItems();
 			}
 			calculateQuantitiesForItems();
 			for (int j = 0; j < childItems.Count; j++)
 			{
-				BomLogicItem obj2 = (BomLogicItem)childItems[j];
-				obj2.calculateValues();
+				BomLogicItem childItem = (BomLogicItem)childItems[j];
+				childItem.calculateValues();
 			}
 		}
 
@@ -383,44 +383,44 @@ namespace Autodesk.RenreDex.AstBomReport
 			bool result = false;
 			if (item1.m_myItem.IsBolt && item2.m_myItem.IsBolt)
 			{
-				BomBoltItem bomBoltItem = (BomBoltItem)item1.m_myItem;
-				BomBoltItem bomBoltItem2 = (BomBoltItem)item2.m_myItem;
-				result = bomBoltItem.Name == bomBoltItem2.Name && bomBoltItem.SetName == bomBoltItem2.SetName && bomBoltItem.Standard == bomBoltItem2.Standard && bomBoltItem.Diameter == bomBoltItem2.Diameter && bomBoltItem.BoltLength == bomBoltItem2.BoltLength && bomBoltItem.MaterialName == bomBoltItem2.MaterialName && bomBoltItem.CoatingName == bomBoltItem2.CoatingName && bomBoltItem.ConnectedMainparts == bomBoltItem2.ConnectedMainparts;
+				BomBoltItem bolt1 = (BomBoltItem)item1.m_myItem;
+				BomBoltItem bolt2 = (BomBoltItem)item2.m_myItem;
+				result = bolt1.Name == bolt2.Name && bolt1.SetName == bolt2.SetName && bolt1.Standard == bolt2.Standard && bolt1.Diameter == bolt2.Diameter && bolt1.BoltLength == bolt2.BoltLength && bolt1.MaterialName == bolt2.MaterialName && bolt1.CoatingName == bolt2.CoatingName && bolt1.ConnectedMainparts == bolt2.ConnectedMainparts;
 				if (result && BomModelExtractRepr.m_BomTemplateType == eTemplateType.kPartsList)
 				{
-					result = bomBoltItem.Num == bomBoltItem2.Num;
+					result = bolt1.Num == bolt2.Num;
 				}
 			}
 			else if (item1.m_myItem.IsConnectorPattern && item2.m_myItem.IsConnectorPattern)
 			{
-				BomConnectorPatternItem bomConnectorPatternItem = (BomConnectorPatternItem)item1.m_myItem;
-				BomConnectorPatternItem bomConnectorPatternItem2 = (BomConnectorPatternItem)item2.m_myItem;
-				result = bomConnectorPatternItem.Name == bomConnectorPatternItem2.Name && bomConnectorPatternItem.StandardKey == bomConnectorPatternItem2.StandardKey && bomConnectorPatternItem.Diameter == bomConnectorPatternItem2.Diameter && bomConnectorPatternItem.Radius == bomConnectorPatternItem2.Radius && bomConnectorPatternItem.BoltLength == bomConnectorPatternItem2.BoltLength && bomConnectorPatternItem.MaterialName == bomConnectorPatternItem2.MaterialName;
+				BomConnectorPatternItem pattern1 = (BomConnectorPatternItem)item1.m_myItem;
+				BomConnectorPatternItem pattern2 = (BomConnectorPatternItem)item2.m_myItem;
+				result = pattern1.Name == pattern2.Name && pattern1.StandardKey == pattern2.StandardKey && pattern1.Diameter == pattern2.Diameter && pattern1.Radius == pattern2.Radius && pattern1.BoltLength == pattern2.BoltLength && pattern1.MaterialName == pattern2.MaterialName;
 				if (result && BomModelExtractRepr.m_BomTemplateType == eTemplateType.kPartsList)
 				{
-					result = bomConnectorPatternItem.Num == bomConnectorPatternItem2.Num;
+					result = pattern1.Num == pattern2.Num;
 				}
 			}
 			else
 			{
-				string positionNumberToTestIfEqual = getPositionNumberToTestIfEqual(item1);
-				string positionNumberToTestIfEqual2 = getPositionNumberToTestIfEqual(item2);
-				if (positionNumberToTestIfEqual != null && positionNumberToTestIfEqual2 != null && positionNumberToTestIfEqual.Length > 0 && positionNumberToTestIfEqual2.Length > 0 && BomModelExtractRepr.m_BomTemplateType != eTemplateType.kNormal)
+				string positionNumber1 = getPositionNumberToTestIfEqual(item1);
+				string positionNumber2 = getPositionNumberToTestIfEqual(item2);
+				if (positionNumber1 != null && positionNumber2 != null && positionNumber1.Length > 0 && positionNumber2.Length > 0 && BomModelExtractRepr.m_BomTemplateType != eTemplateType.kNormal)
 				{
-					if (string.Compare(positionNumberToTestIfEqual, positionNumberToTestIfEqual2) == 0)
+					if (string.Compare(positionNumber1, positionNumber2) == 0)
 					{
 						// Only item1's flag decides whether the extra position number is compared.
 						// If item1 has one but either value is null or empty, the result stays
 						// false.
-						bool additionalPositionNumberToTestIfEqual = getAdditionalPositionNumberToTestIfEqual(item1, out var posNum);
-						getAdditionalPositionNumberToTestIfEqual(item2, out var posNum2);
-						if (!additionalPositionNumberToTestIfEqual)
+						bool bHasAdditionalPositionNumber = getAdditionalPositionNumberToTestIfEqual(item1, out var additionalPosNum1);
+						getAdditionalPositionNumberToTestIfEqual(item2, out var additionalPosNum2);
+						if (!bHasAdditionalPositionNumber)
 						{
 							result = true;
 						}
-						else if (posNum != null && posNum2 != null && posNum.Length > 0 && posNum2.Length > 0)
+						else if (additionalPosNum1 != null && additionalPosNum2 != null && additionalPosNum1.Length > 0 && additionalPosNum2.Length > 0)
 						{
-							result = string.Compare(posNum, posNum2) == 0;
+							result = string.Compare(additionalPosNum1, additionalPosNum2) == 0;
 						}
 					}
 				}
@@ -428,17 +428,17 @@ namespace Autodesk.RenreDex.AstBomReport
 				{
 					// Key slots where either side is null are skipped. If every slot is skipped,
 					// or either array is null, the result stays false. A single differing slot
-					// makes the result false and ends the loop. The loop indexes strLexSort2 by
-					// the length of strLexSort.
-					string[] strLexSort = item1.m_myItem.strLexSort;
-					string[] strLexSort2 = item2.m_myItem.strLexSort;
-					if (strLexSort != null && strLexSort2 != null)
+					// makes the result false and ends the loop. The loop indexes lexSort2 by
+					// the length of lexSort1.
+					string[] lexSort1 = item1.m_myItem.strLexSort;
+					string[] lexSort2 = item2.m_myItem.strLexSort;
+					if (lexSort1 != null && lexSort2 != null)
 					{
-						for (int i = 0; i < strLexSort.Length; i++)
+						for (int i = 0; i < lexSort1.Length; i++)
 						{
-							if (strLexSort[i] != null && strLexSort2[i] != null)
+							if (lexSort1[i] != null && lexSort2[i] != null)
 							{
-								if (strLexSort[i] == strLexSort2[i])
+								if (lexSort1[i] == lexSort2[i])
 								{
 									result = true;
 									continue;
@@ -469,12 +469,12 @@ namespace Autodesk.RenreDex.AstBomReport
 
 		public virtual void removeUnnecessaryItems()
 		{
-			Hashtable hashtable = new Hashtable();
+			Hashtable compoundBehaviors = new Hashtable();
 			foreach (BomCompoundBeamItem bomCompoundBeam in BomModelExtractRepr.BomCompoundBeams)
 			{
-				if (hashtable[bomCompoundBeam.Id] == null)
+				if (compoundBehaviors[bomCompoundBeam.Id] == null)
 				{
-					hashtable.Add(bomCompoundBeam.Id, bomCompoundBeam.behavior);
+					compoundBehaviors.Add(bomCompoundBeam.Id, bomCompoundBeam.behavior);
 				}
 			}
 			for (int i = 0; i < childItems.Count; i++)
@@ -486,8 +486,8 @@ namespace Autodesk.RenreDex.AstBomReport
 				}
 				if (!string.IsNullOrEmpty(bomLogicItem.m_myItem.CompoundId))
 				{
-					string text = (string)hashtable[bomLogicItem.m_myItem.CompoundId];
-					if (text != null && text == "OneBeam")
+					string compoundBehavior = (string)compoundBehaviors[bomLogicItem.m_myItem.CompoundId];
+					if (compoundBehavior != null && compoundBehavior == "OneBeam")
 					{
 						// Stepping i back after RemoveAt keeps the shifted element from being
 						// skipped.
@@ -515,8 +515,8 @@ namespace Autodesk.RenreDex.AstBomReport
 		{
 			for (int i = 0; i < childItems.Count; i++)
 			{
-				BomLogicItem obj = (BomLogicItem)childItems[i];
-				obj.calculateQuantities();
+				BomLogicItem childItem = (BomLogicItem)childItems[i];
+				childItem.calculateQuantities();
 			}
 		}
 
@@ -524,22 +524,22 @@ namespace Autodesk.RenreDex.AstBomReport
 		{
 			for (int i = 0; i < childItems.Count; i++)
 			{
-				BomLogicItem obj = (BomLogicItem)childItems[i];
-				m_dfUnitWeight += obj.m_dfTotalWeight;
-				m_dfUnitExactWeight += obj.m_dfTotalExactWeight;
-				m_dfUnitPaint += obj.m_dfTotalPaint;
-				m_dfTotalWeight += obj.m_dfGroupWeight;
-				m_dfTotalExactWeight += obj.m_dfGroupExactWeight;
-				m_dfTotalPaint += obj.m_dfGroupPaint;
-				m_dfUnitPrice += obj.m_dfTotalPrice;
-				m_dfTotalPrice += obj.m_dfGroupPrice;
-				m_nUnitAmount += obj.m_nQuantity;
-				m_nTotalAmount += obj.m_nGroupQuantity;
-				m_SLength += obj.m_GroupLength;
-				m_SArea += obj.m_GroupArea;
-				m_SSawLength += obj.m_GroupSawLength;
-				m_nAmountBolts += obj.m_myItem.totalNumberOfBolts * obj.m_nGroupQuantity;
-				m_nAmountOfGratingConnectors += obj.m_myItem.totalNumberOfGratingConnectors * obj.m_nGroupQuantity;
+				BomLogicItem childItem = (BomLogicItem)childItems[i];
+				m_dfUnitWeight += childItem.m_dfTotalWeight;
+				m_dfUnitExactWeight += childItem.m_dfTotalExactWeight;
+				m_dfUnitPaint += childItem.m_dfTotalPaint;
+				m_dfTotalWeight += childItem.m_dfGroupWeight;
+				m_dfTotalExactWeight += childItem.m_dfGroupExactWeight;
+				m_dfTotalPaint += childItem.m_dfGroupPaint;
+				m_dfUnitPrice += childItem.m_dfTotalPrice;
+				m_dfTotalPrice += childItem.m_dfGroupPrice;
+				m_nUnitAmount += childItem.m_nQuantity;
+				m_nTotalAmount += childItem.m_nGroupQuantity;
+				m_SLength += childItem.m_GroupLength;
+				m_SArea += childItem.m_GroupArea;
+				m_SSawLength += childItem.m_GroupSawLength;
+				m_nAmountBolts += childItem.m_myItem.totalNumberOfBolts * childItem.m_nGroupQuantity;
+				m_nAmountOfGratingConnectors += childItem.m_myItem.totalNumberOfGratingConnectors * childItem.m_nGroupQuantity;
 			}
 		}
 
@@ -586,11 +586,11 @@ namespace Autodesk.RenreDex.AstBomReport
 				writeGroupAttributes(ref writer, ref ParentInfo);
 				for (int i = 0; i < childItems.Count; i++)
 				{
-					BomLogicItem obj = (BomLogicItem)childItems[i];
-					if (!obj.m_myItem.bHideFromOutput)
+					BomLogicItem childItem = (BomLogicItem)childItems[i];
+					if (!childItem.m_myItem.bHideFromOutput)
 					{
 						writer.WriteStartElement("item");
-						obj.writeXml(ref writer, ref ParentInfo);
+						childItem.writeXml(ref writer, ref ParentInfo);
 						writer.WriteEndElement();
 					}
 				}
