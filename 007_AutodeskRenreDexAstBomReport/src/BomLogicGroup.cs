@@ -721,144 +721,144 @@ namespace Autodesk.RenreDex.AstBomReport
 			{
 			case eTemplateType.kNormal:
 			{
-				BomLogicGroup bomLogicGroup2 = createGroup(LogicGroupType.kCategAllObjectsCustom);
-				bomLogicGroup2.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomBeams)));
-				bomLogicGroup2.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomBentBeams)));
-				bomLogicGroup2.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomCompoundBeams)));
-				bomLogicGroup2.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomPlates)));
-				bomLogicGroup2.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomGratings)));
-				bomLogicGroup2.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomConcreteBeams)));
-				bomLogicGroup2.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomConcreteBeamsBent)));
-				bomLogicGroup2.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomTimberBeams)));
-				bomLogicGroup2.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomWalls)));
-				bomLogicGroup2.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomSlabs)));
-				bomLogicGroup2.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomFootingsIsolated)));
-				bomLogicGroup2.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomBolts)));
-				bomLogicGroup2.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomBoltsSite)));
-				bomLogicGroup2.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomAnchors)));
-				bomLogicGroup2.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomAnchorsSite)));
-				bomLogicGroup2.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomConnectors)));
-				bomLogicGroup2.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomArticles)));
-				bomLogicGroupTop.AddSubGroup(bomLogicGroup2);
+				BomLogicGroup allObjectsGroup = createGroup(LogicGroupType.kCategAllObjectsCustom);
+				allObjectsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomBeams)));
+				allObjectsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomBentBeams)));
+				allObjectsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomCompoundBeams)));
+				allObjectsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomPlates)));
+				allObjectsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomGratings)));
+				allObjectsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomConcreteBeams)));
+				allObjectsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomConcreteBeamsBent)));
+				allObjectsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomTimberBeams)));
+				allObjectsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomWalls)));
+				allObjectsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomSlabs)));
+				allObjectsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomFootingsIsolated)));
+				allObjectsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomBolts)));
+				allObjectsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomBoltsSite)));
+				allObjectsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomAnchors)));
+				allObjectsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomAnchorsSite)));
+				allObjectsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomConnectors)));
+				allObjectsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomArticles)));
+				bomLogicGroupTop.AddSubGroup(allObjectsGroup);
 				break;
 			}
 			case eTemplateType.kDstv:
 			{
-				ArrayList arrayList = new ArrayList();
-				arrayList.AddRange(BomModelExtractRepr.BomBeams);
-				arrayList.AddRange(BomModelExtractRepr.BomBentBeams);
-				arrayList.AddRange(BomModelExtractRepr.BomCompoundBeams);
-				arrayList.AddRange(BomModelExtractRepr.BomPlates);
-				arrayList.AddRange(BomModelExtractRepr.BomGratings);
-				arrayList.AddRange(BomModelExtractRepr.BomBolts);
-				arrayList.AddRange(BomModelExtractRepr.BomBoltsSite);
-				arrayList.AddRange(BomModelExtractRepr.BomAnchors);
-				arrayList.AddRange(BomModelExtractRepr.BomAnchorsSite);
-				arrayList.AddRange(BomModelExtractRepr.BomArticles);
-				arrayList.AddRange(BomModelExtractRepr.BomConnectors);
+				ArrayList allItems = new ArrayList();
+				allItems.AddRange(BomModelExtractRepr.BomBeams);
+				allItems.AddRange(BomModelExtractRepr.BomBentBeams);
+				allItems.AddRange(BomModelExtractRepr.BomCompoundBeams);
+				allItems.AddRange(BomModelExtractRepr.BomPlates);
+				allItems.AddRange(BomModelExtractRepr.BomGratings);
+				allItems.AddRange(BomModelExtractRepr.BomBolts);
+				allItems.AddRange(BomModelExtractRepr.BomBoltsSite);
+				allItems.AddRange(BomModelExtractRepr.BomAnchors);
+				allItems.AddRange(BomModelExtractRepr.BomAnchorsSite);
+				allItems.AddRange(BomModelExtractRepr.BomArticles);
+				allItems.AddRange(BomModelExtractRepr.BomConnectors);
 				// If the first assembly has no name, the first pass skips it. A second pass then
-				// uses num = 0 and count = 1 to handle only index 0, so the unnamed assembly comes
+				// uses startIndex = 0 and count = 1 to handle only index 0, so the unnamed assembly comes
 				// last. For example, "", "A", "B" yields A, B, then "". A named first assembly
 				// gives a single pass.
 				if (BomModelExtractRepr.Assemblies.Count > 0)
 				{
-					int num = 0;
+					int startIndex = 0;
 					int count = BomModelExtractRepr.Assemblies.Count;
-					bool flag = false;
+					bool bLastPass = false;
 					if (string.IsNullOrEmpty(BomModelExtractRepr.Assemblies[0].Name))
 					{
-						num = 1;
+						startIndex = 1;
 					}
 					else
 					{
-						flag = true;
+						bLastPass = true;
 					}
 					do
 					{
-						// This sets the flag on the second pass, so the do-while loop ends after
+						// This sets bLastPass on the second pass, so the do-while loop ends after
 						// the unnamed assembly.
-						if (num == 0 && count == 1)
+						if (startIndex == 0 && count == 1)
 						{
-							flag = true;
+							bLastPass = true;
 						}
-						for (int j = num; j < count; j++)
+						for (int j = startIndex; j < count; j++)
 						{
-							BomAssembly bomAssembly2 = BomModelExtractRepr.Assemblies[j];
-							BomLogicGroupAssembly bomLogicGroupAssembly2 = (BomLogicGroupAssembly)createGroup(LogicGroupType.kAssembly);
-							bomLogicGroupAssembly2.AssemblyName = bomAssembly2.Name;
-							bomLogicGroupAssembly2.bGetSetXslContainsSingleparts = bomAssembly2.bXslContainsSingleparts;
+							BomAssembly bomAssembly = BomModelExtractRepr.Assemblies[j];
+							BomLogicGroupAssembly assemblyGroup = (BomLogicGroupAssembly)createGroup(LogicGroupType.kAssembly);
+							assemblyGroup.AssemblyName = bomAssembly.Name;
+							assemblyGroup.bGetSetXslContainsSingleparts = bomAssembly.bXslContainsSingleparts;
 							for (int k = 0; k < BomModelExtractRepr.MainParts.Count; k++)
 							{
-								BomMainPart bomMainPart3 = BomModelExtractRepr.MainParts[k];
-								if (bomMainPart3.AssemblyName == bomAssembly2.Name)
+								BomMainPart bomMainPart = BomModelExtractRepr.MainParts[k];
+								if (bomMainPart.AssemblyName == bomAssembly.Name)
 								{
-									BomLogicGroupMp bomLogicGroupMp2 = (BomLogicGroupMp)createGroup(LogicGroupType.kMainPart);
-									bomLogicGroupMp2.BasePart = bomMainPart3.BasePart;
-									bomLogicGroupMp2.BasePartName = bomMainPart3.BasePartName;
-									bomLogicGroupMp2.Id = bomMainPart3.Id;
-									bomLogicGroupMp2.Num = bomMainPart3.Num;
-									bomLogicGroupMp2.NCFile = bomMainPart3.NCFile;
-									bomLogicGroupMp2.Assembly = bomAssembly2.Name;
-									bomLogicGroupMp2.Quantity = bomMainPart3.XQuantity;
+									BomLogicGroupMp mainPartGroup = (BomLogicGroupMp)createGroup(LogicGroupType.kMainPart);
+									mainPartGroup.BasePart = bomMainPart.BasePart;
+									mainPartGroup.BasePartName = bomMainPart.BasePartName;
+									mainPartGroup.Id = bomMainPart.Id;
+									mainPartGroup.Num = bomMainPart.Num;
+									mainPartGroup.NCFile = bomMainPart.NCFile;
+									mainPartGroup.Assembly = bomAssembly.Name;
+									mainPartGroup.Quantity = bomMainPart.XQuantity;
 									// The orphan main part gets number 60000 and quantity 1. The
 									// shared BomMainPart's Num is changed too, not only the
 									// group's copy.
-									if (bomMainPart3.BasePart == "OrphanNodes")
+									if (bomMainPart.BasePart == "OrphanNodes")
 									{
-										bomMainPart3.Num = "60000";
-										bomLogicGroupMp2.BasePartName = "Unconnected parts";
-										bomLogicGroupMp2.Num = "60000";
-										bomLogicGroupMp2.Quantity = 1L;
+										bomMainPart.Num = "60000";
+										mainPartGroup.BasePartName = "Unconnected parts";
+										mainPartGroup.Num = "60000";
+										mainPartGroup.Quantity = 1L;
 									}
-									bomLogicGroupMp2.MainPart = bomMainPart3;
+									mainPartGroup.MainPart = bomMainPart;
 									// Items are matched to a main part by MainPartId equal to its
 									// BasePart. The main-part item takes the group's NC file name.
-									foreach (BomItem item in arrayList)
+									foreach (BomItem item in allItems)
 									{
-										if (bomLogicGroupMp2.BasePart == item.MainPartId)
+										if (mainPartGroup.BasePart == item.MainPartId)
 										{
 											if (item.IsMainPart)
 											{
-												item.NCFile = bomLogicGroupMp2.NCFile;
+												item.NCFile = mainPartGroup.NCFile;
 											}
-											bomLogicGroupMp2.AddItem(BomLogicItem.createLogicItem(item));
+											mainPartGroup.AddItem(BomLogicItem.createLogicItem(item));
 										}
 									}
-									bomLogicGroupAssembly2.AddSubGroup(bomLogicGroupMp2);
+									assemblyGroup.AddSubGroup(mainPartGroup);
 								}
 							}
 							// When there are no main parts, every assembly gets its own
 							// "Unconnected parts" group holding every item.
 							if (BomModelExtractRepr.MainParts.Count == 0)
 							{
-								BomLogicGroupMp bomLogicGroupMp4 = (BomLogicGroupMp)createGroup(LogicGroupType.kMainPart);
-								BomMainPart bomMainPart6 = new BomMainPart("")
+								BomLogicGroupMp unconnectedPartsGroup = (BomLogicGroupMp)createGroup(LogicGroupType.kMainPart);
+								BomMainPart unconnectedMainPart = new BomMainPart("")
 								{
 									Num = "60000"
 								};
-								bomLogicGroupMp4.MainPart = bomMainPart6;
-								bomLogicGroupMp4.BasePartName = "Unconnected parts";
-								bomLogicGroupMp4.Num = "60000";
-								bomLogicGroupMp4.Quantity = 1L;
-								foreach (BomItem item2 in arrayList)
+								unconnectedPartsGroup.MainPart = unconnectedMainPart;
+								unconnectedPartsGroup.BasePartName = "Unconnected parts";
+								unconnectedPartsGroup.Num = "60000";
+								unconnectedPartsGroup.Quantity = 1L;
+								foreach (BomItem item in allItems)
 								{
-									bomLogicGroupMp4.AddItem(BomLogicItem.createLogicItem(item2));
+									unconnectedPartsGroup.AddItem(BomLogicItem.createLogicItem(item));
 								}
-								bomLogicGroupAssembly2.AddSubGroup(bomLogicGroupMp4);
+								assemblyGroup.AddSubGroup(unconnectedPartsGroup);
 							}
-							bomLogicGroupTop.AddSubGroup(bomLogicGroupAssembly2);
+							bomLogicGroupTop.AddSubGroup(assemblyGroup);
 						}
-						num = 0;
+						startIndex = 0;
 						count = 1;
 					}
-					while (!flag);
+					while (!bLastPass);
 				}
 				break;
 			}
 			case eTemplateType.kGeneralList:
 			case eTemplateType.kGeneralPartsList:
 			{
-				BomLogicGroup bomLogicGroup3 = createGroup(LogicGroupType.kCategAll);
+				BomLogicGroup globalGroup = createGroup(LogicGroupType.kCategAll);
 				bool bGroupBySinglePartNumber = false;
 				// Grouping by single part number is turned on only when "INum" is the first sort
 				// key.
@@ -866,25 +866,25 @@ namespace Autodesk.RenreDex.AstBomReport
 				{
 					bGroupBySinglePartNumber = true;
 				}
-				((BomLogicGroupAllCategoryGlobal)bomLogicGroup3).GroupByMainPartNumber = eTemplateType.kGeneralPartsList == nBomTemplateType;
-				((BomLogicGroupAllCategoryGlobal)bomLogicGroup3).GroupBySinglePartNumber = bGroupBySinglePartNumber;
-				bomLogicGroup3.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomBeams)));
-				bomLogicGroup3.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomBentBeams)));
-				bomLogicGroup3.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomCompoundBeams)));
-				bomLogicGroup3.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomPlates)));
-				bomLogicGroup3.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomGratings)));
-				bomLogicGroup3.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomConcreteBeams)));
-				bomLogicGroup3.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomConcreteBeamsBent)));
-				bomLogicGroup3.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomTimberBeams)));
-				bomLogicGroup3.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomWalls)));
-				bomLogicGroup3.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomSlabs)));
-				bomLogicGroup3.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomFootingsIsolated)));
-				bomLogicGroup3.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomBolts)));
-				bomLogicGroup3.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomBoltsSite)));
-				bomLogicGroup3.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomAnchors)));
-				bomLogicGroup3.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomAnchorsSite)));
-				bomLogicGroup3.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomArticles)));
-				bomLogicGroupTop.AddSubGroup(bomLogicGroup3);
+				((BomLogicGroupAllCategoryGlobal)globalGroup).GroupByMainPartNumber = eTemplateType.kGeneralPartsList == nBomTemplateType;
+				((BomLogicGroupAllCategoryGlobal)globalGroup).GroupBySinglePartNumber = bGroupBySinglePartNumber;
+				globalGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomBeams)));
+				globalGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomBentBeams)));
+				globalGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomCompoundBeams)));
+				globalGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomPlates)));
+				globalGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomGratings)));
+				globalGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomConcreteBeams)));
+				globalGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomConcreteBeamsBent)));
+				globalGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomTimberBeams)));
+				globalGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomWalls)));
+				globalGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomSlabs)));
+				globalGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomFootingsIsolated)));
+				globalGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomBolts)));
+				globalGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomBoltsSite)));
+				globalGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomAnchors)));
+				globalGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomAnchorsSite)));
+				globalGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomArticles)));
+				bomLogicGroupTop.AddSubGroup(globalGroup);
 				break;
 			}
 			case eTemplateType.kPartsList:
@@ -896,143 +896,143 @@ namespace Autodesk.RenreDex.AstBomReport
 				// The unfolded-element split feeds the beam, plate and folded-element categories.
 				// Compound beams share the beam category.
 				BomModelExtractRepr.getUnfoldedElements(out foldedBeams, out foldedPlates, out foldedSheetMetals);
-				BomLogicGroup bomLogicGroup6 = createGroup(LogicGroupType.kCategAllBeams);
-				bomLogicGroup6.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(foldedBeams)));
-				bomLogicGroup6.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomCompoundBeams)));
-				bomLogicGroupTop.AddSubGroup(bomLogicGroup6);
-				BomLogicGroup bomLogicGroup7 = createGroup(LogicGroupType.kCategAllBentBeams);
-				bomLogicGroup7.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomBentBeams)));
-				bomLogicGroupTop.AddSubGroup(bomLogicGroup7);
-				BomLogicGroup bomLogicGroup8 = createGroup(LogicGroupType.kCategAllPlates);
-				bomLogicGroup8.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(foldedPlates)));
-				bomLogicGroupTop.AddSubGroup(bomLogicGroup8);
-				BomLogicGroup bomLogicGroup9 = createGroup(LogicGroupType.kCategAllFoldedElements);
-				bomLogicGroup9.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(foldedSheetMetals)));
-				bomLogicGroupTop.AddSubGroup(bomLogicGroup9);
-				BomLogicGroup bomLogicGroup10 = createGroup(LogicGroupType.kCategAllGratings);
-				bomLogicGroup10.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomGratings)));
-				bomLogicGroupTop.AddSubGroup(bomLogicGroup10);
-				BomLogicGroup bomLogicGroup11 = createGroup(LogicGroupType.kCategAllConcreteBeams);
-				bomLogicGroup11.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomConcreteBeams)));
-				bomLogicGroupTop.AddSubGroup(bomLogicGroup11);
-				BomLogicGroup bomLogicGroup12 = createGroup(LogicGroupType.kCategAllConcreteBeamsBent);
-				bomLogicGroup12.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomConcreteBeamsBent)));
-				bomLogicGroupTop.AddSubGroup(bomLogicGroup12);
-				BomLogicGroup bomLogicGroup13 = createGroup(LogicGroupType.kCategAllTimberBeams);
-				bomLogicGroup13.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomTimberBeams)));
-				bomLogicGroupTop.AddSubGroup(bomLogicGroup13);
-				BomLogicGroup bomLogicGroup14 = createGroup(LogicGroupType.kCategAllWalls);
-				bomLogicGroup14.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomWalls)));
-				bomLogicGroupTop.AddSubGroup(bomLogicGroup14);
-				BomLogicGroup bomLogicGroup15 = createGroup(LogicGroupType.kCategAllSlabs);
-				bomLogicGroup15.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomSlabs)));
-				bomLogicGroupTop.AddSubGroup(bomLogicGroup15);
-				BomLogicGroup bomLogicGroup16 = createGroup(LogicGroupType.kCategAllFootingsIsolated);
-				bomLogicGroup16.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomFootingsIsolated)));
-				bomLogicGroupTop.AddSubGroup(bomLogicGroup16);
-				BomLogicGroup bomLogicGroup17 = createGroup(LogicGroupType.kCategAllBolts);
-				bomLogicGroup17.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomBolts)));
-				bomLogicGroup17.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomBoltsSite)));
-				bomLogicGroupTop.AddSubGroup(bomLogicGroup17);
-				BomLogicGroup bomLogicGroup18 = createGroup(LogicGroupType.kCategAllAnchors);
-				bomLogicGroup18.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomAnchors)));
-				bomLogicGroup18.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomAnchorsSite)));
-				bomLogicGroupTop.AddSubGroup(bomLogicGroup18);
-				BomLogicGroup bomLogicGroup19 = createGroup(LogicGroupType.kCategAllConnectorPatterns);
-				bomLogicGroup19.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomConnectors)));
-				bomLogicGroupTop.AddSubGroup(bomLogicGroup19);
-				BomLogicGroup bomLogicGroup20 = createGroup(LogicGroupType.kCategAllArticles);
-				bomLogicGroup20.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomArticles)));
-				bomLogicGroupTop.AddSubGroup(bomLogicGroup20);
+				BomLogicGroup beamsGroup = createGroup(LogicGroupType.kCategAllBeams);
+				beamsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(foldedBeams)));
+				beamsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomCompoundBeams)));
+				bomLogicGroupTop.AddSubGroup(beamsGroup);
+				BomLogicGroup bentBeamsGroup = createGroup(LogicGroupType.kCategAllBentBeams);
+				bentBeamsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomBentBeams)));
+				bomLogicGroupTop.AddSubGroup(bentBeamsGroup);
+				BomLogicGroup platesGroup = createGroup(LogicGroupType.kCategAllPlates);
+				platesGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(foldedPlates)));
+				bomLogicGroupTop.AddSubGroup(platesGroup);
+				BomLogicGroup foldedElementsGroup = createGroup(LogicGroupType.kCategAllFoldedElements);
+				foldedElementsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(foldedSheetMetals)));
+				bomLogicGroupTop.AddSubGroup(foldedElementsGroup);
+				BomLogicGroup gratingsGroup = createGroup(LogicGroupType.kCategAllGratings);
+				gratingsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomGratings)));
+				bomLogicGroupTop.AddSubGroup(gratingsGroup);
+				BomLogicGroup concreteBeamsGroup = createGroup(LogicGroupType.kCategAllConcreteBeams);
+				concreteBeamsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomConcreteBeams)));
+				bomLogicGroupTop.AddSubGroup(concreteBeamsGroup);
+				BomLogicGroup concreteBeamsBentGroup = createGroup(LogicGroupType.kCategAllConcreteBeamsBent);
+				concreteBeamsBentGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomConcreteBeamsBent)));
+				bomLogicGroupTop.AddSubGroup(concreteBeamsBentGroup);
+				BomLogicGroup timberBeamsGroup = createGroup(LogicGroupType.kCategAllTimberBeams);
+				timberBeamsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomTimberBeams)));
+				bomLogicGroupTop.AddSubGroup(timberBeamsGroup);
+				BomLogicGroup wallsGroup = createGroup(LogicGroupType.kCategAllWalls);
+				wallsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomWalls)));
+				bomLogicGroupTop.AddSubGroup(wallsGroup);
+				BomLogicGroup slabsGroup = createGroup(LogicGroupType.kCategAllSlabs);
+				slabsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomSlabs)));
+				bomLogicGroupTop.AddSubGroup(slabsGroup);
+				BomLogicGroup footingsIsolatedGroup = createGroup(LogicGroupType.kCategAllFootingsIsolated);
+				footingsIsolatedGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomFootingsIsolated)));
+				bomLogicGroupTop.AddSubGroup(footingsIsolatedGroup);
+				BomLogicGroup boltsGroup = createGroup(LogicGroupType.kCategAllBolts);
+				boltsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomBolts)));
+				boltsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomBoltsSite)));
+				bomLogicGroupTop.AddSubGroup(boltsGroup);
+				BomLogicGroup anchorsGroup = createGroup(LogicGroupType.kCategAllAnchors);
+				anchorsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomAnchors)));
+				anchorsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomAnchorsSite)));
+				bomLogicGroupTop.AddSubGroup(anchorsGroup);
+				BomLogicGroup connectorPatternsGroup = createGroup(LogicGroupType.kCategAllConnectorPatterns);
+				connectorPatternsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomConnectors)));
+				bomLogicGroupTop.AddSubGroup(connectorPatternsGroup);
+				BomLogicGroup articlesGroup = createGroup(LogicGroupType.kCategAllArticles);
+				articlesGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomArticles)));
+				bomLogicGroupTop.AddSubGroup(articlesGroup);
 				break;
 			}
 			case eTemplateType.kStructuredList:
 			case eTemplateType.kMainPartsList:
 				if (BomModelExtractRepr.Assemblies.Count > 0)
 				{
-					int num4 = 0;
-					int count2 = BomModelExtractRepr.Assemblies.Count;
-					bool flag3 = false;
+					int startIndex = 0;
+					int count = BomModelExtractRepr.Assemblies.Count;
+					bool bLastPass = false;
 					if (string.IsNullOrEmpty(BomModelExtractRepr.Assemblies[0].Name))
 					{
-						num4 = 1;
+						startIndex = 1;
 					}
 					else
 					{
-						flag3 = true;
+						bLastPass = true;
 					}
 					do
 					{
-						if (num4 == 0 && count2 == 1)
+						if (startIndex == 0 && count == 1)
 						{
-							flag3 = true;
+							bLastPass = true;
 						}
-						for (int m = num4; m < count2; m++)
+						for (int m = startIndex; m < count; m++)
 						{
-							BomAssembly bomAssembly4 = BomModelExtractRepr.Assemblies[m];
-							BomLogicGroupAssembly bomLogicGroupAssembly4 = (BomLogicGroupAssembly)createGroup(LogicGroupType.kAssembly);
-							bomLogicGroupAssembly4.AssemblyName = bomAssembly4.Name;
-							bomLogicGroupAssembly4.bGetSetXslContainsSingleparts = bomAssembly4.bXslContainsSingleparts;
+							BomAssembly bomAssembly = BomModelExtractRepr.Assemblies[m];
+							BomLogicGroupAssembly assemblyGroup = (BomLogicGroupAssembly)createGroup(LogicGroupType.kAssembly);
+							assemblyGroup.AssemblyName = bomAssembly.Name;
+							assemblyGroup.bGetSetXslContainsSingleparts = bomAssembly.bXslContainsSingleparts;
 							for (int n = 0; n < BomModelExtractRepr.MainParts.Count; n++)
 							{
-								BomMainPart bomMainPart8 = BomModelExtractRepr.MainParts[n];
-								if (bomMainPart8.AssemblyName == bomAssembly4.Name)
+								BomMainPart bomMainPart = BomModelExtractRepr.MainParts[n];
+								if (bomMainPart.AssemblyName == bomAssembly.Name)
 								{
-									BomLogicGroupMp bomLogicGroupMp4 = (BomLogicGroupMp)createGroup(LogicGroupType.kMainPart);
-									bomLogicGroupMp4.BasePart = bomMainPart8.BasePart;
-									bomLogicGroupMp4.BasePartName = bomMainPart8.BasePartName;
-									bomLogicGroupMp4.Id = bomMainPart8.Id;
-									bomLogicGroupMp4.Num = bomMainPart8.Num;
-									bomLogicGroupMp4.NCFile = bomMainPart8.NCFile;
-									bomLogicGroupMp4.Assembly = bomAssembly4.Name;
-									bomLogicGroupMp4.Quantity = bomMainPart8.XQuantity;
-									bomLogicGroupMp4.MainPart = bomMainPart8;
+									BomLogicGroupMp mainPartGroup = (BomLogicGroupMp)createGroup(LogicGroupType.kMainPart);
+									mainPartGroup.BasePart = bomMainPart.BasePart;
+									mainPartGroup.BasePartName = bomMainPart.BasePartName;
+									mainPartGroup.Id = bomMainPart.Id;
+									mainPartGroup.Num = bomMainPart.Num;
+									mainPartGroup.NCFile = bomMainPart.NCFile;
+									mainPartGroup.Assembly = bomAssembly.Name;
+									mainPartGroup.Quantity = bomMainPart.XQuantity;
+									mainPartGroup.MainPart = bomMainPart;
 									// The full object list is fetched again for every matching
 									// main part.
 									List<BomItem> allObjects = BomModelExtractRepr.getAllObjects();
-									foreach (BomItem item3 in allObjects)
+									foreach (BomItem item in allObjects)
 									{
-										if (!(bomLogicGroupMp4.BasePart == item3.MainPartId))
+										if (!(mainPartGroup.BasePart == item.MainPartId))
 										{
 											continue;
 										}
 										// A bolt with a connected main part is listed only under a
 										// main part whose equal-part ids contain that first id.
 										// The orphan group takes its bolts by MainPartId alone.
-										if (item3.IsBolt && !string.IsNullOrEmpty(((BomBoltItem)item3).connectedElements.getFirstMainpartId()) && "OrphanNodes" != bomLogicGroupMp4.BasePart)
+										if (item.IsBolt && !string.IsNullOrEmpty(((BomBoltItem)item).connectedElements.getFirstMainpartId()) && "OrphanNodes" != mainPartGroup.BasePart)
 										{
-											if (bomLogicGroupMp4.MainPart.m_strEqualPartIDs.Contains(((BomBoltItem)item3).connectedElements.getFirstMainpartId()))
+											if (mainPartGroup.MainPart.m_strEqualPartIDs.Contains(((BomBoltItem)item).connectedElements.getFirstMainpartId()))
 											{
-												bomLogicGroupMp4.AddItem(BomLogicItem.createLogicItem(item3));
+												mainPartGroup.AddItem(BomLogicItem.createLogicItem(item));
 											}
 										}
 										else
 										{
-											if (item3.IsMainPart)
+											if (item.IsMainPart)
 											{
-												item3.NCFile = bomLogicGroupMp4.NCFile;
+												item.NCFile = mainPartGroup.NCFile;
 											}
-											bomLogicGroupMp4.AddItem(BomLogicItem.createLogicItem(item3));
+											mainPartGroup.AddItem(BomLogicItem.createLogicItem(item));
 										}
 									}
-									bomLogicGroupAssembly4.AddSubGroup(bomLogicGroupMp4);
+									assemblyGroup.AddSubGroup(mainPartGroup);
 								}
 							}
-							bomLogicGroupTop.AddSubGroup(bomLogicGroupAssembly4);
+							bomLogicGroupTop.AddSubGroup(assemblyGroup);
 						}
-						num4 = 0;
-						count2 = 1;
+						startIndex = 0;
+						count = 1;
 					}
-					while (!flag3);
+					while (!bLastPass);
 				}
 				break;
 			case eTemplateType.kPointToPointBoltList:
 			{
 				List<PhysicalBoltedConnection> boltedConnections = GetBoltedConnections();
-				foreach (PhysicalBoltedConnection item4 in boltedConnections)
+				foreach (PhysicalBoltedConnection boltedConnection in boltedConnections)
 				{
 					BomLogicGroupConnectedElements bomLogicGroupConnectedElements = (BomLogicGroupConnectedElements)createGroup(LogicGroupType.kConnectedElements);
-					bomLogicGroupConnectedElements.setConnection(item4);
+					bomLogicGroupConnectedElements.setConnection(boltedConnection);
 					bomLogicGroupConnectedElements.generateItems();
 					bomLogicGroupTop.AddSubGroup(bomLogicGroupConnectedElements);
 				}
@@ -1041,55 +1041,55 @@ namespace Autodesk.RenreDex.AstBomReport
 			case eTemplateType.kSummaryList:
 			case eTemplateType.kSummaryTypesList:
 			{
-				BomLogicGroup bomLogicGroup4 = createGroup(LogicGroupType.kCategAllWithSummaryBeams);
-				bomLogicGroup4.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomBeams)));
-				bomLogicGroup4.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomCompoundBeams)));
-				bomLogicGroup4.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomBentBeams)));
-				bomLogicGroupTop.AddSubGroup(bomLogicGroup4);
-				BomLogicGroup bomLogicGroup5 = createGroup(LogicGroupType.kCategAllWithSummaryPlates);
-				bomLogicGroup5.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomPlates)));
-				bomLogicGroupTop.AddSubGroup(bomLogicGroup5);
-				BomLogicGroup item = createGroup(LogicGroupType.kCategAllWithSummaryGratings);
-				item.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomGratings)));
-				bomLogicGroupTop.AddSubGroup(item);
-				BomLogicGroup bomLogicGroup21 = createGroup(LogicGroupType.kCategAllWithSummaryArticles);
-				bomLogicGroup21.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomArticles)));
-				bomLogicGroupTop.AddSubGroup(bomLogicGroup21);
-				BomLogicGroup bomLogicGroup22 = createGroup(LogicGroupType.kCategAllWithSummaryConcreteBeams);
-				bomLogicGroup22.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomConcreteBeams)));
-				bomLogicGroupTop.AddSubGroup(bomLogicGroup22);
-				BomLogicGroup bomLogicGroup23 = createGroup(LogicGroupType.kCategAllWithSummaryConcreteBeamsBent);
-				bomLogicGroup23.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomConcreteBeamsBent)));
-				bomLogicGroupTop.AddSubGroup(bomLogicGroup23);
-				BomLogicGroup bomLogicGroup24 = createGroup(LogicGroupType.kCategAllWithSummaryTimberBeams);
+				BomLogicGroup beamsGroup = createGroup(LogicGroupType.kCategAllWithSummaryBeams);
+				beamsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomBeams)));
+				beamsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomCompoundBeams)));
+				beamsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomBentBeams)));
+				bomLogicGroupTop.AddSubGroup(beamsGroup);
+				BomLogicGroup platesGroup = createGroup(LogicGroupType.kCategAllWithSummaryPlates);
+				platesGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomPlates)));
+				bomLogicGroupTop.AddSubGroup(platesGroup);
+				BomLogicGroup gratingsGroup = createGroup(LogicGroupType.kCategAllWithSummaryGratings);
+				gratingsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomGratings)));
+				bomLogicGroupTop.AddSubGroup(gratingsGroup);
+				BomLogicGroup articlesGroup = createGroup(LogicGroupType.kCategAllWithSummaryArticles);
+				articlesGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomArticles)));
+				bomLogicGroupTop.AddSubGroup(articlesGroup);
+				BomLogicGroup concreteBeamsGroup = createGroup(LogicGroupType.kCategAllWithSummaryConcreteBeams);
+				concreteBeamsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomConcreteBeams)));
+				bomLogicGroupTop.AddSubGroup(concreteBeamsGroup);
+				BomLogicGroup concreteBeamsBentGroup = createGroup(LogicGroupType.kCategAllWithSummaryConcreteBeamsBent);
+				concreteBeamsBentGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomConcreteBeamsBent)));
+				bomLogicGroupTop.AddSubGroup(concreteBeamsBentGroup);
+				BomLogicGroup timberBeamsGroup = createGroup(LogicGroupType.kCategAllWithSummaryTimberBeams);
 				// Items and child groups are merged only within one group: children are processed
 				// first, so each subgroup is finished before its parent handles its own items. The
 				// order of the steps matters. Compound-beam members are removed before anything
 				// else. Grouping members are then set, because the equality test compares them.
 				// Items are merged before sorting, so each merged entry is sorted once. Subgroups
 				// are created last, from the sorted, merged list.
-				bomLogicGroup24.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomTimberBeams)));
-				bomLogicGroupTop.AddSubGroup(bomLogicGroup24);
-				BomLogicGroup bomLogicGroup25 = createGroup(LogicGroupType.kCategAllWithSummaryWalls);
-				bomLogicGroup25.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomWalls)));
-				bomLogicGroupTop.AddSubGroup(bomLogicGroup25);
-				BomLogicGroup bomLogicGroup26 = createGroup(LogicGroupType.kCategAllWithSummarySlabs);
-				bomLogicGroup26.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomSlabs)));
-				bomLogicGroupTop.AddSubGroup(bomLogicGroup26);
-				BomLogicGroup bomLogicGroup27 = createGroup(LogicGroupType.kCategAllWithSummaryFootingsIsolated);
-				bomLogicGroup27.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomFootingsIsolated)));
-				bomLogicGroupTop.AddSubGroup(bomLogicGroup27);
-				BomLogicGroup bomLogicGroup28 = createGroup(LogicGroupType.kCategAllWithSummaryBolts);
-				bomLogicGroup28.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomBolts)));
-				bomLogicGroup28.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomBoltsSite)));
-				bomLogicGroupTop.AddSubGroup(bomLogicGroup28);
-				BomLogicGroup bomLogicGroup29 = createGroup(LogicGroupType.kCategAllWithSummaryAnchors);
-				bomLogicGroup29.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomAnchors)));
-				bomLogicGroup29.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomAnchorsSite)));
-				bomLogicGroupTop.AddSubGroup(bomLogicGroup29);
-				BomLogicGroup bomLogicGroup30 = createGroup(LogicGroupType.kCategAllWithSummaryConnectors);
-				bomLogicGroup30.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomConnectors)));
-				bomLogicGroupTop.AddSubGroup(bomLogicGroup30);
+				timberBeamsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomTimberBeams)));
+				bomLogicGroupTop.AddSubGroup(timberBeamsGroup);
+				BomLogicGroup wallsGroup = createGroup(LogicGroupType.kCategAllWithSummaryWalls);
+				wallsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomWalls)));
+				bomLogicGroupTop.AddSubGroup(wallsGroup);
+				BomLogicGroup slabsGroup = createGroup(LogicGroupType.kCategAllWithSummarySlabs);
+				slabsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomSlabs)));
+				bomLogicGroupTop.AddSubGroup(slabsGroup);
+				BomLogicGroup footingsIsolatedGroup = createGroup(LogicGroupType.kCategAllWithSummaryFootingsIsolated);
+				footingsIsolatedGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomFootingsIsolated)));
+				bomLogicGroupTop.AddSubGroup(footingsIsolatedGroup);
+				BomLogicGroup boltsGroup = createGroup(LogicGroupType.kCategAllWithSummaryBolts);
+				boltsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomBolts)));
+				boltsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomBoltsSite)));
+				bomLogicGroupTop.AddSubGroup(boltsGroup);
+				BomLogicGroup anchorsGroup = createGroup(LogicGroupType.kCategAllWithSummaryAnchors);
+				anchorsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomAnchors)));
+				anchorsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomAnchorsSite)));
+				bomLogicGroupTop.AddSubGroup(anchorsGroup);
+				BomLogicGroup connectorsGroup = createGroup(LogicGroupType.kCategAllWithSummaryConnectors);
+				connectorsGroup.AddItems(BomLogicItem.createLogicItems(ArrayList.Adapter(BomModelExtractRepr.BomConnectors)));
+				bomLogicGroupTop.AddSubGroup(connectorsGroup);
 				break;
 			}
 			case eTemplateType.kCompoundBeamsList:
@@ -1124,30 +1124,30 @@ namespace Autodesk.RenreDex.AstBomReport
 				break;
 			case eTemplateType.kDerivedDocumentsList:
 			{
-				bool flag4 = BomModelExtractRepr.IsItemPresent(eSteelObjects.kMainPartObject);
-				bool flag5 = BomModelExtractRepr.IsItemPresent(eSteelObjects.kSinglePartObject);
-				bool flag6 = BomModelExtractRepr.IsItemPresent(eSteelObjects.kOverviewObject);
-				bool flag7 = BomModelExtractRepr.IsItemPresent(eSteelObjects.kIssuedDrawing);
-				bool flag8 = BomModelExtractRepr.IsItemPresent(eSteelObjects.kNotIssuedDrawings);
-				foreach (BomDetailDrawing detailDrawing4 in BomModelExtractRepr.DetailDrawings)
+				bool bShowMainParts = BomModelExtractRepr.IsItemPresent(eSteelObjects.kMainPartObject);
+				bool bShowSingleParts = BomModelExtractRepr.IsItemPresent(eSteelObjects.kSinglePartObject);
+				bool bShowOverviews = BomModelExtractRepr.IsItemPresent(eSteelObjects.kOverviewObject);
+				bool bShowIssued = BomModelExtractRepr.IsItemPresent(eSteelObjects.kIssuedDrawing);
+				bool bShowNotIssued = BomModelExtractRepr.IsItemPresent(eSteelObjects.kNotIssuedDrawings);
+				foreach (BomDetailDrawing detailDrawing in BomModelExtractRepr.DetailDrawings)
 				{
 					// A drawing is kept if it is issued and issued drawings are requested, or if
 					// it is not issued and non-issued drawings are requested.
-					if ((!flag7 || !detailDrawing4.IsIssuedDrawing()) && (!flag8 || detailDrawing4.IsIssuedDrawing()))
+					if ((!bShowIssued || !detailDrawing.IsIssuedDrawing()) && (!bShowNotIssued || detailDrawing.IsIssuedDrawing()))
 					{
 						continue;
 					}
 					// DrawingType is parsed as an integer, and a non-numeric value throws. Type 2
 					// is kept with main-part objects, 1 with single-part objects, and 0 with
 					// overview objects.
-					bool flag9 = int.Parse(detailDrawing4.DrawingType) == 2 && flag4 == true;
-					bool flag10 = int.Parse(detailDrawing4.DrawingType) == 1 && flag5 == true;
-					bool flag11 = int.Parse(detailDrawing4.DrawingType) == 0 && flag6 == true;
-					if (flag9 || flag10 || flag11)
+					bool bMainPartDrawingShown = int.Parse(detailDrawing.DrawingType) == 2 && bShowMainParts == true;
+					bool bSinglePartDrawingShown = int.Parse(detailDrawing.DrawingType) == 1 && bShowSingleParts == true;
+					bool bOverviewDrawingShown = int.Parse(detailDrawing.DrawingType) == 0 && bShowOverviews == true;
+					if (bMainPartDrawingShown || bSinglePartDrawingShown || bOverviewDrawingShown)
 					{
 						BomLogicGroupDetailDrawing bomLogicGroupDetailDrawing = (BomLogicGroupDetailDrawing)createGroup(LogicGroupType.kCategDetailDrawing);
-						bomLogicGroupDetailDrawing.DetailDrawing = detailDrawing4;
-						bomLogicGroupDetailDrawing.AddItem(BomLogicItem.createLogicItem(detailDrawing4));
+						bomLogicGroupDetailDrawing.DetailDrawing = detailDrawing;
+						bomLogicGroupDetailDrawing.AddItem(BomLogicItem.createLogicItem(detailDrawing));
 						bomLogicGroupTop.AddSubGroup(bomLogicGroupDetailDrawing);
 					}
 				}
@@ -1155,109 +1155,109 @@ namespace Autodesk.RenreDex.AstBomReport
 			}
 			case eTemplateType.kDerivedDocumentsSectionsList:
 			{
-				bool flag12 = BomModelExtractRepr.IsItemPresent(eSteelObjects.kMainPartObject);
-				bool flag13 = BomModelExtractRepr.IsItemPresent(eSteelObjects.kSinglePartObject);
-				bool flag14 = BomModelExtractRepr.IsItemPresent(eSteelObjects.kOverviewObject);
-				bool flag15 = BomModelExtractRepr.IsItemPresent(eSteelObjects.kIssuedDrawing);
-				bool flag16 = BomModelExtractRepr.IsItemPresent(eSteelObjects.kNotIssuedDrawings);
-				BomLogicGroupAllDetails bomLogicGroupAllDetails = (BomLogicGroupAllDetails)createGroup(LogicGroupType.kCategAllDetails);
-				bomLogicGroupAllDetails.setNameForXml("Mainparts");
-				foreach (BomDetailDrawing detailDrawing5 in BomModelExtractRepr.DetailDrawings)
+				bool bShowMainParts = BomModelExtractRepr.IsItemPresent(eSteelObjects.kMainPartObject);
+				bool bShowSingleParts = BomModelExtractRepr.IsItemPresent(eSteelObjects.kSinglePartObject);
+				bool bShowOverviews = BomModelExtractRepr.IsItemPresent(eSteelObjects.kOverviewObject);
+				bool bShowIssued = BomModelExtractRepr.IsItemPresent(eSteelObjects.kIssuedDrawing);
+				bool bShowNotIssued = BomModelExtractRepr.IsItemPresent(eSteelObjects.kNotIssuedDrawings);
+				BomLogicGroupAllDetails mainPartsGroup = (BomLogicGroupAllDetails)createGroup(LogicGroupType.kCategAllDetails);
+				mainPartsGroup.setNameForXml("Mainparts");
+				foreach (BomDetailDrawing detailDrawing in BomModelExtractRepr.DetailDrawings)
 				{
-					if ((!flag15 || !detailDrawing5.IsIssuedDrawing()) && (!flag16 || detailDrawing5.IsIssuedDrawing()))
+					if ((!bShowIssued || !detailDrawing.IsIssuedDrawing()) && (!bShowNotIssued || detailDrawing.IsIssuedDrawing()))
 					{
 						continue;
 					}
 					// The counter advances for every detail object, including skipped ones, so
 					// CurrentDetailObjIndex is the object's position in the drawing's own list.
-					int num5 = 0;
-					foreach (BomDetailObject detailObject in detailDrawing5.DetailObjects)
+					int detailObjIndex = 0;
+					foreach (BomDetailObject detailObject in detailDrawing.DetailObjects)
 					{
-						if (detailObject.DrawingType == eDrawingType.kMainPart && flag12)
+						if (detailObject.DrawingType == eDrawingType.kMainPart && bShowMainParts)
 						{
-							BomLogicGroupDetailDrawingWithSections bomLogicGroupDetailDrawingWithSections = (BomLogicGroupDetailDrawingWithSections)createGroup(LogicGroupType.kCategDetailDrawingWithSections);
+							BomLogicGroupDetailDrawingWithSections sectionGroup = (BomLogicGroupDetailDrawingWithSections)createGroup(LogicGroupType.kCategDetailDrawingWithSections);
 							// Each section group gets its own copy of the drawing, so setting the
 							// current detail index for one group does not affect the others.
-							bomLogicGroupDetailDrawingWithSections.DetailDrawing = new BomDetailDrawing(detailDrawing5);
-							bomLogicGroupDetailDrawingWithSections.CurrentDetailObjIndex = num5;
-							bomLogicGroupDetailDrawingWithSections.AddItem(BomLogicItem.createLogicItem(detailObject));
-							bomLogicGroupAllDetails.AddSubGroup(bomLogicGroupDetailDrawingWithSections);
+							sectionGroup.DetailDrawing = new BomDetailDrawing(detailDrawing);
+							sectionGroup.CurrentDetailObjIndex = detailObjIndex;
+							sectionGroup.AddItem(BomLogicItem.createLogicItem(detailObject));
+							mainPartsGroup.AddSubGroup(sectionGroup);
 						}
-						num5++;
+						detailObjIndex++;
 					}
 				}
-				bomLogicGroupTop.AddSubGroup(bomLogicGroupAllDetails);
-				BomLogicGroupAllDetails bomLogicGroupAllDetails2 = (BomLogicGroupAllDetails)createGroup(LogicGroupType.kCategAllDetails);
-				bomLogicGroupAllDetails2.setNameForXml("Singleparts");
-				foreach (BomDetailDrawing detailDrawing6 in BomModelExtractRepr.DetailDrawings)
+				bomLogicGroupTop.AddSubGroup(mainPartsGroup);
+				BomLogicGroupAllDetails singlePartsGroup = (BomLogicGroupAllDetails)createGroup(LogicGroupType.kCategAllDetails);
+				singlePartsGroup.setNameForXml("Singleparts");
+				foreach (BomDetailDrawing detailDrawing in BomModelExtractRepr.DetailDrawings)
 				{
-					if ((!flag15 || !detailDrawing6.IsIssuedDrawing()) && (!flag16 || detailDrawing6.IsIssuedDrawing()))
+					if ((!bShowIssued || !detailDrawing.IsIssuedDrawing()) && (!bShowNotIssued || detailDrawing.IsIssuedDrawing()))
 					{
 						continue;
 					}
-					int num6 = 0;
-					foreach (BomDetailObject detailObject2 in detailDrawing6.DetailObjects)
+					int detailObjIndex = 0;
+					foreach (BomDetailObject detailObject in detailDrawing.DetailObjects)
 					{
-						if (detailObject2.DrawingType == eDrawingType.kSinglepart && flag13)
+						if (detailObject.DrawingType == eDrawingType.kSinglepart && bShowSingleParts)
 						{
-							BomLogicGroupDetailDrawingWithSections bomLogicGroupDetailDrawingWithSections2 = (BomLogicGroupDetailDrawingWithSections)createGroup(LogicGroupType.kCategDetailDrawingWithSections);
-							bomLogicGroupDetailDrawingWithSections2.DetailDrawing = new BomDetailDrawing(detailDrawing6);
-							bomLogicGroupDetailDrawingWithSections2.CurrentDetailObjIndex = num6;
-							bomLogicGroupDetailDrawingWithSections2.AddItem(BomLogicItem.createLogicItem(detailObject2));
-							bomLogicGroupAllDetails2.AddSubGroup(bomLogicGroupDetailDrawingWithSections2);
+							BomLogicGroupDetailDrawingWithSections sectionGroup = (BomLogicGroupDetailDrawingWithSections)createGroup(LogicGroupType.kCategDetailDrawingWithSections);
+							sectionGroup.DetailDrawing = new BomDetailDrawing(detailDrawing);
+							sectionGroup.CurrentDetailObjIndex = detailObjIndex;
+							sectionGroup.AddItem(BomLogicItem.createLogicItem(detailObject));
+							singlePartsGroup.AddSubGroup(sectionGroup);
 						}
-						num6++;
+						detailObjIndex++;
 					}
 				}
-				bomLogicGroupTop.AddSubGroup(bomLogicGroupAllDetails2);
-				BomLogicGroupAllDetails bomLogicGroupAllDetails3 = (BomLogicGroupAllDetails)createGroup(LogicGroupType.kCategAllDetails);
-				bomLogicGroupAllDetails3.setNameForXml("Overviews");
-				foreach (BomDetailDrawing detailDrawing7 in BomModelExtractRepr.DetailDrawings)
+				bomLogicGroupTop.AddSubGroup(singlePartsGroup);
+				BomLogicGroupAllDetails overviewsGroup = (BomLogicGroupAllDetails)createGroup(LogicGroupType.kCategAllDetails);
+				overviewsGroup.setNameForXml("Overviews");
+				foreach (BomDetailDrawing detailDrawing in BomModelExtractRepr.DetailDrawings)
 				{
-					if ((!flag15 || !detailDrawing7.IsIssuedDrawing()) && (!flag16 || detailDrawing7.IsIssuedDrawing()))
+					if ((!bShowIssued || !detailDrawing.IsIssuedDrawing()) && (!bShowNotIssued || detailDrawing.IsIssuedDrawing()))
 					{
 						continue;
 					}
-					int num7 = 0;
-					foreach (BomDetailObject detailObject3 in detailDrawing7.DetailObjects)
+					int detailObjIndex = 0;
+					foreach (BomDetailObject detailObject in detailDrawing.DetailObjects)
 					{
-						if (detailObject3.DrawingType == eDrawingType.kOverview && flag14)
+						if (detailObject.DrawingType == eDrawingType.kOverview && bShowOverviews)
 						{
-							BomLogicGroupDetailDrawingWithSections bomLogicGroupDetailDrawingWithSections3 = (BomLogicGroupDetailDrawingWithSections)createGroup(LogicGroupType.kCategDetailDrawingWithSections);
-							bomLogicGroupDetailDrawingWithSections3.DetailDrawing = new BomDetailDrawing(detailDrawing7);
-							bomLogicGroupDetailDrawingWithSections3.CurrentDetailObjIndex = num7;
-							bomLogicGroupDetailDrawingWithSections3.AddItem(BomLogicItem.createLogicItem(detailObject3));
-							bomLogicGroupAllDetails3.AddSubGroup(bomLogicGroupDetailDrawingWithSections3);
+							BomLogicGroupDetailDrawingWithSections sectionGroup = (BomLogicGroupDetailDrawingWithSections)createGroup(LogicGroupType.kCategDetailDrawingWithSections);
+							sectionGroup.DetailDrawing = new BomDetailDrawing(detailDrawing);
+							sectionGroup.CurrentDetailObjIndex = detailObjIndex;
+							sectionGroup.AddItem(BomLogicItem.createLogicItem(detailObject));
+							overviewsGroup.AddSubGroup(sectionGroup);
 						}
-						num7++;
+						detailObjIndex++;
 					}
 				}
-				bomLogicGroupTop.AddSubGroup(bomLogicGroupAllDetails3);
+				bomLogicGroupTop.AddSubGroup(overviewsGroup);
 				break;
 			}
 			case eTemplateType.kDerivedDocumentsStructuredList:
 			{
-				bool flag17 = BomModelExtractRepr.IsItemPresent(eSteelObjects.kMainPartObject);
-				bool flag18 = BomModelExtractRepr.IsItemPresent(eSteelObjects.kSinglePartObject);
-				bool flag19 = BomModelExtractRepr.IsItemPresent(eSteelObjects.kOverviewObject);
-				bool flag20 = BomModelExtractRepr.IsItemPresent(eSteelObjects.kIssuedDrawing);
-				bool flag21 = BomModelExtractRepr.IsItemPresent(eSteelObjects.kNotIssuedDrawings);
-				foreach (BomDetailDrawing detailDrawing8 in BomModelExtractRepr.DetailDrawings)
+				bool bShowMainParts = BomModelExtractRepr.IsItemPresent(eSteelObjects.kMainPartObject);
+				bool bShowSingleParts = BomModelExtractRepr.IsItemPresent(eSteelObjects.kSinglePartObject);
+				bool bShowOverviews = BomModelExtractRepr.IsItemPresent(eSteelObjects.kOverviewObject);
+				bool bShowIssued = BomModelExtractRepr.IsItemPresent(eSteelObjects.kIssuedDrawing);
+				bool bShowNotIssued = BomModelExtractRepr.IsItemPresent(eSteelObjects.kNotIssuedDrawings);
+				foreach (BomDetailDrawing detailDrawing in BomModelExtractRepr.DetailDrawings)
 				{
-					if ((!flag20 || !detailDrawing8.IsIssuedDrawing()) && (!flag21 || detailDrawing8.IsIssuedDrawing()))
+					if ((!bShowIssued || !detailDrawing.IsIssuedDrawing()) && (!bShowNotIssued || detailDrawing.IsIssuedDrawing()))
 					{
 						continue;
 					}
-					bool flag22 = int.Parse(detailDrawing8.DrawingType) == 2 && flag17 == true;
-					bool flag23 = int.Parse(detailDrawing8.DrawingType) == 1 && flag18 == true;
-					bool flag24 = int.Parse(detailDrawing8.DrawingType) == 0 && flag19 == true;
-					if (flag22 || flag23 || flag24)
+					bool bMainPartDrawingShown = int.Parse(detailDrawing.DrawingType) == 2 && bShowMainParts == true;
+					bool bSinglePartDrawingShown = int.Parse(detailDrawing.DrawingType) == 1 && bShowSingleParts == true;
+					bool bOverviewDrawingShown = int.Parse(detailDrawing.DrawingType) == 0 && bShowOverviews == true;
+					if (bMainPartDrawingShown || bSinglePartDrawingShown || bOverviewDrawingShown)
 					{
 						BomLogicGroupDetailDrawingWithMGroup bomLogicGroupDetailDrawingWithMGroup = (BomLogicGroupDetailDrawingWithMGroup)createGroup(LogicGroupType.kCategDetailDrawingWithMGroup);
-						bomLogicGroupDetailDrawingWithMGroup.DetailDrawing = detailDrawing8;
-						foreach (BomDetailObject detailObject4 in detailDrawing8.DetailObjects)
+						bomLogicGroupDetailDrawingWithMGroup.DetailDrawing = detailDrawing;
+						foreach (BomDetailObject detailObject in detailDrawing.DetailObjects)
 						{
-							bomLogicGroupDetailDrawingWithMGroup.AddItem(BomLogicItem.createLogicItem(detailObject4));
+							bomLogicGroupDetailDrawingWithMGroup.AddItem(BomLogicItem.createLogicItem(detailObject));
 						}
 						bomLogicGroupTop.AddSubGroup(bomLogicGroupDetailDrawingWithMGroup);
 					}
@@ -1266,24 +1266,24 @@ namespace Autodesk.RenreDex.AstBomReport
 			}
 			case eTemplateType.kDerivedDocumentsObjectsList:
 			{
-				bool flag25 = BomModelExtractRepr.IsItemPresent(eSteelObjects.kMainPartObject);
-				bool flag26 = BomModelExtractRepr.IsItemPresent(eSteelObjects.kSinglePartObject);
-				bool flag27 = BomModelExtractRepr.IsItemPresent(eSteelObjects.kOverviewObject);
-				bool flag28 = BomModelExtractRepr.IsItemPresent(eSteelObjects.kIssuedDrawing);
-				bool flag29 = BomModelExtractRepr.IsItemPresent(eSteelObjects.kNotIssuedDrawings);
+				bool bShowMainParts = BomModelExtractRepr.IsItemPresent(eSteelObjects.kMainPartObject);
+				bool bShowSingleParts = BomModelExtractRepr.IsItemPresent(eSteelObjects.kSinglePartObject);
+				bool bShowOverviews = BomModelExtractRepr.IsItemPresent(eSteelObjects.kOverviewObject);
+				bool bShowIssued = BomModelExtractRepr.IsItemPresent(eSteelObjects.kIssuedDrawing);
+				bool bShowNotIssued = BomModelExtractRepr.IsItemPresent(eSteelObjects.kNotIssuedDrawings);
 				BomLogicGroupDetailDrawingsForObject bomLogicGroupDetailDrawingsForObject = (BomLogicGroupDetailDrawingsForObject)createGroup(LogicGroupType.kCategDetailDrawingsForObject);
-				foreach (BomDetailDrawing detailDrawing9 in BomModelExtractRepr.DetailDrawings)
+				foreach (BomDetailDrawing detailDrawing in BomModelExtractRepr.DetailDrawings)
 				{
-					if ((flag28 && detailDrawing9.IsIssuedDrawing()) || (flag29 && !detailDrawing9.IsIssuedDrawing()))
+					if ((bShowIssued && detailDrawing.IsIssuedDrawing()) || (bShowNotIssued && !detailDrawing.IsIssuedDrawing()))
 					{
-						bool flag30 = int.Parse(detailDrawing9.DrawingType) == 2 && flag25 == true;
-						bool flag31 = int.Parse(detailDrawing9.DrawingType) == 1 && flag26 == true;
-						bool flag32 = int.Parse(detailDrawing9.DrawingType) == 0 && flag27 == true;
-						if (flag30 || flag31 || flag32)
+						bool bMainPartDrawingShown = int.Parse(detailDrawing.DrawingType) == 2 && bShowMainParts == true;
+						bool bSinglePartDrawingShown = int.Parse(detailDrawing.DrawingType) == 1 && bShowSingleParts == true;
+						bool bOverviewDrawingShown = int.Parse(detailDrawing.DrawingType) == 0 && bShowOverviews == true;
+						if (bMainPartDrawingShown || bSinglePartDrawingShown || bOverviewDrawingShown)
 						{
-							foreach (BomDetailObject detailObject5 in detailDrawing9.DetailObjects)
+							foreach (BomDetailObject detailObject in detailDrawing.DetailObjects)
 							{
-								bomLogicGroupDetailDrawingsForObject.AddItem(BomLogicItem.createLogicItem(detailObject5));
+								bomLogicGroupDetailDrawingsForObject.AddItem(BomLogicItem.createLogicItem(detailObject));
 							}
 						}
 					}
