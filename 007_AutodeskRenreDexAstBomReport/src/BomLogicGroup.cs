@@ -1297,50 +1297,50 @@ namespace Autodesk.RenreDex.AstBomReport
 
 		private static List<PhysicalBoltedConnection> GetBoltedConnections()
 		{
-			List<PhysicalBoltedConnection> list = new List<PhysicalBoltedConnection>();
+			List<PhysicalBoltedConnection> connections = new List<PhysicalBoltedConnection>();
 			List<BomBoltItem> allBolts = BomModelExtractRepr.getAllBolts();
-			foreach (BomBoltItem item in allBolts)
+			foreach (BomBoltItem bolt in allBolts)
 			{
-				List<BomBoltItem> allEqualBolts = item.GetAllEqualBolts();
-				foreach (BomBoltItem item2 in allEqualBolts)
+				List<BomBoltItem> allEqualBolts = bolt.GetAllEqualBolts();
+				foreach (BomBoltItem equalBolt in allEqualBolts)
 				{
 					// The bolt's connected-mainparts setting is turned off before its connected
 					// elements are compared.
-					item2.setConnectedMainparts(includeMpOfWhichBelongs: false);
-					bool flag = false;
-					foreach (PhysicalBoltedConnection item3 in list)
+					equalBolt.setConnectedMainparts(includeMpOfWhichBelongs: false);
+					bool bJoinedExisting = false;
+					foreach (PhysicalBoltedConnection existingConnection in connections)
 					{
-						if (item3.ConnectedPieces.ConnectedElementsIds == item2.connectedElements.ConnectedElementsIds)
+						if (existingConnection.ConnectedPieces.ConnectedElementsIds == equalBolt.connectedElements.ConnectedElementsIds)
 						{
-							flag = true;
-							item3.AppendBolt(item2);
+							bJoinedExisting = true;
+							existingConnection.AppendBolt(equalBolt);
 							break;
 						}
 					}
-					if (!flag)
+					if (!bJoinedExisting)
 					{
-						list.Add(new PhysicalBoltedConnection(item2));
+						connections.Add(new PhysicalBoltedConnection(equalBolt));
 					}
 				}
 			}
 			// Similar connections are then folded into the first one, which increments its
 			// quantity. j is stepped back after each removal.
-			for (int i = 0; i < list.Count; i++)
+			for (int i = 0; i < connections.Count; i++)
 			{
-				PhysicalBoltedConnection physicalBoltedConnection = list[i];
-				for (int j = i + 1; j < list.Count; j++)
+				PhysicalBoltedConnection connection = connections[i];
+				for (int j = i + 1; j < connections.Count; j++)
 				{
-					PhysicalBoltedConnection physicalBoltedConnection2 = list[j];
-					if (physicalBoltedConnection.isSimilarWith(physicalBoltedConnection2))
+					PhysicalBoltedConnection otherConnection = connections[j];
+					if (connection.isSimilarWith(otherConnection))
 					{
-						list.RemoveAt(j);
+						connections.RemoveAt(j);
 						j--;
-						physicalBoltedConnection.IncrementQuantity();
+						connection.IncrementQuantity();
 					}
 				}
 			}
-			list.Sort(PhysicalBoltedConnection.CompareConnections);
-			return list;
+			connections.Sort(PhysicalBoltedConnection.CompareConnections);
+			return connections;
 		}
 
 		/// <summary>
