@@ -7,7 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using Autodesk.RenreDex.DocumentManagement;
-using T = Autodesk.RenreDex.CADAccess.FilerObject.eObjectType;
+using ObjectType = Autodesk.RenreDex.CADAccess.FilerObject.eObjectType;
 
 namespace ApiKernel
 {
@@ -17,25 +17,25 @@ namespace ApiKernel
     public sealed class NativeObject
     {
         public readonly IntPtr Ptr = Marshal.AllocHGlobal(16);
-        public readonly T Type;
+        public readonly ObjectType Type;
         public readonly long Id;
         public Dictionary<string, object> Values = new Dictionary<string, object>();
         public bool Erased;
         public int OpenCount;
         internal bool Changed;
 
-        internal NativeObject(T type, long id)
+        internal NativeObject(ObjectType type, long id)
         {
             Type = type;
             Id = id;
-            K.Objects[Ptr] = this;
+            Kernel.Objects[Ptr] = this;
         }
     }
 
     /// <summary>
     /// The kernel state and the helpers the entry points use.
     /// </summary>
-    internal static unsafe class K
+    internal static unsafe class Kernel
     {
         internal static readonly Dictionary<IntPtr, NativeObject> Objects = new Dictionary<IntPtr, NativeObject>();
         internal static readonly List<NativeObject> Model = new List<NativeObject>();
@@ -48,9 +48,9 @@ namespace ApiKernel
         static readonly Handler* handler = (Handler*)Marshal.AllocHGlobal(8);
 
         /// <summary>Each class with its base class, so IsKindOf and base-class filters can walk up the tree.</summary>
-        static readonly Dictionary<T, T> Parent = new Dictionary<T, T>();
+        static readonly Dictionary<ObjectType, ObjectType> Parent = new Dictionary<ObjectType, ObjectType>();
 
-        static K()
+        static Kernel()
         {
             int[] pairs = { 2, 1, 3, 2, 4, 3, 5, 3, 6, 2, 16, 5, 18, 6, 19, 18, 90, 1, 750, 4, 200, 750, 203, 200, 206, 5, 213, 5,
                 255, 200, 214, 255, 223, 255, 215, 203, 216, 200, 217, 216, 225, 216, 218, 200, 220, 200, 221, 200, 226, 5,
@@ -59,12 +59,12 @@ namespace ApiKernel
                 406, 403, 407, 401, 800, 4, 801, 800, 803, 800, 1000, 16, 1001, 1000, 1002, 1000, 1070, 4, 1100, 4,
                 1402, 2, 1403, 2, 1406, 2, 1411, 2, 1404, 2, 1405, 1404, 1407, 1404, 1408, 1404, 1409, 1404, 1410, 1404 };
             for (int i = 0; i < pairs.Length; i += 2)
-                Parent[(T)pairs[i]] = (T)pairs[i + 1];
+                Parent[(ObjectType)pairs[i]] = (ObjectType)pairs[i + 1];
         }
 
-        internal static bool IsKindOf(T type, T kind)
+        internal static bool IsKindOf(ObjectType type, ObjectType kind)
         {
-            for (T t = type; ; t = Parent[t])
+            for (ObjectType t = type; ; t = Parent[t])
             {
                 if (t == kind) return true;
                 if (!Parent.ContainsKey(t)) return false;
@@ -187,7 +187,7 @@ namespace ApiKernel
             return b;
         }
 
-        internal static NativeObject Create(T type, bool inModel)
+        internal static NativeObject Create(ObjectType type, bool inModel)
         {
             NativeObject o = new NativeObject(type, inModel ? Model.Count + 1 : 0);
             if (inModel) Model.Add(o);
@@ -204,12 +204,12 @@ namespace ApiKernel
         /// <summary>
         /// A class filter: an exact class listed wins over a base class listed; otherwise the default (accept or reject all first).
         /// </summary>
-        internal static bool Accepts(NativeObject filter, T type)
+        internal static bool Accepts(NativeObject filter, ObjectType type)
         {
             object v;
             Func<string, List<int>> list = key => filter.Values.TryGetValue(key, out v) ? (List<int>)v : new List<int>();
             Func<string, bool> exact = key => list(key).Contains((int)type);
-            Func<string, bool> kind = key => list(key).Exists(t => IsKindOf(type, (T)t));
+            Func<string, bool> kind = key => list(key).Exists(t => IsKindOf(type, (ObjectType)t));
             if (exact("AcceptedClasses")) return true;
             if (exact("RejectedClasses")) return false;
             if (kind("AcceptedBaseClasses")) return true;
@@ -308,42 +308,42 @@ namespace ApiKernel
         /// <summary>Opens a new empty document with its database and makes it the current one.</summary>
         public static void NewDocument(string fileName)
         {
-            K.Model.ForEach(o => o.Erased = true);
-            K.Transactions.Clear();
-            K.Document = K.Create(0, false);
-            K.Database = K.Create(0, false);
-            K.Database.Values["FileName"] = fileName;
-            K.Document.Values["Database"] = K.Database;
-            K.ProjectData = K.Create(0, false);
-            K.BuildingManager = K.Create(T.kBuildingStructureManager, true);
-            K.LockCount = K.UndoMarks = 0;
-            K.Saved = true;
+            Kernel.Model.ForEach(o => o.Erased = true);
+            Kernel.Transactions.Clear();
+            Kernel.Document = Kernel.Create(0, false);
+            Kernel.Database = Kernel.Create(0, false);
+            Kernel.Database.Values["FileName"] = fileName;
+            Kernel.Document.Values["Database"] = Kernel.Database;
+            Kernel.ProjectData = Kernel.Create(0, false);
+            Kernel.BuildingManager = Kernel.Create(ObjectType.kBuildingStructureManager, true);
+            Kernel.LockCount = Kernel.UndoMarks = 0;
+            Kernel.Saved = true;
         }
 
         /// <summary>Closes the current document: there is none afterwards.</summary>
         public static void CloseDocument()
         {
-            K.Model.ForEach(o => o.Erased = true);
-            K.Document = K.Database = null;
+            Kernel.Model.ForEach(o => o.Erased = true);
+            Kernel.Document = Kernel.Database = null;
         }
 
         /// <summary>
         /// Adds a model object of the given class with its values (name, value, name, value, ...); a value may be the
         /// id of another model object given as Host.Ref(id). Raises ObjectAppended; returns the object's id.
         /// </summary>
-        public static long Create(T type, params object[] values)
+        public static long Create(ObjectType type, params object[] values)
         {
-            NativeObject o = K.Create(type, true);
+            NativeObject o = Kernel.Create(type, true);
             Put(o, values);
-            K.Saved = K.NumberingUpToDate = false;
-            K.RaiseObjectEvent(0, o);
+            Kernel.Saved = Kernel.NumberingUpToDate = false;
+            Kernel.RaiseObjectEvent(0, o);
             return o.Id;
         }
 
         /// <summary>A hole or arranger value for Create: a sub-object of the given kind (Hole.eHoleType / eArrangerType).</summary>
         public static object Part(int kind, params object[] values)
         {
-            NativeObject o = K.Create(0, false);
+            NativeObject o = Kernel.Create(0, false);
             o.Values["Type"] = kind;
             Put(o, values);
             return o;
@@ -351,7 +351,7 @@ namespace ApiKernel
 
         public static object Ref(long id)
         {
-            return K.ById(id);
+            return Kernel.ById(id);
         }
 
         static void Put(NativeObject o, object[] values)
@@ -363,50 +363,50 @@ namespace ApiKernel
         /// <summary>A value as the kernel holds it now (null when unset or the object is gone).</summary>
         public static object Value(long id, string name)
         {
-            NativeObject o = K.ById(id);
+            NativeObject o = Kernel.ById(id);
             object v;
             return o != null && o.Values.TryGetValue(name, out v) ? v : null;
         }
 
         public static bool Exists(long id)
         {
-            return K.ById(id) != null;
+            return Kernel.ById(id) != null;
         }
 
         public static int OpenCount(long id)
         {
-            NativeObject o = K.Model.Find(x => x.Id == id);
+            NativeObject o = Kernel.Model.Find(x => x.Id == id);
             return o == null ? 0 : o.OpenCount;
         }
 
-        public static bool IsLocked { get { return K.LockCount > 0; } }
-        public static int UndoMarks { get { return K.UndoMarks; } }
-        public static long BuildingStructureManagerId { get { return K.BuildingManager == null ? 0 : K.BuildingManager.Id; } }
+        public static bool IsLocked { get { return Kernel.LockCount > 0; } }
+        public static int UndoMarks { get { return Kernel.UndoMarks; } }
+        public static long BuildingStructureManagerId { get { return Kernel.BuildingManager == null ? 0 : Kernel.BuildingManager.Id; } }
 
         /// <summary>The objects linked to the building structure (BuildingStructureManager.LinkObject).</summary>
         public static List<long> LinkedObjects()
         {
             List<long> ids = new List<long>();
             object v;
-            if (K.BuildingManager != null && K.BuildingManager.Values.TryGetValue("Linked", out v))
+            if (Kernel.BuildingManager != null && Kernel.BuildingManager.Values.TryGetValue("Linked", out v))
                 ((List<NativeObject>)v).ForEach(o => ids.Add(o.Id));
             return ids;
         }
 
         public static void Select(params long[] ids)
         {
-            K.RaiseSelection(ids);
+            Kernel.RaiseSelection(ids);
         }
 
-        public static void CommandStarted(string name) { K.RaiseCommand(0, name); }
-        public static void CommandEnded(string name) { K.RaiseCommand(1, name); }
-        public static void CommandCanceled(string name) { K.RaiseCommand(2, name); }
-        public static void RefreshProjectExplorer() { K.RaiseRefreshProjectExplorer(); }
+        public static void CommandStarted(string name) { Kernel.RaiseCommand(0, name); }
+        public static void CommandEnded(string name) { Kernel.RaiseCommand(1, name); }
+        public static void CommandCanceled(string name) { Kernel.RaiseCommand(2, name); }
+        public static void RefreshProjectExplorer() { Kernel.RaiseRefreshProjectExplorer(); }
 
         /// <summary>A new class filter (accepting every class until told otherwise).</summary>
         public static Autodesk.RenreDex.CADAccess.ClassTypeFilter NewClassTypeFilter()
         {
-            NativeObject f = K.Create(0, false);
+            NativeObject f = Kernel.Create(0, false);
             f.Values["Accept"] = true;
             return new Autodesk.RenreDex.CADAccess.ClassTypeFilter((ASAPI.ClassTypeFilter*)f.Ptr);
         }
@@ -414,8 +414,8 @@ namespace ApiKernel
         /// <summary>An iterator over the model objects the filter accepts (all with null).</summary>
         public static Autodesk.RenreDex.CADAccess.DatabaseIterator NewDatabaseIterator(Autodesk.RenreDex.CADAccess.ClassTypeFilter filter)
         {
-            NativeObject it = K.Create(0, false);
-            List<NativeObject> found = K.Model.FindAll(o => !o.Erased && (filter == null || K.Accepts(K.Of(filter.GetNative()), o.Type)));
+            NativeObject it = Kernel.Create(0, false);
+            List<NativeObject> found = Kernel.Model.FindAll(o => !o.Erased && (filter == null || Kernel.Accepts(Kernel.Of(filter.GetNative()), o.Type)));
             it.Values["Objects"] = found;
             it.Values["NumberOfObjects"] = found.Count;
             return new Autodesk.RenreDex.CADAccess.DatabaseIterator((ASAPI.DatabaseIterator*)it.Ptr);

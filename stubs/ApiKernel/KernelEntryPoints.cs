@@ -11,26 +11,26 @@ internal unsafe partial class Module1
 {
     internal static void adui_FilerObj_eraseFromDb(ASAPI.FilerObject* p)
     {
-        NativeObject o = K.Of(p);
+        NativeObject o = Kernel.Of(p);
         if (o == null || o.Erased) return;
         o.Erased = true;
-        K.Touch(o);
-        K.RaiseObjectEvent(2, o);
+        Kernel.Touch(o);
+        Kernel.RaiseObjectEvent(2, o);
     }
 
-    internal static int adui_FilerObj_type(ASAPI.FilerObject* p) => K.Of(p) == null ? 0 : (int)K.Of(p).Type;
+    internal static int adui_FilerObj_type(ASAPI.FilerObject* p) => Kernel.Of(p) == null ? 0 : (int)Kernel.Of(p).Type;
 
-    internal static void adui_release(void* p) => K.Free(p);
+    internal static void adui_release(void* p) => Kernel.Free(p);
 
     internal static void Wall_GetLinearEnds(ASAPI.Wall* p, AstGeomPoint3d* start, AstGeomPoint3d* end, bool verticalEnds)
     {
-        CopyPoint(K.Get<double[]>(p, "LinearStart"), start);
-        CopyPoint(K.Get<double[]>(p, "LinearEnd"), end);
+        CopyPoint(Kernel.Get<double[]>(p, "LinearStart"), start);
+        CopyPoint(Kernel.Get<double[]>(p, "LinearEnd"), end);
     }
 
     internal static int PlateFeat_getPolygon(ASAPI.FilerObject* p, double deviation, int i, AstGeomPoint3d* vertex)
     {
-        List<double[]> polygon = K.Get<List<double[]>>(p, "Polygon");
+        List<double[]> polygon = Kernel.Get<List<double[]>>(p, "Polygon");
         if (polygon == null) return 0;
         if (i < polygon.Count) CopyPoint(polygon[i], vertex);
         return polygon.Count;
@@ -53,7 +53,7 @@ namespace ASAPI
 
         internal static int Beam_getSawInformation(Beam* p, double* values, int isRURO, int reserved)
         {
-            double[] saw = K.Get<double[]>(p, "SawInformation");
+            double[] saw = Kernel.Get<double[]>(p, "SawInformation");
             if (saw == null) return -1;
             for (int i = 0; i < 5; i++) values[i] = saw[i];
             return 0;
@@ -62,7 +62,7 @@ namespace ASAPI
         /// <summary>The arc through the system line's start, point on the arc and end: centre, unit normal, radius.</summary>
         internal static bool BentBeamBase_getPhysicalArc(BentBeamBase* p, int bodyContext, double* center, double* normal, double* radius)
         {
-            double[] a = K.Get<double[]>(p, "SysStart"), b = K.Get<double[]>(p, "SysPointOnArc"), c = K.Get<double[]>(p, "SysEnd");
+            double[] a = Kernel.Get<double[]>(p, "SysStart"), b = Kernel.Get<double[]>(p, "SysPointOnArc"), c = Kernel.Get<double[]>(p, "SysEnd");
             if (a == null || b == null || c == null) return false;
             double[] u = { b[0] - a[0], b[1] - a[1], b[2] - a[2] }, v = { c[0] - a[0], c[1] - a[1], c[2] - a[2] };
             double[] n = { u[1] * v[2] - u[2] * v[1], u[2] * v[0] - u[0] * v[2], u[0] * v[1] - u[1] * v[0] };
@@ -81,20 +81,20 @@ namespace ASAPI
         }
 
         internal static string AtomicElement_getMainPartPositionNumber(AtomicElement* p, int level, string reserved) =>
-            K.Get<string>(p, "MainPartPositionNumber");
+            Kernel.Get<string>(p, "MainPartPositionNumber");
 
         /// <summary>How many model objects carry this object's position number (single or main part number).</summary>
         internal static int AtomicElement_getQuantityInModel(AtomicElement* p, int singlePartState, int level)
         {
             string key = singlePartState == 0 ? "SinglePartPositionNumber" : "MainPartPositionNumber";
-            string number = K.Get<string>(p, key);
-            return number == null ? 0 : K.Model.FindAll(o => !o.Erased && number.Equals(K.Get<string>((void*)o.Ptr, key))).Count;
+            string number = Kernel.Get<string>(p, key);
+            return number == null ? 0 : Kernel.Model.FindAll(o => !o.Erased && number.Equals(Kernel.Get<string>((void*)o.Ptr, key))).Count;
         }
     }
 
     internal unsafe partial struct PolyBeam
     {
-        public bool IsContinuous(void* tol) { fixed (PolyBeam* P = &this) return K.Get<bool>(P, "Continuous"); }
+        public bool IsContinuous(void* tol) { fixed (PolyBeam* P = &this) return Kernel.Get<bool>(P, "Continuous"); }
     }
 }
 
@@ -102,9 +102,9 @@ namespace Autodesk.RenreDex.CADAccess
 {
     public unsafe partial class TransactionManager
     {
-        internal static int StartTransaction() => K.StartTransaction();
-        internal static int EndTransaction() => K.EndTransaction();
-        internal static int CancelTransaction() => K.CancelTransaction();
+        internal static int StartTransaction() => Kernel.StartTransaction();
+        internal static int EndTransaction() => Kernel.EndTransaction();
+        internal static int CancelTransaction() => Kernel.CancelTransaction();
     }
 
     public unsafe partial class DatabaseManager
@@ -112,26 +112,26 @@ namespace Autodesk.RenreDex.CADAccess
         /// <summary>Opens a model object by id; null when it does not exist, is erased or is not of the asked kind.</summary>
         internal static ASAPI.FilerObject* Open(GcDbObjectId id, ASAPI.FilerObject.eOpenMode mode, ASAPI.FilerObject.eObjectType type)
         {
-            NativeObject o = K.ById(*(long*)&id);
-            if (o == null || (type != ASAPI.FilerObject.eObjectType.kUnknown && !K.IsKindOf(o.Type, (T)type))) return null;
-            return (ASAPI.FilerObject*)K.Open(o);
+            NativeObject o = Kernel.ById(*(long*)&id);
+            if (o == null || (type != ASAPI.FilerObject.eObjectType.kUnknown && !Kernel.IsKindOf(o.Type, (T)type))) return null;
+            return (ASAPI.FilerObject*)Kernel.Open(o);
         }
 
         internal static long[] getModelObjectIds(ASAPI.ClassTypeFilter* filter, ASAPI.OpenDatabase* db)
         {
-            if (db != null && K.Of(db) != K.Database) return new long[0];
-            return K.Model.FindAll(o => !o.Erased && (filter == null || K.Accepts(K.Of(filter), o.Type))).ConvertAll(o => o.Id).ToArray();
+            if (db != null && Kernel.Of(db) != Kernel.Database) return new long[0];
+            return Kernel.Model.FindAll(o => !o.Erased && (filter == null || Kernel.Accepts(Kernel.Of(filter), o.Type))).ConvertAll(o => o.Id).ToArray();
         }
     }
 
     public unsafe partial class ClassTypeFilter
     {
-        internal static void release(ASAPI.ClassTypeFilter* p) => K.Free(p);
+        internal static void release(ASAPI.ClassTypeFilter* p) => Kernel.Free(p);
     }
 
     public unsafe partial class DatabaseIterator
     {
-        internal static void release(ASAPI.DatabaseIterator* p) => K.Free(p);
+        internal static void release(ASAPI.DatabaseIterator* p) => Kernel.Free(p);
     }
 }
 
@@ -139,14 +139,14 @@ namespace Autodesk.RenreDex.DocumentManagement
 {
     public unsafe partial class OpenDatabase
     {
-        internal static string fileName(ASAPI.OpenDatabase* p) => K.Get<string>(p, "FileName");
+        internal static string fileName(ASAPI.OpenDatabase* p) => Kernel.Get<string>(p, "FileName");
 
         /// <summary>Handles are the objects' ids written in hexadecimal; 0 when no model object has the handle.</summary>
         internal static long idFromHandle(ASAPI.OpenDatabase* p, string handle)
         {
             long id;
-            if (K.Of(p) != K.Database || !long.TryParse(handle, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out id)) return 0;
-            return K.ById(id) == null ? 0 : id;
+            if (Kernel.Of(p) != Kernel.Database || !long.TryParse(handle, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out id)) return 0;
+            return Kernel.ById(id) == null ? 0 : id;
         }
     }
 }
