@@ -1140,9 +1140,9 @@ namespace Autodesk.RenreDex.AstBomReport
 					// DrawingType is parsed as an integer, and a non-numeric value throws. Type 2
 					// is kept with main-part objects, 1 with single-part objects, and 0 with
 					// overview objects.
-					bool bMainPartDrawingShown = int.Parse(detailDrawing.DrawingType) == 2 && bShowMainParts == true;
-					bool bSinglePartDrawingShown = int.Parse(detailDrawing.DrawingType) == 1 && bShowSingleParts == true;
-					bool bOverviewDrawingShown = int.Parse(detailDrawing.DrawingType) == 0 && bShowOverviews == true;
+					bool bMainPartDrawingShown = int.Parse(detailDrawing.DrawingType) == (int)eDrawingType.kMainPart && bShowMainParts == true;
+					bool bSinglePartDrawingShown = int.Parse(detailDrawing.DrawingType) == (int)eDrawingType.kSinglepart && bShowSingleParts == true;
+					bool bOverviewDrawingShown = int.Parse(detailDrawing.DrawingType) == (int)eDrawingType.kOverview && bShowOverviews == true;
 					if (bMainPartDrawingShown || bSinglePartDrawingShown || bOverviewDrawingShown)
 					{
 						BomLogicGroupDetailDrawing bomLogicGroupDetailDrawing = (BomLogicGroupDetailDrawing)createGroup(LogicGroupType.kCategDetailDrawing);
@@ -1248,9 +1248,9 @@ namespace Autodesk.RenreDex.AstBomReport
 					{
 						continue;
 					}
-					bool bMainPartDrawingShown = int.Parse(detailDrawing.DrawingType) == 2 && bShowMainParts == true;
-					bool bSinglePartDrawingShown = int.Parse(detailDrawing.DrawingType) == 1 && bShowSingleParts == true;
-					bool bOverviewDrawingShown = int.Parse(detailDrawing.DrawingType) == 0 && bShowOverviews == true;
+					bool bMainPartDrawingShown = int.Parse(detailDrawing.DrawingType) == (int)eDrawingType.kMainPart && bShowMainParts == true;
+					bool bSinglePartDrawingShown = int.Parse(detailDrawing.DrawingType) == (int)eDrawingType.kSinglepart && bShowSingleParts == true;
+					bool bOverviewDrawingShown = int.Parse(detailDrawing.DrawingType) == (int)eDrawingType.kOverview && bShowOverviews == true;
 					if (bMainPartDrawingShown || bSinglePartDrawingShown || bOverviewDrawingShown)
 					{
 						BomLogicGroupDetailDrawingWithMGroup bomLogicGroupDetailDrawingWithMGroup = (BomLogicGroupDetailDrawingWithMGroup)createGroup(LogicGroupType.kCategDetailDrawingWithMGroup);
@@ -1276,9 +1276,9 @@ namespace Autodesk.RenreDex.AstBomReport
 				{
 					if ((bShowIssued && detailDrawing.IsIssuedDrawing()) || (bShowNotIssued && !detailDrawing.IsIssuedDrawing()))
 					{
-						bool bMainPartDrawingShown = int.Parse(detailDrawing.DrawingType) == 2 && bShowMainParts == true;
-						bool bSinglePartDrawingShown = int.Parse(detailDrawing.DrawingType) == 1 && bShowSingleParts == true;
-						bool bOverviewDrawingShown = int.Parse(detailDrawing.DrawingType) == 0 && bShowOverviews == true;
+						bool bMainPartDrawingShown = int.Parse(detailDrawing.DrawingType) == (int)eDrawingType.kMainPart && bShowMainParts == true;
+						bool bSinglePartDrawingShown = int.Parse(detailDrawing.DrawingType) == (int)eDrawingType.kSinglepart && bShowSingleParts == true;
+						bool bOverviewDrawingShown = int.Parse(detailDrawing.DrawingType) == (int)eDrawingType.kOverview && bShowOverviews == true;
 						if (bMainPartDrawingShown || bSinglePartDrawingShown || bOverviewDrawingShown)
 						{
 							foreach (BomDetailObject detailObject in detailDrawing.DetailObjects)
