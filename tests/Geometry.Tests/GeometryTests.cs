@@ -2,6 +2,9 @@ using System;
 using Autodesk.RenreDex.Geometry;
 using Xunit;
 
+// The kernels, like the host's, hand results back in shared buffers: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Geometry.Tests
 {
     public class GeometryTests
