@@ -413,11 +413,11 @@ namespace Autodesk.RenreDex.Geometry
       }
       public unsafe bool IsScaledOrtho()
       {
-         return Module1.AstGeomMatrix2d_isUniScaledOrtho(m_pNative, Tol.globalTol.Native);
+         return Module1.AstGeomMatrix2d_isScaledOrtho(m_pNative, Tol.globalTol.Native);
       }
       public unsafe bool IsScaledOrtho(Tol tol)
       {
-         return Module1.AstGeomMatrix2d_isUniScaledOrtho(m_pNative, tol.Native);
+         return Module1.AstGeomMatrix2d_isScaledOrtho(m_pNative, tol.Native);
       }
       public unsafe double GetScale()
       {

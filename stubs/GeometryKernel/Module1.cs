@@ -575,6 +575,7 @@ internal static unsafe partial class Module1
 	internal static bool AstGeomMatrix2d_operatorEquals(AstGeomMatrix2d* a, AstGeomMatrix2d* b) { return AstGeomMatrix2d_isEqualTo(a, b, null); }
 	internal static bool AstGeomMatrix2d_operatorNotEquals(AstGeomMatrix2d* a, AstGeomMatrix2d* b) { return !AstGeomMatrix2d_isEqualTo(a, b, null); }
 	internal static bool AstGeomMatrix2d_isUniScaledOrtho(AstGeomMatrix2d* m, AstGeomTol* tol) { return ScaledOrtho((double*)m, 3, EqVector(tol), true); }
+	internal static bool AstGeomMatrix2d_isScaledOrtho(AstGeomMatrix2d* m, AstGeomTol* tol) { return ScaledOrtho((double*)m, 3, EqVector(tol), false); }
 	internal static double AstGeomMatrix2d_scale(AstGeomMatrix2d* m) { return Scale((double*)m, 3); }
 	internal static double AstGeomMatrix2d_det(AstGeomMatrix2d* m) { return Det((double*)m, 3); }
 	internal static void AstGeomMatrix2d_setTranslation(AstGeomMatrix2d* m, AstGeomVector2d* v) { double* a = (double*)m, t = (double*)v; a[2] = t[0]; a[5] = t[1]; }

@@ -43,6 +43,9 @@ namespace Geometry.Tests
             Assert.True(new Matrix3d(all).PostMultBy(new Matrix3d(all).Invert()).IsEqualTo(new Matrix3d(), new Tol(1e-9, 1e-9)));
             Plane x1 = new Plane().Set(new Point3d(1, 0, 0), V(1, 0, 0));
             Assert.True(new Point3d(3, 1, 0).TransformBy(new Matrix3d().SetToMirroring(x1)).IsEqualTo(new Point3d(-1, 1, 0)));
+            // Axes at right angles, scaled 2 and 3: scaled orthogonal, not uniformly.
+            Matrix2d stretch = new Matrix2d().SetCoordSystem(P(0, 0), new Vector2d(2, 0), new Vector2d(0, 3));
+            Assert.Equal((true, false), (stretch.IsScaledOrtho(), stretch.IsUniScaledOrtho()));
         }
 
         [Fact]
