@@ -20,7 +20,7 @@ namespace Autodesk.RenreDex.AstBomReport
         public BomAnchorItem(System.Xml.XmlNode XmlSrc, long mainPartQuantity)
             : base(XmlSrc,mainPartQuantity)
         {
-            this.m_nType = eSteelObjects.kAnchorPatternOnSite;
+            this.m_nType = eSteelObjects.kAnchorPattern;
             this.ShopBolt = true;
             
             // Anchor sets start as shop bolts; only an "anchorPatternOnSite" node marks the set as

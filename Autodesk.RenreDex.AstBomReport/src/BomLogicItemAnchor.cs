@@ -22,9 +22,8 @@ namespace Autodesk.RenreDex.AstBomReport
       public override void fillAttributes(ref BomLogicAttributeSet attrSet, ref BomUnits bomUnits)
       {
          BomAnchorItem myBolt = (BomAnchorItem)m_myItem;
-         // Added before the base attributes, so the anchor value sits first in the set; unlike the
-         // base lengths it is not converted to display units.
-         attrSet.AddAttr("IUnfoldedLength", myBolt.UnfoldedLength);
+         // Added before the base attributes, so the anchor value sits first in the set.
+         attrSet.AddAttr("IUnfoldedLength", bomUnits.astUnitOfDistance.GetDisplayString(myBolt.UnfoldedLength, bomUnits.TrimLastZeros));
 
          base.fillAttributes(ref attrSet, ref bomUnits);
       }
