@@ -229,10 +229,9 @@ namespace Autodesk.RenreDex.AstBomReport
             setUnits(ReportTypeNode, ref this.astUnitsManager, Unit.eUnitType.kAreaPerDistance, UnitAreaPerDistanceXPath, 4100, 3, 2);
             setUnits(ReportTypeNode, ref this.astUnitsManager, Unit.eUnitType.kAngle, UnitAngleXPath, 2006, 2006, 82);
             setUnits(ReportTypeNode, ref this.astUnitsManager, Unit.eUnitType.kArea, UnitAreaXPath, 3005, 3003, 204);
-            // kDistanceM is read from the same UnitLength node as kDistance, so both units end up
-            // with the same keys when the report defines that node. writeUnits never writes
-            // kDistanceM back.
-            setUnits(ReportTypeNode, ref this.astUnitsManager, Unit.eUnitType.kDistanceM, UnitLengthXPath, 3, 3, 3);
+            // The report has no node for kDistanceM, so it keeps the metre keys of the default
+            // case; writeUnits never writes kDistanceM back.
+            this.astUnitsManager.SetUnit(Unit.eUnitType.kDistanceM, 5, 3, 3);
         }
         
         /// <summary>

@@ -123,6 +123,8 @@ namespace BomReport.Tests
         {
             BomUnits units;
             XmlElement template = fill(3, out units);
+            // Collision coordinates are in metres, whatever the report's length unit.
+            Assert.Equal("m", units.astUnitOfDistanceM.Symbol);
             BomDstvTemplate dstvTemplate = new BomDstvTemplate(template);
             string dstv;
             BomModelExtractRepr.writeDstv(ref units, ref dstvTemplate, out dstv);
@@ -151,6 +153,15 @@ namespace BomReport.Tests
             BomLogicItem beam = BomLogicItem.createLogicItem(BomModelExtractRepr.BomBeams[0]);
             beam.evaluateTokens(new[] { "NameMaterial" }, ref units);
             Assert.Equal("HEA200 / S235", beam.m_EvaluatedMappingAttrs.getDictionary()["NameMaterial"]);
+
+            // A shop anchor set is an anchor pattern, and its unfolded length is shown in the report's length unit.
+            XmlDocument anchorNode = new XmlDocument();
+            anchorNode.LoadXml("<anchorPattern id=\"3001\" name=\"M20\" setkey=\"M20-8.8\"><unfoldedLength>1234.5678</unfoldedLength></anchorPattern>");
+            BomAnchorItem anchor = new BomAnchorItem(anchorNode.DocumentElement, 1);
+            BomLogicAttributeSet attrs = new BomLogicAttributeSet();
+            BomLogicItem.createLogicItem(anchor).fillAttributes(ref attrs, ref units);
+            Assert.Equal((eSteelObjects.kAnchorPattern, (object)units.astUnitOfDistance.GetDisplayString(1234.5678, units.TrimLastZeros)),
+                (anchor.m_nType, attrs.getDictionary()["IUnfoldedLength"]));
         }
 
         [Fact]
