@@ -979,9 +979,17 @@ namespace Autodesk.RenreDex.AstBomReport
 				int nDefinitionKey = (int)Rows[0]["Data"];
 				int nTemplateKey = (int)Rows[0]["Xml"];
 				// Removal order: first the linked definition template, then the template's XML
-				// record, then the template row. In the project database, each step is blocked if
-				// a generated report still uses that key. The message box is shown and false is
-				// returned, although a definition deleted before the second check stays deleted.
+				// record, then the template row. In the project database, the removal is blocked
+				// before anything is deleted if a generated report still uses the template's key or
+				// its definition's key; the message box is shown and false is returned.
+				if (location == eReportLocation.kProject)
+				{
+					if (-1 != AstorCurrentProject.Instance.getReportsKey(templateNewKey))
+					{
+						System.Windows.Forms.MessageBox.Show(sMsg, sCaption);
+						return false;
+					}
+				}
 				if (nDefinitionKey > 0)
 				{
 					if (location == eReportLocation.kProject)
@@ -993,14 +1001,6 @@ namespace Autodesk.RenreDex.AstBomReport
 						}
 					}
 					DB.deleteReportTemplate(nDefinitionKey);
-				}
-				if (location == eReportLocation.kProject)
-				{
-					if (-1 != AstorCurrentProject.Instance.getReportsKey(templateNewKey))
-					{
-						System.Windows.Forms.MessageBox.Show(sMsg, sCaption);
-						return false;
-					}
 				}
 
 				DB.deleteReportTemplateDefinition(nTemplateKey);
