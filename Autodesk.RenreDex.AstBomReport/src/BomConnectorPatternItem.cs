@@ -186,6 +186,10 @@ namespace Autodesk.RenreDex.AstBomReport
             writer.WriteElementString("IMaterial", MaterialName);
             writer.WriteElementString("UpdReqUsedIds", UpdReqUsedIds);
 
+			pinfo.AddChildValue("IQuantity", Quantity);
+			pinfo.AddChildValue("ITotalWeight", TotalWeight);
+			pinfo.AddChildValue("IGlobalWeight", GlobalWeight);
+			pinfo.AddChildValue("IGlobalPaint", GlobalPaint);
 			ParentInfo.AddValuesFrom(pinfo);
 		}
     }
