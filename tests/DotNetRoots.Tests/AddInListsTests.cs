@@ -30,6 +30,9 @@ public class AddInListsTests
         {
             db.ModifyCoatingTable("HDG", "Galvanized", "Tester", "galv");
             db.ModifyCoatingTable("Duplex", "Duplex system", "Tester", "duplex");
+            // A new material is stored under its key, not under its name.
+            db.ModifyMaterialTable("S275", "Steel S275", 1, "7850", "STEEL", "Tester", "S275JR", "275", "", "");
+            Assert.Equal("Steel S275", db.GetMaterialTable().Rows.Find("S275")?["RunName"]);
             DataTable coatings = db.GetCoatingTable();
             Assert.Equal(("Galvanized", "Tester", "Duplex system"), ((string)coatings.Rows.Find("HDG")["RunName"],
                 (string)coatings.Rows.Find("HDG")["OwnerText"], (string)coatings.Rows.Find("Duplex")["RunName"]));
@@ -38,6 +41,7 @@ public class AddInListsTests
         {
             db.ModifyCoatingTable("HDG", (string)old[1], (string)old[2], (string)old[3]);
             db.DeleteFromCoatingTable("Duplex");
+            db.DeleteFromMaterialTable("S275");
         }
         Assert.Equal(old, db.GetCoatingTable().Rows.Find("HDG").ItemArray);
         Assert.Null(db.GetCoatingTable().Rows.Find("Duplex"));

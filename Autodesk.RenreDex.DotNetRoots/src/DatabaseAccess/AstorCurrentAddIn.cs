@@ -921,9 +921,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
                     else
                     {
                         DataRow newRow = OTable.NewRow();
-                        // A new material row takes its Key from name, not from key; the other
-                        // tables use key here.
-                        newRow["Key"] = name;
+                        newRow["Key"] = key;
                         newRow["RunName"] = name;
 
                         newRow["Group"] = group;
