@@ -179,16 +179,15 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 
         #region getDiametersProperties
         /// <summary>
-        /// Looks for a diameter strictly greater than dDiameter within the same standard, set and
-        /// material. The query has no ORDER BY, so the row returned is whichever the driver yields
-        /// first. When nothing is found or the query fails, dDiameter is returned unchanged and
+        /// Looks for the next diameter greater than dDiameter within the same standard, set and
+        /// material. When nothing is found or the query fails, dDiameter is returned unchanged and
         /// bFoundNewDiameter stays false.
         /// </summary>
         public double getNextAvailableBoltDiameter(string sStandard, string sSet, string sMaterial, double dDiameter, out bool bFoundNewDiameter)
         {
             bFoundNewDiameter = false;
             double dRD = dDiameter;
-            string sQuery = "SELECT [Diameter] FROM [SetOfBolts] WHERE [Standard] = ? AND [Set] = ? AND [Material] = ? AND [Diameter] > ?";
+            string sQuery = "SELECT [Diameter] FROM [SetOfBolts] WHERE [Standard] = ? AND [Set] = ? AND [Material] = ? AND [Diameter] > ? ORDER BY [Diameter]";
 
             using (OdbcConnection conn = new OdbcConnection(connectionString))
             {
@@ -481,10 +480,9 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
             dWaserThicknes = 0;
             dNutThickness = 0;
             dBoltHeadThickness = 0;
-            // The cache key uses only standard, material and diameter, so calls that differ only
-            // in sAssembly share one cached result. The diameter is formatted in the current
-            // culture. For example, "ISO###8.8###16" for 16.
-            string key = sStandard + "###" + sMaterial + "###" + dDiameter;
+            // The diameter is formatted in the current culture. For example, "ISO###8.8###A###16"
+            // for 16.
+            string key = sStandard + "###" + sMaterial + "###" + sAssembly + "###" + dDiameter;
             string value;
             int[] nPoz;
             double[] dDiam;
