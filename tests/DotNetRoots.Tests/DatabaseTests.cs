@@ -89,6 +89,10 @@ public class DatabaseTests
             DataRow s = db.GetSetOfBoltsRows("ISO 4014", "8.8", 20).Select(setFilter)[0];
             Assert.Equal(("ISO 4032", 3, "Tester"), ((string)a["DIN3"], (int)a["Position3"], (string)a["OwnerText"]));
             Assert.Equal(("ISO 4032", -3, -4, "Tester"), ((string)s["DIN6"], (int)s["Position5"], (int)s["Position6"], (string)s["OwnerText"]));
+            // The thicknesses of the saved anchor are its own, not those of another assembly read before.
+            db.getBoltThicknesses("DIN 529", "8.8", "Other", 20, out double washers, out double nuts, out double head);
+            db.getBoltThicknesses("DIN 529", "8.8", "Test", 20, out washers, out nuts, out head);
+            Assert.Equal((3.0, 36.0), (washers, nuts));
         }
         finally
         {
@@ -219,6 +223,8 @@ public class ImportTests
         AstorBase db = AstorBase.Instance;
         try
         {
+            // A file without the stud tables is refused with an error.
+            Assert.ThrowsAny<System.Exception>(() => db.ImportStudEditorStuds(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "no-such-folder", "studs.mdb")));
             db.ExportStudEditorStuds(export, "ISO 13918", "4.8", 16);
             Execute("Driver=SQLite3;Database=" + export, "UPDATE [ConnectorStandard] SET [Key] = 'RootsCopy'", "UPDATE [SetBolts] SET [Standard] = 'RootsCopy'");
             db.ImportStudEditorStuds(export);

@@ -460,7 +460,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 
                 foreach (DataRow row in tbAncNames.Rows)
                 {
-                    string diaSelect = "SELECT * FROM [ConnectorDiameters] WHERE [Key] = " + row["Diameter"].ToString();
+                    string diaSelect = "SELECT * FROM [ConnectorDiameters] WHERE [Key] = " + Convert.ToString(row["Diameter"], System.Globalization.CultureInfo.InvariantCulture);
                     DataTable tbBoltDia = ReadTable("ConnectorDiameters", diaSelect);
                     foreach (DataRow newrow in tbBoltDia.Rows)
                     {
@@ -526,7 +526,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
 
                 foreach (DataRow row in tbAncNames.Rows)
                 {
-                    string disSelect = "SELECT * FROM [ConnectorDistances] WHERE [Key] = " + row["Diameter"].ToString();
+                    string disSelect = "SELECT * FROM [ConnectorDistances] WHERE [Key] = " + Convert.ToString(row["Diameter"], System.Globalization.CultureInfo.InvariantCulture);
                     DataTable tbBoltDis = ReadTable("ConnectorDistances", disSelect);
                     foreach (DataRow newrow in tbBoltDis.Rows)
                     {

@@ -73,7 +73,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
           // Text values are quote-doubled so a single quote inside a standard or material name
           // keeps the literal intact; Diameter is inserted unquoted, so it must print as a plain
           // number.
-          string searchGradeRow = "SELECT * FROM [ConnectorRelations] WHERE [ConnectorStandard] = '" + EscapeQuotes(row["Standard"].ToString()) + "' AND [ConnectorMaterial] ='" + EscapeQuotes(row["Material"].ToString()) + "' AND [ConnectorDiameter] = " + row["Diameter"].ToString();
+          string searchGradeRow = "SELECT * FROM [ConnectorRelations] WHERE [ConnectorStandard] = '" + EscapeQuotes(row["Standard"].ToString()) + "' AND [ConnectorMaterial] ='" + EscapeQuotes(row["Material"].ToString()) + "' AND [ConnectorDiameter] = " + Convert.ToString(row["Diameter"], System.Globalization.CultureInfo.InvariantCulture);
           var currRow = ReadTable("ConnectorRelations", searchGradeRow);
           foreach (DataRow r in currRow.Rows)
           {
@@ -124,8 +124,8 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
       // DatabaseName is appended as the file path.
       var connectionStr = "DRIVER={Microsoft Access Driver (*.mdb)};UID=;PWD=;Database=" + DatabaseName;
 
-      // Any failure while saving ends the export quietly; tables saved before the failure stay in
-      // the file.
+      // Any failure while saving ends the export and is passed on to the caller; tables saved
+      // before the failure stay in the file.
       try
       {
         // Tables are written in this order; a later save that relies on rows from an earlier one
@@ -140,7 +140,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
       }
       catch (Exception)
       {
-        return;
+        throw;
       }
     }
     /***************************************************
@@ -158,8 +158,8 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
       //filepath
       var connectionStr = "DRIVER={Microsoft Access Driver (*.mdb)};UID=;PWD=;Database=" + DatabaseName;
 
-      // Any failure ends the import quietly; tables already saved into the reference database stay
-      // saved.
+      // Any failure ends the import and is passed on to the caller; tables already saved into the
+      // reference database stay saved.
       try
       {
         //open tables
@@ -187,7 +187,7 @@ namespace Autodesk.RenreDex.DotNetRoots.DatabaseAccess
       }
       catch (Exception)
       {
-        return;
+        throw;
       }
     }
     
