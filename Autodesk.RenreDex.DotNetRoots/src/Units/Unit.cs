@@ -272,7 +272,7 @@ namespace Autodesk.RenreDex.DotNetRoots.Units
             /// <summary>
             /// Kilogram force (KgF)
             /// </summary>
-            kKilogramForce = 3014,
+            kKilogramForce = 3104,
             /// <summary>
             /// Ton force (TF)
             /// </summary>
