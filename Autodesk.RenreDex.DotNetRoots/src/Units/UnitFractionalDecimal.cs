@@ -40,7 +40,7 @@ namespace Autodesk.RenreDex.DotNetRoots.Units
             // EXAMPLE: 3.1415 (where '.' acutally means '.' or ',')
             // precision settings - round in presentation format
             // so that user can see value he/she defined in settings        
-            retVal = string.Format("{0:F" + this.PrecisionDivisor + "}", dTotalFeet);
+            retVal = string.Format("{0:F" + (long)Math.Log10(this.PrecisionDivisor) + "}", dTotalFeet);
             try
             {
                 double d = double.Parse(retVal);

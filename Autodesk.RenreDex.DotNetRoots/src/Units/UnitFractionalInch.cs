@@ -35,7 +35,7 @@ namespace Autodesk.RenreDex.DotNetRoots.Units
 
             // This plain decimal text is a fallback; most branches below overwrite it with the
             // feet-and-inch form.
-            str = string.Format("{0:F" + PrecisionDivisor + "}", dNewValue);
+            str = string.Format("{0:F" + (long)System.Math.Log10(PrecisionDivisor) + "}", dNewValue);
             try
             {
                 if (0 == double.Parse(str))
