@@ -51,6 +51,16 @@ public class UnitsTests
         Assert.False(weight.IsValid("2 lb x oz"));
         Assert.True(angle.IsValid("45°30'45\""));
         Assert.False(angle.IsValid("30'45°"));
+        // Any part may be left out, and so may the last mark.
+        Assert.True(angle.IsValid("45°30\"") && angle.IsValid("30'45\""));
+        Assert.False(angle.IsValid("45°30'x\""));
+        Assert.Equal(45 + 30 / 3600.0, angle.GetDoubleValue("45°30\""), 9);
+        Assert.Equal(0.5125, angle.GetDoubleValue("30'45"), 9);
+        Assert.Equal(45.5125, angle.GetDoubleValue("45°30'45"), 9);
+
+        // The plain decimal text of a fractional unit has the digits of its divisor: one for 1/16.
+        units.SetUnit(Unit.eUnitType.kDistance, 3, 4, 13);          // mm, fractional, 1/16
+        Assert.Equal("0.0", units.GetUnit(Unit.eUnitType.kDistance).GetDisplayString(0.0005, false, false, true, true, ' '));
     }
 
     [Fact]

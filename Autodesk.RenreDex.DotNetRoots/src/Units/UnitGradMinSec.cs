@@ -259,12 +259,11 @@ namespace Autodesk.RenreDex.DotNetRoots.Units
 					}
 					if (isecond > -1)
 					{					// similar to 45°50'1"
-						// The seconds value parsed here is dstr, the minutes text, not mstr.
-						string mstr = strVal.Substring(iminute, isecond-iminute-1 ) ;
+						string mstr = strVal.Substring(iminute+1, isecond-iminute-1 ) ;
 
 						try
 						{
-							double dsecondvalue = Double.Parse(dstr);
+							double dsecondvalue = Double.Parse(mstr);
 							if (dsecondvalue == 0)
 							{
 								return false;
@@ -281,7 +280,7 @@ namespace Autodesk.RenreDex.DotNetRoots.Units
 					if (isecond > -1)
 					{
 						// similar to -45°1"
-						string mstr = strVal.Substring(idegree, isecond-idegree-1) ;
+						string mstr = strVal.Substring(idegree+1, isecond-idegree-1) ;
 
 						try
 						{
@@ -323,7 +322,7 @@ namespace Autodesk.RenreDex.DotNetRoots.Units
 					if (isecond > -1)
 					{
 						// similar to 45'1"
-						string str = strVal.Substring(iminute, isecond-iminute-1 ) ;
+						string str = strVal.Substring(iminute+1, isecond-iminute-1 ) ;
 
 						try
 						{
@@ -443,10 +442,9 @@ namespace Autodesk.RenreDex.DotNetRoots.Units
 					{
 					}
 
-					// When the seconds mark is missing, the seconds text runs to the
-					// second-to-last character.
+					// When the seconds mark is missing, the seconds text runs to the end.
 					if (isecond < 0)
-						isecond = str.Length - 1;
+						isecond = str.Length;
 
 					if (isecond > iminutes)
 					{
@@ -481,6 +479,16 @@ namespace Autodesk.RenreDex.DotNetRoots.Units
 				}
 				else if (isecond > idegree)
 				{
+					degree = str.Substring(0, idegree);
+					//degree
+					try
+					{
+						nDeg = (int)Double.Parse(degree);
+					}
+					catch (Exception)
+					{
+					}
+
 					second = str.Substring(idegree + 1, isecond - idegree - 1);
 					second = second.TrimStart();
 
@@ -508,7 +516,7 @@ namespace Autodesk.RenreDex.DotNetRoots.Units
 				}
 
 				if (isecond < 0)
-					isecond = str.Length - 1;
+					isecond = str.Length;
 
 				if (iminutes > idegree)
 				{
