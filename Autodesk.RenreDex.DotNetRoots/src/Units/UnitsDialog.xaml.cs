@@ -548,8 +548,13 @@ namespace Autodesk.RenreDex.DotNetRoots.Units
         // ----------------------------------------------------------------------
         private void ComboBoxUnits_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            // With alternate units off, the sheet unit is the model unit, so the shared format and
+            // precision combos, which edit the sheet unit, edit the model unit too.
+            if (AlternateUnits.IsChecked == false)
+                m_currentUnitDistanceGUI = m_currentUnitDistanceModel;
+
             // update collections
-            UnitSelectionChanged(ComboDistanceUnits, ref m_UnitsOfDistRows, ref m_currentUnitDistanceGUI, ref m_UnitOfDistFormatRows,
+            UnitSelectionChanged(ComboDistanceUnits, ref m_UnitsOfDistRows, ref m_currentUnitDistanceModel, ref m_UnitOfDistFormatRows,
                             ref m_unitOfDistPrecisionRows, ref ComboDistanceUnitsType, ref ComboDistancePrecision);
         }
 
