@@ -34,6 +34,11 @@ public class UnitsTests
         units.SetUnit(Unit.eUnitType.kAngle, 2008, 2008, 91);       // degrees minutes, 0°00'
         Assert.Equal("45°30'", units.GetUnit(Unit.eUnitType.kAngle).GetDisplayString(45.5, false, false, true, true, ' '));
         Assert.Equal(45.5, units.GetUnit(Unit.eUnitType.kAngle).GetDoubleValue("45°30'"), 9);
+        // A negative angle carries its sign on the degrees, also under one degree, and reads back.
+        Unit minutes = units.GetUnit(Unit.eUnitType.kAngle);
+        Assert.Equal("-0°30'", minutes.GetDisplayString(-0.5, false, false, true, true, ' '));
+        Assert.Equal(-0.5, minutes.GetDoubleValue("-0°30'"), 9);
+        Assert.Equal(-9.5, minutes.GetDoubleValue(minutes.GetDisplayString(-9.5, false, false, true, true, ' ')), 9);
 
         units.SetUnit(Unit.eUnitType.kAngle, 2005, 2005, 4);        // radians, 0.000
         Assert.Equal("1.571", units.GetUnit(Unit.eUnitType.kAngle).GetDisplayString(90, false, false, true, true, ' '));
@@ -56,6 +61,7 @@ public class UnitsTests
         Assert.False(angle.IsValid("45°30'x\""));
         Assert.Equal(45 + 30 / 3600.0, angle.GetDoubleValue("45°30\""), 9);
         Assert.Equal(0.5125, angle.GetDoubleValue("30'45"), 9);
+        Assert.Equal(30 / 3600.0, angle.GetDoubleValue("30\""), 9);
         Assert.Equal(45.5125, angle.GetDoubleValue("45°30'45"), 9);
 
         // The plain decimal text of a fractional unit has the digits of its divisor: one for 1/16.

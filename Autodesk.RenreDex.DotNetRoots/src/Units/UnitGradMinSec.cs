@@ -172,6 +172,10 @@ namespace Autodesk.RenreDex.DotNetRoots.Units
 				}
 			}
 
+			// Under one degree the degree part is 0, so a shown minute or second carries the sign.
+			if (bMinus && str[0] != '-' && str.IndexOfAny("123456789".ToCharArray()) > -1)
+				str = "-" + str;
+
 			//If Trim right if required then Trim
 			if(bTrimRight)
 				TrimStringRight(ref str);
@@ -182,8 +186,8 @@ namespace Autodesk.RenreDex.DotNetRoots.Units
         public override double GetDoubleValue(string str)
         {
             double dValue = 0;
- 			// Minutes and seconds are truncated to whole numbers and the degrees carry the sign.
- 			// So "-10°30'" gives -10 + 0.5 = -9.5, not -10.5.
+ 			// Minutes and seconds are truncated to whole numbers and the sign applies to all parts.
+ 			// So "-10°30'" gives -10 - 0.5 = -10.5.
  			int nDeg = 0;
 			int nMin = 0;
 			int nSec = 0;
@@ -375,8 +379,7 @@ namespace Autodesk.RenreDex.DotNetRoots.Units
 			nMin = 0;
 			nSec = 0;
             str = str.TrimStart();
-			// Only the degrees are negated at the end, which matches how GetDoubleValue combines
-			// the parts.
+			// All three parts are negated at the end, so GetDoubleValue's sum keeps the sign.
 			if (str.Length > 0 && str[0] == '-')
 			{
 				bMinus = true;
@@ -422,7 +425,7 @@ namespace Autodesk.RenreDex.DotNetRoots.Units
 					{
 						try
 						{
-							nSec = (int)Double.Parse(str);
+							nSec = (int)Double.Parse(str.Substring(0, isecond));
 						}
 						catch (Exception)
 						{
@@ -549,6 +552,8 @@ namespace Autodesk.RenreDex.DotNetRoots.Units
 			if (bMinus)
 			{
 				nDeg = nDeg * (-1);
+				nMin = nMin * (-1);
+				nSec = nSec * (-1);
 			}
 
 			return;
